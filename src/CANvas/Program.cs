@@ -240,8 +240,8 @@ namespace CANvas
                 // Takes the last subkey name, drops its first character and parses the rest with
                 // invariant culture, so "v4.0" becomes 4.0; this relies on the last name being the
                 // highest version.
-                netVersion = Convert.ToDouble(subkeyNames[subkeyNames.Length - 1].Remove(0, 1), System.Globalization.CultureInfo.InvariantCulture);
-                int sp = Convert.ToInt32(ndpKey.OpenSubKey(subkeyNames[subkeyNames.Length - 1]).GetValue("SP", 0));
+                netVersion = System.Convert.ToDouble(subkeyNames[subkeyNames.Length - 1].Remove(0, 1), System.Globalization.CultureInfo.InvariantCulture);
+                int sp = System.Convert.ToInt32(ndpKey.OpenSubKey(subkeyNames[subkeyNames.Length - 1]).GetValue("SP", 0));
             }
             return netVersion;
         }
@@ -250,7 +250,7 @@ namespace CANvas
         {
             using (RegistryKey ndpKey = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry32).OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full\\"))
             {
-                int releaseKey = Convert.ToInt32(ndpKey.GetValue("Release"));
+                int releaseKey = System.Convert.ToInt32(ndpKey.GetValue("Release"));
 
                 return "Version: " + CheckFor45DotVersion(releaseKey);
             }
@@ -287,7 +287,7 @@ namespace CANvas
             {
                 // A missing Release value converts to 0, which falls through every threshold and
                 // returns false.
-                int releaseKey = Convert.ToInt32(ndpKey.GetValue("Release"));
+                int releaseKey = System.Convert.ToInt32(ndpKey.GetValue("Release"));
 
                 // Only release keys from 379893 upward count as supported; the 4.5 and 4.5.1
                 // ranges return false on purpose so the 4.5.2 requirement in the message holds.

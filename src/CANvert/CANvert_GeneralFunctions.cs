@@ -9,6 +9,7 @@ using System.Drawing;
 
 using System.Linq;
 using System.Xml.Linq;
+using CANvas;
 
 
 #pragma warning disable 1591

@@ -3,7 +3,7 @@ namespace CANvas.Utilities.Enumerations
     /// <summary>
     /// The 3 supported CANlogger releases
     /// </summary>
-    public enum CANLoggers
+    public enum Logger
     {
         /// <summary>
         /// Values follow declaration order (0, 1, 2); reordering changes them.

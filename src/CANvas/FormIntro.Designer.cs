@@ -1,0 +1,31 @@
+namespace CANvas
+{
+    partial class FormIntro
+    {
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
+
+        private void InitializeComponent()
+        {
+            this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.SuspendLayout();
+            // 
+            // flowLayoutPanel1
+            // 
+            this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
+            this.flowLayoutPanel1.Padding = new System.Windows.Forms.Padding(20);
+            // 
+            // FormIntro
+            // 
+            this.ClientSize = new System.Drawing.Size(560, 220);
+            this.Controls.Add(this.flowLayoutPanel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.Icon = global::CANvas.Properties.Resources.CANvas_Orange;
+            this.MaximizeBox = false;
+            this.Name = "FormIntro";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "CANvas";
+            this.ResumeLayout(false);
+        }
+    }
+}
