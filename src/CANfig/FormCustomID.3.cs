@@ -326,38 +326,6 @@ namespace CANfig
             ttTimed.Hide(this);
             tTimer.Stop();
         }
-        /// <summary>
-        /// Owner drawing keeps the combo box white when disabled and shows disabled items in a grey
-        /// text colour instead of the system default. Index -1 comes when there is no item to draw.
-        /// </summary>
-        private void WhiteComboBox_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
-        {
-            if (e.Index < 0)
-            {
-                return;
-            }
-            // The handler is shared by several combo boxes and relies on the sender being one.
-            System.Windows.Forms.ComboBox senderComboBox = sender as System.Windows.Forms.ComboBox;
-            if (senderComboBox.Enabled)
-            {
-                if ((e.State & System.Windows.Forms.DrawItemState.Selected) == System.Windows.Forms.DrawItemState.Selected)
-                {
-                    e.Graphics.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.SystemColors.Highlight), e.Bounds);
-                    e.Graphics.DrawString(senderComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(System.Drawing.SystemColors.Window), new System.Drawing.Point(e.Bounds.X, e.Bounds.Y));
-                }
-                else
-                {
-                    e.Graphics.FillRectangle(new System.Drawing.SolidBrush(senderComboBox.BackColor), e.Bounds);
-                    e.Graphics.DrawString(senderComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(senderComboBox.ForeColor), new System.Drawing.Point(e.Bounds.X, e.Bounds.Y));
-                }
-            }
-            else
-            {
-                e.Graphics.FillRectangle(new System.Drawing.SolidBrush(senderComboBox.BackColor), e.Bounds);
-                e.Graphics.DrawString(senderComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(System.Drawing.Color.LightSlateGray), new System.Drawing.Point(e.Bounds.X, e.Bounds.Y));
-            }
-            e.DrawFocusRectangle();
-        }
         private void CheckBox_SilentMode_CheckedChanged(object sender, System.EventArgs e)
         {
             update_CANbus_Notice_Label();

@@ -727,28 +727,6 @@ namespace CANfig
             return ("");
         }
 
-        private void tabControl1_DrawItem(object sender, DrawItemEventArgs e)
-        {
-            // Styling of tabControl1
-            // Get the item from the collection.
-            TabPage _tabPage = tabControl1.TabPages[e.Index];
-
-            Graphics g = e.Graphics;
-
-            Brush _textBrush = new System.Drawing.SolidBrush(_tabPage.BackColor);
-            g.FillRectangle(_textBrush, e.Bounds);
-
-            // Use our own font.
-            Rectangle _tabTextArea = e.Bounds;
-
-            // The selected tab is drawn 2 px higher and an unselected tab 1 px lower, with a 1 px
-            // horizontal offset for both, so selection shows as a small vertical shift.
-            int offsetY = e.State == DrawItemState.Selected ? -2 : 1;
-            _tabTextArea.Offset(1, offsetY);
-
-            TextRenderer.DrawText(e.Graphics, _tabPage.Text, _tabPage.Font, _tabTextArea, Color.FromArgb(14, 107, 134));
-
-        }
 
         private void ShowTab(TabPage tp)
         {
