@@ -1388,30 +1388,6 @@ static class CreateConfigurationFile
 		}
 	}
 
-	/// <summary>
-	/// Places a bIDlenBits-wide field into a bLenString-bit ID, bIDfirstBit counted 1-based from
-	/// the most significant bit. Example: 11 bits, first bit 3, 4 bits, field 0101 gives 00 0101
-	/// 00000 = 0xA0. sBinPart should be bIDlenBits long, bIDfirstBit at least 1 and bIDfirstBit +
-	/// bIDlenBits at most bLenString + 1; otherwise the byte count wraps or the result length
-	/// differs from bLenString.
-	/// </summary>
-	private static string GetIDstringAsBin(string sBinPart, byte bLenString, byte bIDfirstBit, byte bIDlenBits)
-	{
-		byte bTemp = (byte)(bLenString - bIDlenBits - bIDfirstBit + 1);
-		string sTemp = "";
-
-		for (byte jj = 1; jj < bIDfirstBit; jj++)
-		{
-			sTemp += "0";
-		}
-		sTemp += sBinPart;
-		for (byte jj = 1; jj <= bTemp; jj++)
-		{
-			sTemp += "0";
-		}
-
-		return sTemp;
-	}
 
 	/// <summary>
 	/// Same layout as GetIDstringAsBin with the field all ones. Example: 11 bits, first bit 3, 4

@@ -10,6 +10,8 @@ using CANvas.Utilities.PublicFunctions;
 
 namespace CANvas.Configuration
 {
+    using Convert = System.Convert;
+
     public static class CreateConfigurationFile
     {
         /// <summary>
@@ -31,7 +33,7 @@ namespace CANvas.Configuration
             //Calculate the RTC adjustment - used for 2000 and 3000. Limited to +-129600 seconds
             Int64 iAdjust = 0;
 
-            if ((savedSettings.CANLoggerModel == CANLoggers.CL2000) || (savedSettings.CANLoggerModel == CANLoggers.CL3000))
+            if ((savedSettings.LoggerModel == Logger.CL2000) || (savedSettings.LoggerModel == Logger.CL3000))
             {
                 // The hours, minutes and seconds are folded into one signed second count. For
                 // example, -1 h 30 min 0 s gives -3600 + 30*60 = -1800, because each part keeps
@@ -203,7 +205,7 @@ namespace CANvas.Configuration
                     sData,
                     sBitRate,
                     sSilent,
-                    LoggerToNumber(savedSettings.CANLoggerModel),
+                    LoggerToNumber(savedSettings.LoggerModel),
                     sRevision,
                     sEpochTime,
                     sAdjust,
@@ -1928,19 +1930,19 @@ namespace CANvas.Configuration
         /// <summary>
         /// This function is used to convert loggers enum into the model
         /// </summary>
-        private static string LoggerToNumber(CANLoggers logger)
+        private static string LoggerToNumber(Logger logger)
         {
             // An unknown model throws instead of returning text, because the section checks in
             // CreateConfigString rely on a four-character model.
             switch (logger)
             {
-                case CANLoggers.CL1000:
+                case Logger.CL1000:
                     return "1000";
 
-                case CANLoggers.CL2000:
+                case Logger.CL2000:
                     return "2000";
 
-                case CANLoggers.CL3000:
+                case Logger.CL3000:
                     return "3000";
 
                 default:

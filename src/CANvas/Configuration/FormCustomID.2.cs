@@ -8,6 +8,8 @@ using CANvas.Utilities.PublicFunctions;
 
 namespace CANvas.Configuration
 {
+    using Convert = System.Convert;
+
     public partial class FormCustomID : CANvasForm
     {
         #region event handlers

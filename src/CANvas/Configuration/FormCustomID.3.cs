@@ -3,8 +3,6 @@ using CANvas.Configuration.DataObjects;
 using CANvas.Utilities;
 using CANvas.Utilities.Enumerations;
 using CANvas.Utilities.PublicFunctions;
-using SpreadsheetLight;
-using SLDocument = SpreadsheetLight.SLDocument;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -14,6 +12,8 @@ using static CANvas.Utilities.PublicFunctions.PublicFunctions;
 
 namespace CANvas.Configuration
 {
+    using Convert = System.Convert;
+
     public partial class FormCustomID : CANvasForm
     {
         /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Linq;
 using System.ComponentModel;
 using CANvas.Base;
-using CANvas.Controllers;
 using CANvas.Utilities.DataObjects;
 using CANvas.Utilities.PublicFunctions;
 using CANvas.Utilities.CommonEvents;

@@ -5,14 +5,14 @@ using System.Windows.Forms;
 using System.Xml;
 using CANvas.Properties;
 using CANvas.Base;
-using CANvas.Utilities.CustomProjectComponents;
 using CANvas.Utilities.Enumerations;
 using CANvas.Utilities.PublicFunctions;
 using CANvas.Utilities.StaticFunctions;
-using SpreadsheetLight;
 
 namespace CANvas.Configuration
 {
+    using Convert = System.Convert;
+
     public partial class FormCustomID : CANvasForm
     {
         /// <summary>
@@ -119,6 +119,9 @@ namespace CANvas.Configuration
                                         {
                                             bInvalidAttr = true;
                                         }
+                                        // The form switches now, before the transmit rows arrive
+                                        // in the file's base, so they are not converted again.
+                                        toolStripComboBox2.SelectedIndex = savedSettings.InputBase == INPUT_BASE.Hex ? 1 : 0;
                                     }
                                     else if (attrName == "LogAll")
                                     {
@@ -352,7 +355,7 @@ namespace CANvas.Configuration
                                         // The accepted range for minutes is -99 to 99 inclusive,
                                         // wider than one hour.
                                         if (attrValue.IsBetween(INPUT_BASE.Dec, -99, 99))
-                                            savedSettings.RealTimeClock.AdjustMin = Convert.ToDecimal(attrValue.UintString2uint());
+                                            savedSettings.RealTimeClock.AdjustMin = Convert.ToDecimal(attrValue.IntString2int());
                                         else
                                         {
                                             bInvalidAttr = true;
@@ -361,7 +364,7 @@ namespace CANvas.Configuration
                                     else if (attrName == "AdjustSec")
                                     {
                                         if (attrValue.IsBetween(INPUT_BASE.Dec, -99, 99))
-                                            savedSettings.RealTimeClock.AdjustSec = Convert.ToDecimal(attrValue.UintString2uint());
+                                            savedSettings.RealTimeClock.AdjustSec = Convert.ToDecimal(attrValue.IntString2int());
                                         else
                                         {
                                             bInvalidAttr = true;
@@ -440,7 +443,7 @@ namespace CANvas.Configuration
                                         // come before HeartbeatMsgID in the file. Otherwise the ID
                                         // is checked with the standard/extended setting from
                                         // before this attribute was read.
-                                        if (attrValue.IsValidID(INPUT_BASE.Hex, savedSettings.Heartbeat.ExtendedId.Bool2IdType()))
+                                        if (attrValue.IsValidID(savedSettings.InputBase, savedSettings.Heartbeat.ExtendedId.Bool2IdType()))
                                             savedSettings.Heartbeat.MsgId = attrValue;
                                         else
                                         {
@@ -482,7 +485,7 @@ namespace CANvas.Configuration
                                         // This has the same order dependency as the heartbeat ID.
                                         // ControlExtendedID must be read before ControlMsgID for
                                         // the right ID type to be used.
-                                        if (attrValue.IsValidID(INPUT_BASE.Hex, savedSettings.Control.ExtendedId.Bool2IdType()))
+                                        if (attrValue.IsValidID(savedSettings.InputBase, savedSettings.Control.ExtendedId.Bool2IdType()))
                                             savedSettings.Control.MsgId = attrValue;
                                         else
                                         {
@@ -857,115 +860,8 @@ namespace CANvas.Configuration
                     }
                 }
 
-                // The combo index is taken straight from the Logger enum value, so the combo items
-                // must stay in enum order.
-                toolStripComboBox1.SelectedIndex = (int)savedSettings.LoggerModel;
-                // The transmit table is loaded in full first. ReduceTransmitTable is then applied
-                // for every model except CL3000.
-                if (CurrentSelectedLogger() != Logger.CL3000)
-                    ReduceTransmitTable();
-
-                checkBox1.Checked = savedSettings.IndividualIds.LogAll;
-
-                // -1 means a character outside codes 33 to 126, and -2 means 11 or more
-                // characters. Both cases are reported after the parse.
-                int iResult = Validate_LoggerID(savedSettings.LogFile.LoggerId);
-                if (iResult == -1)
-                {
-                    // An ID with bad characters is replaced by "Logger1" in the text box only.
-                    // savedSettings.LogFile.LoggerId is not changed here.
-                    maskedTextBox7.Text = "Logger1";
-                    MessageBox.Show("LoggerID must consist of characters equivalent to an ASCII value between 33 and 126");
-                }
-                else if (iResult == -2)
-                {
-                    //Difference in XML generation of LoggerID - older XML files have LoggerID tags with more than 10 characters
-                    maskedTextBox7.Text = maskedTextBox7.Text.Substring(0, 10);
-                    MessageBox.Show("LoggerID must be less than 11 characters");
-                }
-                else
-                {
-                    maskedTextBox7.Text = savedSettings.LogFile.LoggerId;
-                }
-
-
-                // The index is the character code minus 32, so the combo items must list codes 32
-                // to 126 in order. For example, a stored value of 59 selects index 27.
-                comboBox3.SelectedIndex = savedSettings.LogFile.ValueSeparator - 32;
-                // Hex is index 1 and decimal is index 0.
-                toolStripComboBox2.SelectedIndex = savedSettings.InputBase == INPUT_BASE.Hex ? 1 : 0;
-                maskedTextBox3.Text = savedSettings.LogFile.FileSizeLimit.ToString();
-                maskedTextBox15.Text = savedSettings.LogFile.FileSplitTimePeriod.ToString();
-                maskedTextBox18.Text = savedSettings.LogFile.FileSplitTimeOffset.ToString();
-                maskedTextBox19.Text = savedSettings.LogFile.CyclicLoggingDataLimit.ToString();
-                checkBox3.Checked = savedSettings.LogFile.CyclicLogging;
-                checkBox5.Checked = savedSettings.DataFields.Timestamp;
-                checkBox6.Checked = savedSettings.DataFields.Lost;
-                checkBox7.Checked = savedSettings.DataFields.Type;
-                checkBox8.Checked = savedSettings.DataFields.ID;
-                checkBox9.Checked = savedSettings.DataFields.DataLength;
-                checkBox10.Checked = savedSettings.DataFields.Data;
-                checkBox11.Checked = savedSettings.CanBus.Silent;
-                // SelectedItem is matched against the combo's items by value, so the string stored
-                // for the bit rate must equal one of those items.
-                comboBox1.SelectedItem = savedSettings.CanBus.BitRate;
-                numericUpDown1.Value = savedSettings.RealTimeClock.AdjustHours;
-                numericUpDown2.Value = savedSettings.RealTimeClock.AdjustMin;
-                numericUpDown3.Value = savedSettings.RealTimeClock.AdjustSec;
-                checkBox21.Checked = savedSettings.RealTimeClock.RtcSyncEnb;
-                maskedTextBox20.Text = savedSettings.RealTimeClock.RtcSyncAddr;
-                checkBox12.Checked = savedSettings.Control.LoggingEnabled;
-                checkBox13.Checked = savedSettings.Heartbeat.Enabled;
-                maskedTextBox5.Text = savedSettings.Heartbeat.MsgId;
-                checkBox14.Checked = savedSettings.Heartbeat.ExtendedId;
-                checkBox15.Checked = savedSettings.Control.ControlEnabled;
-                maskedTextBox6.Text = savedSettings.Control.MsgId;
-                checkBox16.Checked = savedSettings.Control.ExtendedId;
-                // The stored format, 0 to 6, is used directly as the combo index.
-                comboBox2.SelectedIndex = savedSettings.TimestampFormat.Format;
-                comboBox5.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeSeparator, false);
-                comboBox6.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.DateSeparator, false);
-                comboBox7.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeDateSeparator, false);
-                comboBox8.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeSeparatorMs, false);
-                checkBox17.Checked = savedSettings.RangesIds.UseRangesAsId;
-
-                /*
-                 * Display WiFi settings
-                 */
-
-                comboBox4.SelectedIndex = WifiModeToComboBoxIndex(savedSettings.WiFi.WiFiMode);
-                // In access-point mode, with the option to use the logger ID as the SSID, the box
-                // shows the logger ID instead of the stored SSID. In station mode it always shows
-                // the stored SSID.
-                maskedTextBox9.Text = ((savedSettings.WiFi.WiFiMode == WiFiMode.AccessPoint) && (savedSettings.WiFi.UseLoggerIdAsWifiSSID))
-                    ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WiFiSSID[savedSettings.WiFi.WiFiMode];
-                // Only the password for the active mode is shown. The other mode's password is
-                // kept in currentWifiPassword below.
-                maskedTextBox10.Text = savedSettings.WiFi.WiFiPassword[savedSettings.WiFi.WiFiMode];
-                maskedTextBox8.Text = savedSettings.WiFi.UseLoggerIdAsHostname
-                    ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WebsiteHostname;
-                // currentHostname always receives the stored hostname, even when the text box
-                // shows the logger ID in its place.
-                currentHostname = string.Copy(savedSettings.WiFi.WebsiteHostname);
-                maskedTextBox12.Text = savedSettings.WiFi.WebsiteUsername;
-                maskedTextBox11.Text = savedSettings.WiFi.WebsitePassword;
-                checkBox19.Checked = savedSettings.WiFi.UseLoggerIdAsWifiSSID;
-                checkBox4.Checked = savedSettings.WiFi.UseLoggerIdAsHostname;
-                checkBox18.Checked = savedSettings.WiFi.UseWebsitePasswordProtection;
-
-                checkBox20.Checked = savedSettings.FTP.Enabled;
-                maskedTextBox13.Text = savedSettings.FTP.Hostname;
-                maskedTextBox14.Text = savedSettings.FTP.Directory;
-                maskedTextBox16.Text = savedSettings.FTP.Username;
-                maskedTextBox17.Text = savedSettings.FTP.Password;
-
-                // The values for both modes are copied before WifiModeChanged is called, not only
-                // those for the active mode.
-                currentWifiSSID[WiFiMode.AccessPoint] = savedSettings.WiFi.WiFiSSID[WiFiMode.AccessPoint];
-                currentWifiSSID[WiFiMode.Station]  = savedSettings.WiFi.WiFiSSID[WiFiMode.Station];
-                currentWifiPassword[WiFiMode.AccessPoint]  = savedSettings.WiFi.WiFiPassword[WiFiMode.AccessPoint];
-                currentWifiPassword[WiFiMode.Station]  = savedSettings.WiFi.WiFiPassword[WiFiMode.Station];
-                WifiModeChanged();
+                ShowSavedSettings();
+                savedSettings.Transmit.Data = configurationDatasetTransmit.Copy();
 
                 // The ID tables are read only if every attribute passed. Otherwise the
                 // individual-ID and range datasets keep their previous contents, and only a
@@ -1070,7 +966,8 @@ namespace CANvas.Configuration
                             }
                         }
 
-                        // Save these data
+                        // Save these data, replacing those of an earlier load
+                        savedSettings.IndividualIds.Types.Clear(); savedSettings.IndividualIds.Ids.Clear(); savedSettings.IndividualIds.Downsamplings.Clear();
                         for (iRow = 0; iRow < iSizeRow; iRow++)
                         {
                             currentRow = configurationDatasetIndividual.Tables[0].Rows[iRow];
@@ -1201,6 +1098,122 @@ namespace CANvas.Configuration
             // This is reached after the catch as well, so the reader is closed whether the load
             // succeeded or failed.
             r.Close();
+        }
+
+        /// <summary>
+        /// Shows the saved configuration in the form.
+        /// </summary>
+        private void ShowSavedSettings()
+        {
+            // The combo index is taken straight from the Logger enum value, so the combo items
+            // must stay in enum order.
+            toolStripComboBox1.SelectedIndex = (int)savedSettings.LoggerModel;
+            // The transmit table is loaded in full first. ReduceTransmitTable is then applied
+            // for every model except CL3000.
+            if (CurrentSelectedLogger() != Logger.CL3000)
+                ReduceTransmitTable();
+
+            checkBox1.Checked = savedSettings.IndividualIds.LogAll;
+
+            // -1 means a character outside codes 33 to 126, and -2 means 11 or more
+            // characters. Both cases are reported after the parse.
+            int iResult = Validate_LoggerID(savedSettings.LogFile.LoggerId);
+            if (iResult == -1)
+            {
+                // An ID with bad characters is replaced by "Logger1" in the text box only.
+                // savedSettings.LogFile.LoggerId is not changed here.
+                maskedTextBox7.Text = "Logger1";
+                MessageBox.Show("LoggerID must consist of characters equivalent to an ASCII value between 33 and 126");
+            }
+            else if (iResult == -2)
+            {
+                //Difference in XML generation of LoggerID - older XML files have LoggerID tags with more than 10 characters
+                maskedTextBox7.Text = maskedTextBox7.Text.Substring(0, 10);
+                MessageBox.Show("LoggerID must be less than 11 characters");
+            }
+            else
+            {
+                maskedTextBox7.Text = savedSettings.LogFile.LoggerId;
+            }
+
+
+            // The index is the character code minus 32, so the combo items must list codes 32
+            // to 126 in order. For example, a stored value of 59 selects index 27.
+            comboBox3.SelectedIndex = savedSettings.LogFile.ValueSeparator - 32;
+            // Hex is index 1 and decimal is index 0.
+            toolStripComboBox2.SelectedIndex = savedSettings.InputBase == INPUT_BASE.Hex ? 1 : 0;
+            maskedTextBox3.Text = savedSettings.LogFile.FileSizeLimit.ToString();
+            maskedTextBox15.Text = savedSettings.LogFile.FileSplitTimePeriod.ToString();
+            maskedTextBox18.Text = savedSettings.LogFile.FileSplitTimeOffset.ToString();
+            maskedTextBox19.Text = savedSettings.LogFile.CyclicLoggingDataLimit.ToString();
+            checkBox3.Checked = savedSettings.LogFile.CyclicLogging;
+            checkBox5.Checked = savedSettings.DataFields.Timestamp;
+            checkBox6.Checked = savedSettings.DataFields.Lost;
+            checkBox7.Checked = savedSettings.DataFields.Type;
+            checkBox8.Checked = savedSettings.DataFields.ID;
+            checkBox9.Checked = savedSettings.DataFields.DataLength;
+            checkBox10.Checked = savedSettings.DataFields.Data;
+            checkBox11.Checked = savedSettings.CanBus.Silent;
+            // SelectedItem is matched against the combo's items by value, so the string stored
+            // for the bit rate must equal one of those items.
+            comboBox1.SelectedItem = savedSettings.CanBus.BitRate;
+            numericUpDown1.Value = savedSettings.RealTimeClock.AdjustHours;
+            numericUpDown2.Value = savedSettings.RealTimeClock.AdjustMin;
+            numericUpDown3.Value = savedSettings.RealTimeClock.AdjustSec;
+            checkBox21.Checked = savedSettings.RealTimeClock.RtcSyncEnb;
+            maskedTextBox20.Text = savedSettings.RealTimeClock.RtcSyncAddr;
+            checkBox12.Checked = savedSettings.Control.LoggingEnabled;
+            checkBox13.Checked = savedSettings.Heartbeat.Enabled;
+            maskedTextBox5.Text = savedSettings.Heartbeat.MsgId;
+            checkBox14.Checked = savedSettings.Heartbeat.ExtendedId;
+            checkBox15.Checked = savedSettings.Control.ControlEnabled;
+            maskedTextBox6.Text = savedSettings.Control.MsgId;
+            checkBox16.Checked = savedSettings.Control.ExtendedId;
+            // The stored format, 0 to 6, is used directly as the combo index.
+            comboBox2.SelectedIndex = savedSettings.TimestampFormat.Format;
+            comboBox5.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeSeparator, false);
+            comboBox6.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.DateSeparator, false);
+            comboBox7.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeDateSeparator, false);
+            comboBox8.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeSeparatorMs, false);
+            checkBox17.Checked = savedSettings.RangesIds.UseRangesAsId;
+
+            /*
+             * Display WiFi settings
+             */
+
+            comboBox4.SelectedIndex = WifiModeToComboBoxIndex(savedSettings.WiFi.WiFiMode);
+            // In access-point mode, with the option to use the logger ID as the SSID, the box
+            // shows the logger ID instead of the stored SSID. In station mode it always shows
+            // the stored SSID.
+            maskedTextBox9.Text = ((savedSettings.WiFi.WiFiMode == WiFiMode.AccessPoint) && (savedSettings.WiFi.UseLoggerIdAsWifiSSID))
+                ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WiFiSSID[savedSettings.WiFi.WiFiMode];
+            // Only the password for the active mode is shown. The other mode's password is
+            // kept in currentWifiPassword below.
+            maskedTextBox10.Text = savedSettings.WiFi.WiFiPassword[savedSettings.WiFi.WiFiMode];
+            maskedTextBox8.Text = savedSettings.WiFi.UseLoggerIdAsHostname
+                ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WebsiteHostname;
+            // currentHostname always receives the stored hostname, even when the text box
+            // shows the logger ID in its place.
+            currentHostname = string.Copy(savedSettings.WiFi.WebsiteHostname);
+            maskedTextBox12.Text = savedSettings.WiFi.WebsiteUsername;
+            maskedTextBox11.Text = savedSettings.WiFi.WebsitePassword;
+            checkBox19.Checked = savedSettings.WiFi.UseLoggerIdAsWifiSSID;
+            checkBox4.Checked = savedSettings.WiFi.UseLoggerIdAsHostname;
+            checkBox18.Checked = savedSettings.WiFi.UseWebsitePasswordProtection;
+
+            checkBox20.Checked = savedSettings.FTP.Enabled;
+            maskedTextBox13.Text = savedSettings.FTP.Hostname;
+            maskedTextBox14.Text = savedSettings.FTP.Directory;
+            maskedTextBox16.Text = savedSettings.FTP.Username;
+            maskedTextBox17.Text = savedSettings.FTP.Password;
+
+            // The values for both modes are copied before WifiModeChanged is called, not only
+            // those for the active mode.
+            currentWifiSSID[WiFiMode.AccessPoint] = savedSettings.WiFi.WiFiSSID[WiFiMode.AccessPoint];
+            currentWifiSSID[WiFiMode.Station]  = savedSettings.WiFi.WiFiSSID[WiFiMode.Station];
+            currentWifiPassword[WiFiMode.AccessPoint]  = savedSettings.WiFi.WiFiPassword[WiFiMode.AccessPoint];
+            currentWifiPassword[WiFiMode.Station]  = savedSettings.WiFi.WiFiPassword[WiFiMode.Station];
+            WifiModeChanged();
         }
 
         /// <summary>

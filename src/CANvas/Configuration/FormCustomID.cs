@@ -13,13 +13,6 @@ using CANvas.Utilities.PublicFunctions;
 using NativeWifi;
 using System.Drawing;
 using System.Collections.Generic;
-using CANvas.Utilities.GoogleAnalytics;
-using CANvas.Utilities.ZipUtil;
-using SpreadsheetLight;
-using CANvas.Utilities.DataObjects.ODB;
-using CANvas.Utilities.DataObjects.ODB.ODBStandard;
-using CANvas.Utilities.Helpers;
-using CANvas.Utilities.DataObjects.ODB.ODBReader;
 
 namespace CANvas.Configuration
 {

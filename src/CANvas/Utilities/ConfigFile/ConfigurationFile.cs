@@ -13,6 +13,8 @@ using System.Windows.Forms;
 
 namespace CANvas.Utilities.ConfigFile
 {
+    using Convert = System.Convert;
+
     /// <summary>
     /// Represents the CANLogger's configuration file
     /// </summary>
@@ -28,7 +30,7 @@ namespace CANvas.Utilities.ConfigFile
         private List<Transmit> transmits;
         private RTC rtc;
         private WIFI wifi;
-        private FTP ftp;
+        private Blocks.FTP ftp;
         private string sFileOutPath;
         private ConfigurationSettings savedSettings;
         private string sRevision;
@@ -226,7 +228,7 @@ namespace CANvas.Utilities.ConfigFile
                 RtcSyncAddr = savedSettings.RealTimeClock.RtcSyncAddr
             };
 
-            ftp = new FTP(){
+            ftp = new Blocks.FTP(){
                 FtpEnb = savedSettings.FTP.Enabled,
                 ServerAddr = savedSettings.FTP.Hostname,
                 ServerDir = savedSettings.FTP.Directory,

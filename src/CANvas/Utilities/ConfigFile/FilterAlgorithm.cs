@@ -7,6 +7,8 @@ using CANvas.Utilities.Enumerations;
 
 namespace CANvas.Utilities.ConfigFile
 {
+    using Convert = System.Convert;
+
     /// <summary>
     /// Filter algorithms to be used by the various ConfigFile subclasses to set filter values.
     /// The class is implemented in Generic mode so as to be able to be used by any hardware

@@ -1,6 +1,6 @@
 using System.Management;
 
-namespace CANvas.Utilities.UsbDeviceManager
+namespace CANvas.Utilities.UsbManager
 {
     public static class WmiExtensions
     {

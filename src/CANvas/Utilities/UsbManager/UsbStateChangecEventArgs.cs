@@ -1,4 +1,4 @@
-namespace CANvas.Utilities.UsbDeviceManager
+namespace CANvas.Utilities.UsbManager
 {
     /// <summary>
     /// Connection states reported for a USB device, in the order they occur.

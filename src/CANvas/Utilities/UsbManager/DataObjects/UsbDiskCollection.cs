@@ -1,0 +1,8 @@
+using System.Collections.ObjectModel;
+
+namespace CANvas.Utilities.UsbManager.DataObjects
+{
+    public class UsbDiskCollection : ObservableCollection<UsbDisk>
+    {
+    }
+}
