@@ -3,17 +3,27 @@ namespace CANvas
     partial class FormIntro
     {
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
+        private System.Windows.Forms.Button buttonConfiguration;
 
         private void InitializeComponent()
         {
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.buttonConfiguration = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // flowLayoutPanel1
             // 
+            this.flowLayoutPanel1.Controls.Add(this.buttonConfiguration);
             this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             this.flowLayoutPanel1.Padding = new System.Windows.Forms.Padding(20);
+            // 
+            // buttonConfiguration
+            // 
+            this.buttonConfiguration.Name = "buttonConfiguration";
+            this.buttonConfiguration.Size = new System.Drawing.Size(240, 60);
+            this.buttonConfiguration.Text = "Configure a logger";
+            this.buttonConfiguration.Click += new System.EventHandler(this.ButtonConfiguration_Click);
             // 
             // FormIntro
             // 
