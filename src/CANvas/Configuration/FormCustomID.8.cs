@@ -24,7 +24,7 @@ namespace CANvas.Configuration
     {
         private void MaskedTextBox2_Validated(object sender, EventArgs e)
         {
-            int NumberOfRows = dataGridView1.Rows.Count;
+            int NumberOfRows = configurationDatasetIndividual.Tables[0].Rows.Count;
 
             // The value is bound to the selected grid row, so with no rows there is nothing to
             // validate or restore, and the text box keeps whatever was typed.
@@ -39,7 +39,7 @@ namespace CANvas.Configuration
                     // CurrentRow is read only after the grid is known to hold at least one row;
                     // with zero rows the whole handler does nothing, so an empty grid never
                     // reaches this line.
-                    int iRow = dataGridView1.CurrentRow.Index;
+                    int iRow = bindingSourceIndividual.Position;
 
                     // Make sure there are max 4 different ds values
                     if (!ValidatingNewDSvalue(value, iRow))
@@ -342,7 +342,7 @@ namespace CANvas.Configuration
             // means the user has just ticked the box.
             if (checkBox1.Checked == true) // Was not selected before click, but is now, se check if custom IDs already selected!
             {
-                if (dataGridView1.Rows.Count > 0) // if rows already entered, warn the user and revert to maskedTextBox (and tick box again)
+                if (configurationDatasetIndividual.Tables[0].Rows.Count > 0) // if rows already entered, warn the user and revert to maskedTextBox (and tick box again)
                 {
                     if (MessageBox.Show("This will delete the entered IDs.\nDo you want to Continue?", "Log all IDs", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
@@ -716,79 +716,47 @@ namespace CANvas.Configuration
                 {
                     this.configurationDatasetIndividual.Tables[0].Columns["DS"].DefaultValue = "1";
                 }
+                this.ValidatingIDstring();
             }
-            this.ValidatingIDstring();
-            this.bindingSourceIndividual.AddNew();
+            DataRowView newRow = (DataRowView)this.bindingSourceIndividual.AddNew();
+            newRow.EndEdit();
             // The search limit is 2^29 = 536870912 for an extended (SE true) row and 2^11 = 2048
-            // for a standard one. The current cell belongs to the row just added by AddNew.
-            int num = (bool)this.dataGridView1.Rows[this.dataGridView1.CurrentCell.RowIndex].Cells["SE"].Value ? 0x20000000 : 0x800;
-            int count = this.dataGridView1.Rows.Count;
-            int num3 = 0;
-            int num4 = 0;
-            bool flag = false;
-            bool flag2 = false;
-            // Searches upward from 0 for the smallest ID not yet used by any row and writes it
-            // into the new last row. Each candidate rescans every row, so the worst case is
-            // O(limit × rows). A full extended range takes very long before giving up.
-            for (int i = 0; (i < num) && !flag; i++)
+            // for a standard one.
+            uint num = (bool)newRow["SE"] ? 0x20000000u : 0x800u;
+            // The smallest ID not yet used by any other row becomes the new row's ID, written in
+            // the current number base.
+            HashSet<uint> usedIds = new HashSet<uint>(this.configurationDatasetIndividual.Tables[0].Rows.Cast<DataRow>()
+                .Where(row => row != newRow.Row)
+                .Select(row => Convert.ToUInt32(row["ID"].ToString(), this.currentInputBase == INPUT_BASE.Hex ? 16 : 10)));
+            uint num3 = 0;
+            while (num3 < num && usedIds.Contains(num3))
             {
-                while ((num4 < count) && !flag2)
-                {
-                    string str;
-                    if (this.toolStripComboBox2.SelectedIndex == 0)
-                    {
-                        str = this.dataGridView1.Rows[num4].Cells["ID"].Value.ToString();
-                    }
-                    else
-                    {
-                        // In hex mode the IDs are converted to decimal strings so they can be
-                        // compared with the decimal counter num3.
-                        str = Convert.ToUInt32(this.dataGridView1.Rows[num4].Cells["ID"].Value.ToString(), 0x10).ToString();
-                    }
-                    if (str == num3.ToString())
-                    {
-                        flag2 = true;
-                    }
-                    // A match in the last row is reset to "not found". That row is the new row
-                    // itself, so its own placeholder ID never blocks a candidate.
-                    if (num4 == (count - 1))
-                    {
-                        flag2 = false;
-                    }
-                    num4++;
-                }
-                if (!flag2)
-                {
-                    if (this.toolStripComboBox2.SelectedIndex == 0)
-                    {
-                        this.dataGridView1.Rows[count - 1].Cells["ID"].Value = num3.ToString();
-                    }
-                    else
-                    {
-                        this.dataGridView1.Rows[count - 1].Cells["ID"].Value = PublicFunctions.Uint2hex((uint)num3);
-                    }
-                    flag = true;
-                }
-                num4 = 0;
                 num3++;
-                flag2 = false;
+            }
+            if (num3 < num)
+            {
+                newRow["ID"] = this.currentInputBase == INPUT_BASE.Hex ? PublicFunctions.Uint2hex(num3) : num3.ToString();
+                // The grid is rebuilt, as Mono's grid shows an added row twice, and the new row
+                // becomes the selected one.
+                this.bindingSourceIndividual.ResetBindings(false);
+                this.bindingSourceIndividual.Position = this.bindingSourceIndividual.IndexOf(newRow);
             }
             // No free ID was found within the limit, so the row just added is removed again.
-            if (!flag)
+            else
             {
-                this.bindingSourceIndividual.RemoveAt(count - 1);
+                this.bindingSourceIndividual.Remove(newRow);
                 MessageBox.Show("Maximum numbers of IDs are: 2048 (Standard) and 536870912 (Extended)");
             }
             // Switching focus away and back forces validation and refresh of the masked box that
             // had focus before the add, and then selects its text.
-            if (ActiveControl.Name == this.maskedTextBox1.Name)
+            if (ActiveControl?.Name == this.maskedTextBox1.Name)
             {
                 ActiveControl = this.maskedTextBox1;
                 ActiveControl = this.maskedTextBox2;
                 ActiveControl = this.maskedTextBox1;
                 this.maskedTextBox1.SelectAll();
             }
-            else if (ActiveControl.Name == this.maskedTextBox2.Name)
+            else if (ActiveControl?.Name == this.maskedTextBox2.Name)
             {
                 ActiveControl = this.maskedTextBox2;
                 ActiveControl = this.maskedTextBox1;
@@ -1339,7 +1307,8 @@ namespace CANvas.Configuration
         /// </summary>
         private bool ValidatingNewDSvalue(object oDSnew, int iRowNew)
         {
-            int iRowsDGV = this.dataGridView1.Rows.Count;
+            DataRowCollection rows = this.configurationDatasetIndividual.Tables[0].Rows;
+            int iRowsDGV = rows.Count;
             if (iRowsDGV > 0)
             {
                 // Make a list of the possible DS values in the Standard and Extended ID range
@@ -1347,7 +1316,7 @@ namespace CANvas.Configuration
                 List<object> lDSextended = new List<object>();
                 for (int _i = 0; _i < iRowsDGV; _i++)
                 {
-                    if(!((bool)this.dataGridView1.Rows[_i].Cells["SE"].Value)) // Standard range
+                    if(!((bool)rows[_i]["SE"])) // Standard range
                     {
                         if(_i == iRowNew) // If current row is the new row
                         {
@@ -1355,7 +1324,7 @@ namespace CANvas.Configuration
                         }
                         else
                         {
-                            lDSstandard.Add(this.dataGridView1.Rows[_i].Cells["DS"].Value);
+                            lDSstandard.Add(rows[_i]["DS"]);
                         }
                     }
                     else // Extended range
@@ -1366,7 +1335,7 @@ namespace CANvas.Configuration
                         }
                         else
                         {
-                            lDSextended.Add(this.dataGridView1.Rows[_i].Cells["DS"].Value);
+                            lDSextended.Add(rows[_i]["DS"]);
                         }
                     }
                 }
@@ -1407,9 +1376,9 @@ namespace CANvas.Configuration
             // With no rows or no current cell, the ID is validated as extended, which is the wider
             // 29-bit limit.
             bool bExtended = true;
-            if (this.dataGridView1.Rows.Count > 0 && this.dataGridView1.CurrentCell != null)
+            if (this.bindingSourceIndividual.Current != null)
             {
-                bExtended = (bool)this.dataGridView1.Rows[this.dataGridView1.CurrentCell.RowIndex].Cells["SE"].Value;
+                bExtended = (bool)((DataRowView)this.bindingSourceIndividual.Current)["SE"];
             }
 
             if (!PublicFunctions.IsValidID(this.maskedTextBox1.Text, currentInputBase, PublicFunctions.Bool2IdType(bExtended)))
@@ -1796,6 +1765,16 @@ namespace CANvas.Configuration
         private void RunFormatDataGrid_Transmit()
         {
             dataGridView3.AutoGenerateColumns = false;
+            // The navigator's new row is committed at once and the grid rebuilt, as Mono keeps the
+            // row pending and its grid shows it twice.
+            bindingNavigatorAddNewItem1.Click += (sender, e) =>
+            {
+                foreach (DataRowView row in ((DataView)bindingSourceTransmit.List).Cast<DataRowView>().Where(row => row.IsNew).ToList())
+                {
+                    row.EndEdit();
+                }
+                bindingSourceTransmit.ResetBindings(false);
+            };
         }
 
         /// <summary>
@@ -1974,7 +1953,7 @@ namespace CANvas.Configuration
 
         private void MaskedTextBox1_Validated(object sender, EventArgs e)
         {
-            if (dataGridView1.Rows.Count > 0)
+            if (configurationDatasetIndividual.Tables[0].Rows.Count > 0)
             {
                 ValidatingIDstring();
             }
