@@ -58,7 +58,17 @@ namespace CANvas
 
             if (bIsStartupAllowed && CANvas_TermsAndConditions())
             {
-                Application.Run(new FormIntro());
+                if (Environment.GetCommandLineArgs().Contains("-monitor"))
+                {
+                    ConsoleMode.CANvasContext context = new ConsoleMode.CANvasContext(new ConsoleMode.ConversionSession());
+                    if (context.InitializeConversionSession())
+                    {
+                        context.Start();
+                        Application.Run(context);
+                    }
+                }
+                else
+                    Application.Run(new FormIntro());
             }
         }
 

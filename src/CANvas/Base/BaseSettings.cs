@@ -115,10 +115,10 @@ namespace CANvas.Base
         public int NumberDecimalPlaces { get; set; } = 2;
 
         /// <summary>
-        /// "Local" or FTP; the FTP fields below are empty until an FTP method is chosen.
+        /// "LOCAL" or "FTP"; the FTP fields below are empty until an FTP method is chosen.
         /// </summary>
         [XmlElement("InputMethod")]
-        public string InputMethod { get; set; } = "Local";
+        public string InputMethod { get; set; } = "LOCAL";
 
         [XmlElement("InputFtpServer")]
         public string InputFtpServer { get; set; } = string.Empty;
@@ -133,7 +133,7 @@ namespace CANvas.Base
         public string InputFtpPassword { get; set; } = string.Empty;
 
         [XmlElement("OutputMethod")]
-        public string OutputMethod { get; set; } = "Local";
+        public string OutputMethod { get; set; } = "LOCAL";
 
         [XmlElement("OutputFtpServer")]
         public string OutputFtpServer { get; set; } = string.Empty;

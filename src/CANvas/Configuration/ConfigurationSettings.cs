@@ -66,7 +66,7 @@ namespace CANvas.Configuration
         /// <summary>
         /// FTP configuration
         /// </summary>
-        public FTP FTP { get; set; } = new FTP();
+        public DataObjects.FTP FTP { get; set; } = new DataObjects.FTP();
 
         /// <summary>
         /// Individual Filtering List

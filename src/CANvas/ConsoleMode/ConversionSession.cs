@@ -9,7 +9,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static CANvas.Utilities.Enumerations;
+using CANvas.Utilities.Enumerations;
 
 namespace CANvas.ConsoleMode
 {
@@ -154,7 +154,7 @@ namespace CANvas.ConsoleMode
                 // Files already in the local input folder are not downloaded again; they are
                 // counted through FilesToConvert instead.
                 RemoveFilesFromFtpFilesList(FtpFilesDownload, FilesInInputFolder);
-                FilesToConvert = FilesInInputFolder.Except(PreviouslyConvertedFiles).ToList();
+                FilesToConvert = ExcludeFiles(FilesInInputFolder.Except(PreviouslyConvertedFiles));
                 // Example: 3 local unconverted files plus 5 pending downloads gives a total of 8.
                 NumFilesToConvert = FilesToConvert.Count + FtpFilesDownload.Count;
                 NumFilesWaitingToDownload = FtpFilesDownload.Count;
@@ -168,7 +168,7 @@ namespace CANvas.ConsoleMode
                 InputMethod = AutoConvertIOMethod.Local;
                 PreviouslyConvertedFiles = GetPreviouslyConvertedFiles();
                 Convert.ConvertUtils.GetAllFilesInDirectories(MonitorModeSettings.CustomInputPath, FilesInInputFolder);
-                FilesToConvert = FilesInInputFolder.Except(PreviouslyConvertedFiles).ToList();
+                FilesToConvert = ExcludeFiles(FilesInInputFolder.Except(PreviouslyConvertedFiles));
                 NumFilesToConvert = FilesToConvert.Count();
             }
             else
@@ -211,6 +211,8 @@ namespace CANvas.ConsoleMode
             }
             if (CancellationTokenSourceRun != null)
                 CancellationTokenSourceRun.Cancel();
+            if (CancellationTokenSourceFtpUpload != null)
+                CancellationTokenSourceFtpUpload.Cancel();
         }
 
         public void DeleteCurrentFile()
@@ -305,7 +307,7 @@ namespace CANvas.ConsoleMode
                             // Only top-level files are rescanned here, while Initialize gathered
                             // files from every subdirectory.
                             FilesInInputFolder = Directory.GetFiles(MonitorModeSettings.CustomInputPath).ToList();
-                            FilesToConvert = FilesInInputFolder.Except(PreviouslyConvertedFiles).ToList();
+                            FilesToConvert = ExcludeFiles(FilesInInputFolder.Except(PreviouslyConvertedFiles));
                             NumFilesToConvert += FilesToConvert.Count();
                         }
                     }
@@ -396,8 +398,10 @@ namespace CANvas.ConsoleMode
 
         private void ConversionEngine_OnFileConverted(object sender, ConversionEventArgs e)
         {
-            ConvertedFiles.Add(e.FileFullOutputPath); // add converted file to converted list
-            FilesToConvert.Remove(e.FileFullInputPath);
+            lock (ConvertedFiles)
+                ConvertedFiles.Add(e.FileFullOutputPath); // add converted file to converted list
+            lock (FilesToConvert)
+                FilesToConvert.Remove(e.FileFullInputPath);
             NumConvertedFiles++;
             NumFilesWaitingToUpload++;
 
@@ -482,8 +486,17 @@ namespace CANvas.ConsoleMode
         }
 
         /// <summary>
-        /// Compares FTP full names, with slashes turned into backslashes, against local paths with
-        /// the input folder prefix cut off.
+        /// Keeps the .txt files whose names carry none of the converted markers, as the FTP files
+        /// are kept above.
+        /// </summary>
+        private List<string> ExcludeFiles(IEnumerable<string> files)
+        {
+            return files.Where(file => Path.GetExtension(file).ToUpper() == ".TXT" && !ConvertedIndicators.Any(Path.GetFileName(file).Contains)).ToList();
+        }
+
+        /// <summary>
+        /// Compares FTP full names, with slashes turned into the local separator, against local
+        /// paths with the input folder prefix cut off, both without a leading separator.
         /// </summary>
         private void RemoveFilesFromFtpFilesList(List<FTP.FTPfileInfo> ftpFiles, List<string> FilesInInputFolder)
         {
@@ -494,12 +507,12 @@ namespace CANvas.ConsoleMode
             foreach (string filePath in FilesInInputFolder)
             {
                 //Remove the local folder path of the ftp server (ftpFile gives only the relative path)
-                relativeFilePaths.Add(filePath.Substring(lengthFullPathXYZFolder));
+                relativeFilePaths.Add(filePath.Substring(lengthFullPathXYZFolder).TrimStart(Path.DirectorySeparatorChar));
             }
             //Remove all the files that exists on the FTP server, but already exists inside the folder
             for (int i = ftpFiles.Count - 1; i > -1; i--)
             {
-                string changePF = ftpFiles[i].FullName.Replace('/', '\\');
+                string changePF = ftpFiles[i].FullName.Replace('/', Path.DirectorySeparatorChar).TrimStart(Path.DirectorySeparatorChar);
                 if (relativeFilePaths.Contains(changePF))
                 {
                     ftpFiles.RemoveAt(i);
@@ -580,12 +593,11 @@ namespace CANvas.ConsoleMode
                         if (cancellationToken.IsCancellationRequested)
                             cancellationToken.ThrowIfCancellationRequested();
 
-                        while (ConvertedFiles.Count != 0)
+                        while (ConvertedFiles.Count != 0 && !cancellationToken.IsCancellationRequested)
                         {
                             string convertedFileFullPath = ConvertedFiles[0];
-                            // The local output prefix is replaced by OutputFtpDir, and the first
-                            // character of the combined path is then dropped.
-                            string convertedFileRelativePathUpload = Path.Combine(MonitorModeSettings.OutputFtpDir, convertedFileFullPath.Substring(MonitorModeSettings.CustomOutputPath.Length)).Remove(0, 1);
+                            // The local output prefix is replaced by OutputFtpDir.
+                            string convertedFileRelativePathUpload = Path.Combine(MonitorModeSettings.OutputFtpDir, convertedFileFullPath.Substring(MonitorModeSettings.CustomOutputPath.Length).TrimStart('\\', '/'));
                             FtpClientOutput.FtpCreateDirectory(Path.GetDirectoryName(convertedFileRelativePathUpload));
                             FtpClientOutput.Upload(convertedFileFullPath, convertedFileRelativePathUpload);
                             lock (ConvertedFiles)

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using CANvas.ConsoleMode;
 using CANvas.Properties;
 
 namespace CANvas.ContextMode
