@@ -28,6 +28,7 @@ namespace CANvas.Tests
         {
             foreach (string file in new[] { "MonitorModeSettings.xml", "MonitorModeConvertedFiles.txt", "MonitorModeConversionRules.xml" })
                 File.Delete(monitorFiles + file);
+            File.Delete(Path.Combine(Path.GetTempPath(), "tempfileCANvas.exe"));
             Directory.Delete(folder, true);
         }
 
