@@ -48,7 +48,8 @@ namespace CANvas.Convert
         }
 
         /// <summary>
-        /// Takes the files of the input table that fits the input files for the output.
+        /// The files that get an output: those of the table with the session and split headers
+        /// when the input files carry them, else those of the old table.
         /// </summary>
         public void Update_dataset_output(OutputFormat outputFormat)
         {
