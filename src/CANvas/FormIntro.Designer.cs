@@ -3,17 +3,27 @@ namespace CANvas
     partial class FormIntro
     {
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
+        private System.Windows.Forms.Button buttonEntryDesigner;
 
         private void InitializeComponent()
         {
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.buttonEntryDesigner = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // flowLayoutPanel1
             // 
+            this.flowLayoutPanel1.Controls.Add(this.buttonEntryDesigner);
             this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             this.flowLayoutPanel1.Padding = new System.Windows.Forms.Padding(20);
+            // 
+            // buttonEntryDesigner
+            // 
+            this.buttonEntryDesigner.Name = "buttonEntryDesigner";
+            this.buttonEntryDesigner.Size = new System.Drawing.Size(240, 60);
+            this.buttonEntryDesigner.Text = "Design a conversion rule";
+            this.buttonEntryDesigner.Click += new System.EventHandler(this.ButtonEntryDesigner_Click);
             // 
             // FormIntro
             // 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using CANvas.Base;
-using CANvas.DAL;
 
 namespace CANvas.Convert
 {

@@ -1,15 +1,198 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
 using CANvas.Base;
 using CANvas.Utilities.CommonEvents;
+using CANvert;
 
 namespace CANvas.Convert
 {
     public partial class EntryDesigner : CANvasForm
     {
+        private Control toolTipControl;
+        private List<Control> canLabels = new List<Control>();
+        // One entry per bit of the map, in the order of canLabels.
+        private List<Boolean> canID = new List<Boolean>(new Boolean[93]);
+        private List<Boolean> canMsg = new List<Boolean>(new Boolean[93]);
+        private List<Boolean> canMsg2 = new List<Boolean>(new Boolean[93]);
+
+        /// <summary>
+        /// Opens on the endian page with a standard 11-bit ID trigger and an unsigned message in
+        /// Byte 1, without a second message.
+        /// </summary>
+        public EntryDesigner(CANvasSettings canvasSettings) : base(canvasSettings)
+        {
+            InitializeComponent();
+            CreateLabelList();
+            comboBox1.SelectedIndex = 0;
+            comboBox2.SelectedIndex = 1;
+            comboBox3.SelectedIndex = 1;
+            comboBox4.SelectedIndex = 0;
+            Set_Events();
+            Update_BitMap();
+            treeView1.SelectedNode = treeView1.Nodes[0];
+            ShowTab(tabPageEndian);
+        }
+
+        /// <summary>
+        /// Writes the entry as the only rule of a conversion rule file. The columns are in the
+        /// order WriteToXml_CPP reads by position; the second message follows as info columns.
+        /// </summary>
+        internal int WriteConversionRuleFile(string filePath)
+        {
+            string[] columns = { "Enable", nameof(TriggerValue), nameof(Endian), nameof(IDtype),
+                nameof(TriggerStartField), nameof(TriggerStartBit), nameof(TriggerLengthBits),
+                nameof(MsgStartField), nameof(MsgStartBit), nameof(MsgLengthBits), nameof(DataType), nameof(Scale), nameof(Offset),
+                nameof(MsgStartField2), nameof(MsgStartBit2), nameof(MsgLengthBits2), nameof(Scale2) };
+            object[] values = { true, TriggerValue, Endian, IDtype, TriggerStartField, TriggerStartBit, TriggerLengthBits,
+                MsgStartField, MsgStartBit, MsgLengthBits, DataType, Scale, Offset,
+                MsgStartField2, MsgStartBit2, MsgLengthBits2, Scale2 };
+            DataSet dataSet = new DataSet();
+            DataTable table = dataSet.Tables.Add();
+            for (int i = 0; i < columns.Length; i++)
+            {
+                table.Columns.Add(columns[i], values[i].GetType());
+            }
+            table.Rows.Add(values);
+
+            // The header takes the timestamp and down-sampling of monitor mode, which reads the file.
+            MonitorModeSettings settings = MonitorModeSettings.GetSettings() ?? new MonitorModeSettings();
+            return CANvert_GeneralFunctions.WriteToXml_CPP(filePath, ref dataSet, settings.TimeFormatNumber,
+                settings.ApplyDownSampling, (uint)settings.SamplingFrequency, string.Join(";", columns, 13, 4));
+        }
+
+        /// <summary>
+        /// Sets the limits for the fields and endian, checks the three spans with their start bit
+        /// and length, and colours the bit map.
+        /// </summary>
+        private void Update_BitMap()
+        {
+            Update_NumericUpDown_Maximums();
+            Validate_ID(radioButton2.Checked, radioButton4.Checked, numericUpDown1, numericUpDown2);
+            Validate_Msg(radioButton2.Checked, radioButton4.Checked, numericUpDown3, numericUpDown4);
+            Validate_Msg2(radioButton2.Checked, radioButton4.Checked, numericUpDown7, numericUpDown8);
+            Update_CANbits_Color();
+        }
+
+        private void RadioButton1_CheckedChanged(object sender, EventArgs e) => Update_BitMap();
+        private void RadioButton3_CheckedChanged(object sender, EventArgs e) => Update_BitMap();
+        private void ComboBox1_SelectedIndexChanged(object sender, EventArgs e) => Update_BitMap();
+        private void ComboBox2_SelectedIndexChanged(object sender, EventArgs e) => Update_BitMap();
+        private void ComboBox4_SelectedIndexChanged(object sender, EventArgs e) => Update_BitMap();
+
+        /// <summary>
+        /// Boolean, Single and Double take a fixed message length (see MsgLength_MouseHover). A
+        /// type whose length the message field cannot hold is refused for Unsigned integer.
+        /// </summary>
+        private void ComboBox3_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            decimal length = new decimal[] { 1, 0, 0, 32, 64, 0 }[comboBox3.SelectedIndex];
+            if (length > numericUpDown4.Maximum)
+            {
+                comboBox3.SelectedIndex = 1;
+                return;
+            }
+            if (length > 0)
+            {
+                numericUpDown4.Value = length;
+            }
+            Validate_Msg(radioButton2.Checked, radioButton4.Checked, numericUpDown4, numericUpDown3);
+            Update_CANbits_Color();
+        }
+
+        // A start bit or length is checked when its field is left and when its arrows are clicked.
+        private void NumericUpDown1_Validated(object sender, EventArgs e) => Update_Span(Validate_ID, numericUpDown1);
+        private void NumericUpDown2_Validated(object sender, EventArgs e) => Update_Span(Validate_ID, numericUpDown2);
+        private void NumericUpDown3_Validated(object sender, EventArgs e) => Update_Span(Validate_Msg, numericUpDown3);
+        private void NumericUpDown4_Validated(object sender, EventArgs e) => Update_Span(Validate_Msg, numericUpDown4);
+        private void NumericUpDown7_Validated(object sender, EventArgs e) => Update_Span(Validate_Msg2, numericUpDown7);
+        private void NumericUpDown8_Validated(object sender, EventArgs e) => Update_Span(Validate_Msg2, numericUpDown8);
+        private void NumericUpDown1_Click(object sender, EventArgs e) => NumericUpDown1_Validated(sender, e);
+        private void NumericUpDown2_Click(object sender, EventArgs e) => NumericUpDown2_Validated(sender, e);
+        private void NumericUpDown3_Click(object sender, EventArgs e) => NumericUpDown3_Validated(sender, e);
+        private void NumericUpDown4_Click(object sender, EventArgs e) => NumericUpDown4_Validated(sender, e);
+        private void NumericUpDown7_Click(object sender, EventArgs e) => NumericUpDown7_Validated(sender, e);
+        private void NumericUpDown8_Click(object sender, EventArgs e) => NumericUpDown8_Validated(sender, e);
+
+        /// <summary>
+        /// Checks one span after its start bit or length changed; a value that does not fit is
+        /// set back to 1.
+        /// </summary>
+        private void Update_Span(Action<Boolean, Boolean, NumericUpDown, NumericUpDown> validate, NumericUpDown changed)
+        {
+            validate(radioButton2.Checked, radioButton4.Checked, changed, null);
+            Update_CANbits_Color();
+        }
+
+        /// <summary>
+        /// The trigger value is decimal and must fit the trigger length; other text is reset to 0.
+        /// </summary>
+        private void MaskedTextBox1_Validated(object sender, EventArgs e)
+        {
+            if (!CANvert_GeneralFunctions.IsValidTriggerData(maskedTextBox1.Text, false, TriggerLengthBits))
+            {
+                maskedTextBox1.Text = "0";
+            }
+        }
+
+        private void TreeView1_AfterSelect(object sender, TreeViewEventArgs e) => ShowTab(Node2TabPage(e.Node.Name));
+
+        /// <summary>
+        /// The tool strip buttons cannot be the form's accept and cancel buttons, so the tree, which
+        /// has the focus when the dialog opens, takes Enter and Escape for them.
+        /// </summary>
+        private void TreeView1_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                Apply_button(sender, e);
+            else if (e.KeyCode == Keys.Escape)
+                Cancel_button(sender, e);
+        }
+
+        private void WhiteComboBox_DataType_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            CommonEvents.WhiteComboBox_DrawItem(sender, e);
+        }
+
+        /// <summary>
+        /// A tool strip button takes no focus, so the fields are validated here before the entry
+        /// is applied.
+        /// </summary>
+        private void Apply_button(object sender, EventArgs e)
+        {
+            ValidateChildren();
+            Apply = true;
+            Close();
+        }
+
+        private void Cancel_button(object sender, EventArgs e) => Close();
+
+        private void RadioButton1_MouseHover(object sender, EventArgs e) => ShowToolTip(radioButton1,
+            "Little endian (Intel): the lowest bits come first, so the start field is the first field of a value.");
+        private void RadioButton2_MouseHover(object sender, EventArgs e) => ShowToolTip(radioButton2,
+            "Big endian (Motorola): the highest bits come first, so the start field is the last field of a value.");
+        private void RadioButton3_MouseHover(object sender, EventArgs e) => ShowToolTip(radioButton3,
+            "Standard identifier of 11 bits (CAN 2.0A).");
+        private void RadioButton4_MouseHover(object sender, EventArgs e) => ShowToolTip(radioButton4,
+            "Extended identifier of 29 bits (CAN 2.0B).");
+
+        private void ShowToolTip(Control control, string text)
+        {
+            toolTipControl = control;
+            toolTip.Show(text, toolTipControl, 0, toolTipControl.Height);
+        }
+
+        private void ToolTip_MouseLeave(object sender, EventArgs e)
+        {
+            if (toolTipControl != null)
+            {
+                toolTip.Hide(toolTipControl);
+            }
+        }
+
         #region --| userRelated |-----------------------------------------------
 
         #region TriggerValue_MouseHover
@@ -274,7 +457,7 @@ namespace CANvas.Convert
 
             this.treeView1.AfterSelect += TreeView1_AfterSelect;
             this.treeView1.KeyDown += TreeView1_KeyDown;
-            this.tabControl1.DrawItem += TabControl1_DrawItem;
+            this.tabControl1.DrawItem += CommonEvents.TabControl_DrawItem;
             this.radioButton1.CheckedChanged += RadioButton1_CheckedChanged;
             this.radioButton3.CheckedChanged += RadioButton3_CheckedChanged;
 
@@ -306,11 +489,11 @@ namespace CANvas.Convert
             this.comboBox3.SelectedIndexChanged += ComboBox3_SelectedIndexChanged;
             this.comboBox4.SelectedIndexChanged += ComboBox4_SelectedIndexChanged;
 
-            this.comboBox1.DrawItem += WhiteComboBox_DrawItem;
-            this.comboBox2.DrawItem += WhiteComboBox_DrawItem;
+            this.comboBox1.DrawItem += CommonEvents.WhiteComboBox_DrawItem;
+            this.comboBox2.DrawItem += CommonEvents.WhiteComboBox_DrawItem;
             // The data type combo has its own draw handler, separate from the field combos.
             this.comboBox3.DrawItem += WhiteComboBox_DataType_DrawItem;
-            this.comboBox4.DrawItem += WhiteComboBox_DrawItem;
+            this.comboBox4.DrawItem += CommonEvents.WhiteComboBox_DrawItem;
 
             this.maskedTextBox1.Validated += MaskedTextBox1_Validated;
 
