@@ -4,16 +4,19 @@ namespace CANvas
     {
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private System.Windows.Forms.Button buttonConfiguration;
+        private System.Windows.Forms.Button buttonEntryDesigner;
 
         private void InitializeComponent()
         {
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.buttonConfiguration = new System.Windows.Forms.Button();
+            this.buttonEntryDesigner = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // flowLayoutPanel1
             // 
             this.flowLayoutPanel1.Controls.Add(this.buttonConfiguration);
+            this.flowLayoutPanel1.Controls.Add(this.buttonEntryDesigner);
             this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
             this.flowLayoutPanel1.Padding = new System.Windows.Forms.Padding(20);
@@ -24,6 +27,13 @@ namespace CANvas
             this.buttonConfiguration.Size = new System.Drawing.Size(240, 60);
             this.buttonConfiguration.Text = "Configure a logger";
             this.buttonConfiguration.Click += new System.EventHandler(this.ButtonConfiguration_Click);
+            // 
+            // buttonEntryDesigner
+            // 
+            this.buttonEntryDesigner.Name = "buttonEntryDesigner";
+            this.buttonEntryDesigner.Size = new System.Drawing.Size(240, 60);
+            this.buttonEntryDesigner.Text = "Design a conversion rule";
+            this.buttonEntryDesigner.Click += new System.EventHandler(this.ButtonEntryDesigner_Click);
             // 
             // FormIntro
             // 

@@ -1,6 +1,8 @@
 using System;
 using CANvas.Base;
 using CANvas.Configuration;
+using CANvas.Convert;
+using CANvas.Properties;
 
 namespace CANvas
 {
@@ -31,6 +33,21 @@ namespace CANvas
                 }
             }
             Show();
+        }
+
+        /// <summary>
+        /// An applied entry becomes the conversion rule file that monitor mode reads next to the program.
+        /// </summary>
+        private void ButtonEntryDesigner_Click(object sender, EventArgs e)
+        {
+            using (EntryDesigner entryDesigner = new EntryDesigner(CANvasSettingsObj))
+            {
+                entryDesigner.ShowDialog(this);
+                if (entryDesigner.Apply)
+                {
+                    entryDesigner.WriteConversionRuleFile(AppDomain.CurrentDomain.BaseDirectory + Settings.Default.MonitorModeConversionFile);
+                }
+            }
         }
     }
 }
