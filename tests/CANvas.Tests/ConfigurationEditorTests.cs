@@ -34,13 +34,23 @@ namespace CANvas.Tests
 
         /// <summary>
         /// A user's answers: message boxes get the reply (the first button when it has none),
-        /// the folder dialog is confirmed and the open dialog opens fileToOpen.
+        /// the OBD2 PIDs named in the reply are picked, the folder dialog is confirmed and the
+        /// open dialog opens fileToOpen.
         /// </summary>
         private static bool AnswerDialog(Form form, string reply = "OK", string fileToOpen = null)
         {
             if (FormWatcher.IsMessageBox(form))
             {
                 FormWatcher.ClickText(form, reply);
+            }
+            else if (form is FormSelectODBIds)
+            {
+                CheckedListBox pids = FormWatcher.All(form).OfType<CheckedListBox>().Single();
+                foreach (string pid in reply.Split(' '))
+                {
+                    pids.SetItemChecked(pids.Items.Cast<string>().ToList().FindIndex(item => item.StartsWith(pid + " ")), true);
+                }
+                FormWatcher.ClickText(form, "OK");
             }
             else if (form.Text == "Browse For Folder")
             {
@@ -64,13 +74,19 @@ namespace CANvas.Tests
         /// </summary>
         private static FormWatcher RunEditor(Action<FormCustomID> act, string reply = "OK")
         {
+            return RunEditor((editor, watcher) => act(editor), reply);
+        }
+
+        private static FormWatcher RunEditor(Action<FormCustomID, FormWatcher> act, string reply = "OK")
+        {
             FormCustomID editor = new FormCustomID(new CANvasSettings());
             bool closing = false;
-            FormWatcher watcher = new FormWatcher(form =>
+            FormWatcher watcher = null;
+            watcher = new FormWatcher(form =>
             {
                 if (form == editor)
                 {
-                    act(editor);
+                    act(editor, watcher);
                     closing = true;
                     editor.Close();
                 }
@@ -94,6 +110,29 @@ namespace CANvas.Tests
         {
             TreeView tree = Get<TreeView>(editor, "treeView1");
             tree.SelectedNode = tree.Nodes.Find(node, true).Single();
+        }
+
+        /// <summary>
+        /// Lets the program work, as a user waits, until the condition holds.
+        /// </summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Exports through the toolbar and reads the config.ini written.
+        /// </summary>
+        private Dictionary<string, Dictionary<string, string>> Export(FormCustomID editor)
+        {
+            Get<ToolStripButton>(editor, "toolStripButton14").PerformClick();
+            return ReadIni(Path.Combine(folder, "config.ini"));
         }
 
         private static Dictionary<string, Dictionary<string, string>> ReadIni(string path)
@@ -191,6 +230,193 @@ namespace CANvas.Tests
             Assert.Equal(new object[] { 2, 0, "truck7", "500000", "hotspot", "ftp.example.org", 2, 1 },
                 new object[] { loadedModel, loadedBase, loadedLoggerId, loadedBitRate, loadedSsid, loadedFtpHost, loadedIds, loadedTransmit });
             Assert.False(unsavedAfterLoad);
+        }
+        [Fact]
+        public void RangesGiveOneFilteredChannelEachInConfigIni()
+        {
+            Dictionary<string, Dictionary<string, string>> ini = null;
+            RunEditor(editor =>
+            {
+                Get<ToolStripComboBox>(editor, "toolStripComboBox2").SelectedIndex = 0;
+                ShowPage(editor, "NodeRangeIDs");
+                Get<CheckBox>(editor, "checkBox17").Checked = true;
+                DataTable ranges = Get<DataSet>(editor, "configurationDatasetRanges").Tables[0];
+                ranges.Rows[0].ItemArray = new object[] { true, false, "256", "511", (byte)2 };
+                ranges.Rows[1].ItemArray = new object[] { true, true, "0", "255", (byte)1 };
+                ini = Export(editor);
+            });
+
+            Assert.Equal(new[] { "true", "false", "2", "true", "100", "700" },
+                new[] { "channelEnb", "extendedID", "downSamplePrescaler", "filteringEnb", "msgID", "msgIDMask" }.Select(key => ini["[channel1]"][key]));
+            Assert.Equal(new[] { "true", "true", "00000000", "1FFFFF00" },
+                new[] { "channelEnb", "extendedID", "msgID", "msgIDMask" }.Select(key => ini["[channel2]"][key]));
+            Assert.Equal("false", ini["[channel3]"]["channelEnb"]);
+        }
+
+        [Fact]
+        public void NumberBaseSwitchConvertsIdsAndBytes()
+        {
+            string[] inDec = null, backInHex = null;
+            RunEditor(editor =>
+            {
+                ShowPage(editor, "NodeIndividualIDs");
+                Get<CheckBox>(editor, "checkBox1").Checked = false;
+                Get<ToolStripButton>(editor, "bindingNavigatorAddNewItem").PerformClick();
+                DataTable ids = Get<DataSet>(editor, "configurationDatasetIndividual").Tables[0];
+                DataTable ranges = Get<DataSet>(editor, "configurationDatasetRanges").Tables[0];
+                DataTable transmit = Get<DataSet>(editor, "configurationDatasetTransmit").Tables[0];
+                ids.Rows[0]["ID"] = "1A";
+                ranges.Rows[0]["Last"] = "7FF";
+                transmit.Rows.Add("None", "Periodic", 100, 0, false, "7DF", "8", "FF", "0", "0", "0", "0", "0", "0", "0");
+                Get<MaskedTextBox>(editor, "maskedTextBox5").Text = "435353";
+                Func<string[]> values = () => new[] { ids.Rows[0]["ID"].ToString(), ranges.Rows[0]["Last"].ToString(), transmit.Rows[0]["MessageID"].ToString(),
+                    transmit.Rows[0]["Byte1"].ToString(), Get<MaskedTextBox>(editor, "maskedTextBox5").Text, Get<DataGridView>(editor, "dataGridView1").Columns["ID"].HeaderText };
+
+                Get<ToolStripComboBox>(editor, "toolStripComboBox2").SelectedIndex = 0;
+                inDec = values();
+                Get<ToolStripComboBox>(editor, "toolStripComboBox2").SelectedIndex = 1;
+                backInHex = values();
+            });
+
+            Assert.Equal(new[] { "26", "2047", "2015", "255", "4412243", "ID (DEC)" }, inDec);
+            Assert.Equal(new[] { "1A", "7FF", "7DF", "FF", "435353", "ID (HEX)" }, backInHex);
+        }
+
+        [Fact]
+        public void WrongIdsAndBytesAreRefused()
+        {
+            string heartbeatId = null, messageId = null, dataByte = null;
+            FormWatcher watcher = RunEditor(editor =>
+            {
+                ShowPage(editor, "NodeHeartbeat");
+                Get<CheckBox>(editor, "checkBox14").Checked = false;
+                Get<MaskedTextBox>(editor, "maskedTextBox5").Text = "800";
+                Call(editor, "MaskedTextBox5_Validated", editor, EventArgs.Empty);
+                heartbeatId = Get<MaskedTextBox>(editor, "maskedTextBox5").Text;
+
+                ShowPage(editor, "NodeTransmitList");
+                Get<DataSet>(editor, "configurationDatasetTransmit").Tables[0].Rows.Add("None", "Periodic", 100, 0, false, "800", "8", "1FF", "0", "0", "0", "0", "0", "0", "0");
+                DataGridView grid = Get<DataGridView>(editor, "dataGridView3");
+                foreach (string column in new[] { "MessageID", "Byte1" })
+                {
+                    grid.CurrentCell = grid.Rows[0].Cells[column];
+                    Call(editor, "DataGridView3_CellValidated", grid, new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 0));
+                }
+                messageId = grid.Rows[0].Cells["MessageID"].Value.ToString();
+                dataByte = grid.Rows[0].Cells["Byte1"].Value.ToString();
+            });
+
+            Assert.Equal("1", heartbeatId);
+            Assert.Contains("Heartbeat message value must be an 11 bit unsigned integer.\nLargest HEX number is 7FF.", watcher.Messages);
+            Assert.Equal(new[] { "1", "0" }, new[] { messageId, dataByte });
+        }
+
+        [Fact]
+        public void Obd2ImportFillsTheTransmitList()
+        {
+            DataTable transmit = null;
+            RunEditor((editor, watcher) =>
+            {
+                ShowPage(editor, "NodeTransmitList");
+                transmit = Get<DataSet>(editor, "configurationDatasetTransmit").Tables[0];
+                Get<ToolStripButton>(editor, "toolStripButton6").PerformClick();
+            }, reply: "0C 0D");
+
+            Assert.Equal(new[] { "7DF/0C/80/0", "7DF/0D/80/40" }, transmit.Rows.Cast<DataRow>().Select(row => row["MessageID"] + "/" + row["Byte3"] + "/" + row["Period"] + "/" + row["Delay"]));
+        }
+
+        [Fact]
+        public void FtpTestUploadsATestFileToTheServer()
+        {
+            string root = Directory.CreateDirectory(Path.Combine(folder, "ftp")).FullName;
+            using (FtpServer server = new FtpServer(root, "logger", "secret"))
+            {
+                FormWatcher watcher = RunEditor(editor =>
+                {
+                    Get<ToolStripComboBox>(editor, "toolStripComboBox1").SelectedIndex = 2;
+                    ShowPage(editor, "NodeFTP");
+                    Get<CheckBox>(editor, "checkBox20").Checked = true;
+                    Get<MaskedTextBox>(editor, "maskedTextBox13").Text = server.Address;
+                    Get<MaskedTextBox>(editor, "maskedTextBox14").Text = "logs/";
+                    Get<MaskedTextBox>(editor, "maskedTextBox16").Text = "logger";
+                    Get<MaskedTextBox>(editor, "maskedTextBox17").Text = "secret";
+                    Get<Button>(editor, "button1").PerformClick();
+                });
+
+                Assert.Contains("Testfile was uploaded successfully.", watcher.Messages);
+                Assert.True(File.Exists(Path.Combine(root, "logs", "TestFile.txt")));
+            }
+        }
+
+        [Fact]
+        public void WiFiTestJoinsTheLoggerNetworkAndRestoresTheOldOne()
+        {
+            NativeWifi.WlanClient.WlanInterface wlan = new NativeWifi.WlanClient().Interfaces.Single();
+            var inRange = Get<Dictionary<NativeWifi.Wlan.WlanAvailableNetwork, string>>(wlan, "networksInRange");
+            foreach (string ssid in new[] { "home", "hotspot" })
+            {
+                byte[] name = System.Text.Encoding.ASCII.GetBytes(ssid);
+                inRange[new NativeWifi.Wlan.WlanAvailableNetwork { Dot11Ssid = new NativeWifi.Wlan.Dot11Ssid { SSID = name, SSIDLength = (uint)name.Length },
+                    Dot11DefaultAuthAlgorithm = NativeWifi.Wlan.Dot11AuthAlgorithm.RSNA_PSK, Dot11DefaultCipherAlgorithm = NativeWifi.Wlan.Dot11CipherAlgorithm.CCMP }] = ssid + "-key";
+            }
+            var joined = new List<string>();
+            wlan.WlanNotification += data => joined.Add(data.GetNotificationCode + " " + Get<string>(wlan, "connectedProfile"));
+            wlan.SetProfile(NativeWifi.Wlan.WlanProfileFlags.AllUser, string.Format((string)typeof(ReleaseUpdates).Assembly.GetType("CANvas.Properties.Resources").GetProperty("WPA2ProfileXML", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), "home", "home-key"), true);
+            wlan.Connect(NativeWifi.Wlan.WlanConnectionMode.Profile, NativeWifi.Wlan.Dot11BssType.Infrastructure, "home");
+            WaitFor(() => joined.Count == 2);
+            joined.Clear();
+
+            FormWatcher watcher = RunEditor((editor, w) =>
+            {
+                Get<ToolStripComboBox>(editor, "toolStripComboBox1").SelectedIndex = 2;
+                ShowPage(editor, "NodeWifi");
+                Get<ComboBox>(editor, "comboBox4").SelectedIndex = 1;
+                Get<MaskedTextBox>(editor, "maskedTextBox9").Text = "hotspot";
+                Get<MaskedTextBox>(editor, "maskedTextBox10").Text = "hotspot-key";
+                Get<Button>(editor, "btnConnectWiFi").PerformClick();
+                WaitFor(() => w.Messages.Contains("WiFi connection to \"hotspot\" successful!") && joined.Count == 4);
+            });
+
+            Assert.Equal(new[] { "Connected hotspot", "ConnectionComplete hotspot", "Connected home", "ConnectionComplete home" }, joined);
+        }
+
+        [Fact]
+        public void ClosingWithUnsavedChangesWarns()
+        {
+            bool stayedOpen = false;
+            FormWatcher watcher = RunEditor(editor =>
+            {
+                Get<MaskedTextBox>(editor, "maskedTextBox7").Text = "renamed";
+                editor.Close();
+                stayedOpen = editor.Visible;
+            }, reply: "No");
+
+            Assert.True(stayedOpen);
+            Assert.StartsWith("You have unsaved changes and have not exported a configuration file", watcher.Messages.First());
+        }
+
+        [Fact]
+        public void LoggerDriveEnablesEjectAndEjectRunsTheEjectProgram()
+        {
+            bool enabledWithLogger = false, enabledAfterRemoval = true;
+            FormWatcher watcher = RunEditor(editor =>
+            {
+                var disk = new Utilities.UsbManager.DataObjects.UsbDisk();
+                foreach (var value in new[] { ("Name", "E:"), ("Model", "PelneBex. CANLogger3000"), ("FirmwareRevision", "5.30") })
+                {
+                    typeof(Utilities.UsbManager.DataObjects.UsbDisk).GetProperty(value.Item1).SetValue(disk, value.Item2);
+                }
+                var added = new Utilities.UsbManager.UsbStateChangedEventArgs(Utilities.UsbManager.UsbStateChange.Added, disk);
+                Call(editor, "DoStateChanged", editor, added);
+                enabledWithLogger = Get<ToolStripButton>(editor, "toolStripButton11").Enabled;
+                Get<ToolStripButton>(editor, "toolStripButton11").PerformClick();
+                Call(editor, "DoStateChanged", editor, new Utilities.UsbManager.UsbStateChangedEventArgs(Utilities.UsbManager.UsbStateChange.Removed, disk));
+                enabledAfterRemoval = Get<ToolStripButton>(editor, "toolStripButton11").Enabled;
+            });
+
+            Assert.True(enabledWithLogger);
+            Assert.False(enabledAfterRemoval);
+            Assert.Contains(watcher.Messages, message => message.StartsWith("Drive E: was not ejected"));
         }
     }
 }
