@@ -1734,6 +1734,7 @@ namespace CANvas.Configuration
             comboBox4.Items.AddRange(new object[] { WifiModeToComboBoxString(WiFiMode.AccessPoint), WifiModeToComboBoxString(WiFiMode.Station) });
             maskedTextBox4.Text = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
             ShowSavedSettings();
+            label22.Text = TimestampPreview(comboBox2.SelectedIndex, comboBox8.SelectedIndex, comboBox5.SelectedIndex, comboBox6.SelectedIndex, comboBox7.SelectedIndex);
         }
 
         /// <summary>
@@ -1774,6 +1775,7 @@ namespace CANvas.Configuration
                     row.EndEdit();
                 }
                 bindingSourceTransmit.ResetBindings(false);
+                bindingSourceTransmit.Position = bindingSourceTransmit.Count - 1;
             };
         }
 
