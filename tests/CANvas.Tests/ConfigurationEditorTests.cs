@@ -381,6 +381,24 @@ namespace CANvas.Tests
         }
 
         [Fact]
+        public void PreviewWindowFollowsTheEdits()
+        {
+            string before = null, after = null;
+            RunEditor(editor =>
+            {
+                Get<ToolStripButton>(editor, "toolStripButton4").PerformClick();
+                TextBox preview = Get<TextBox>(Get<PreviewWindow>(editor, "formPreview"), "textBoxPreview");
+                before = preview.Text;
+                Get<ComboBox>(editor, "comboBox3").SelectedItem = ",";
+                Get<CheckBox>(editor, "checkBox9").Checked = true;
+                after = preview.Text;
+            });
+
+            Assert.Contains("Timestamp;Type;ID;Data", before);
+            Assert.Contains("Timestamp,Type,ID,Length,Data", after);
+        }
+
+        [Fact]
         public void ClosingWithUnsavedChangesWarns()
         {
             bool stayedOpen = false;

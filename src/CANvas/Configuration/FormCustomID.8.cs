@@ -428,7 +428,7 @@ namespace CANvas.Configuration
 
         private void HomeButton_Click(object sender, EventArgs e)
         {
-            // GoBack is set before closing so the owner can tell a return to the logger menu apart
+            // GoBack is set before closing so the owner can tell a return to the start window apart
             // from an abort when the form closes.
             GoBack = true;
             // The preview form is closed explicitly, because it is a separate window that would
