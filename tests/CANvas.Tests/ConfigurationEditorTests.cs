@@ -286,6 +286,7 @@ namespace CANvas.Tests
         public void WrongIdsAndBytesAreRefused()
         {
             string heartbeatId = null, messageId = null, dataByte = null;
+            string[] corrected = null;
             FormWatcher watcher = RunEditor(editor =>
             {
                 ShowPage(editor, "NodeHeartbeat");
@@ -304,11 +305,17 @@ namespace CANvas.Tests
                 }
                 messageId = grid.Rows[0].Cells["MessageID"].Value.ToString();
                 dataByte = grid.Rows[0].Cells["Byte1"].Value.ToString();
+                foreach (string column in new[] { "Destination", "Mode" })
+                {
+                    Call(editor, "DataGridView3_DataError", grid, new DataGridViewDataErrorEventArgs(new FormatException(), grid.Columns[column].Index, 0, DataGridViewDataErrorContexts.Formatting));
+                }
+                corrected = new[] { grid.Rows[0].Cells["Destination"].Value.ToString(), grid.Rows[0].Cells["Mode"].Value.ToString() };
             });
 
             Assert.Equal("1", heartbeatId);
             Assert.Contains("Heartbeat message value must be an 11 bit unsigned integer.\nLargest HEX number is 7FF.", watcher.Messages);
             Assert.Equal(new[] { "1", "0" }, new[] { messageId, dataByte });
+            Assert.Equal(new[] { "Logger", "Periodic" }, corrected);
         }
 
         [Fact]

@@ -689,63 +689,63 @@ namespace CANvas.Configuration
         {
             switch (e.ColumnIndex)
             {
-                case 1: //Destination
+                case 0: //Destination
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "Logger";
                     e.Cancel = false;
                     return;
-                case 2: //Mode
+                case 1: //Mode
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "Periodic";
                     e.Cancel = false;
                     return;
-                case 3: //Period
+                case 2: //Period
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = 100;
                     e.Cancel = false;
                     return;
-                case 4: //Delay
+                case 3: //Delay
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = 0;
                     e.Cancel = false;
                     return;
-                case 5: //ExtendedID
+                case 4: //ExtendedID
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
                     e.Cancel = false;
                     return;
-                case 6: //MessageID
+                case 5: //MessageID
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "1";
                     e.Cancel = false;
                     return;
-                case 7: //DataBytes
+                case 6: //DataBytes
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "8";
                     e.Cancel = false;
                     return;
-                case 8: //Byte1
+                case 7: //Byte1
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0";
                     e.Cancel = false;
                     return;
-                case 9: //Byte2
+                case 8: //Byte2
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0";
                     e.Cancel = false;
                     return;
-                case 10: //Byte3
+                case 9: //Byte3
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0";
                     e.Cancel = false;
                     return;
-                case 11: //Byte4
+                case 10: //Byte4
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0";
                     e.Cancel = false;
                     return;
-                case 12: //Byte5
+                case 11: //Byte5
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0";
                     e.Cancel = false;
                     return;
-                case 13: //Byte6
+                case 12: //Byte6
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0";
                     e.Cancel = false;
                     return;
-                case 14: //Byte7
+                case 13: //Byte7
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0";
                     e.Cancel = false;
                     return;
-                case 15: //Byte8
+                case 14: //Byte8
                     dataGridView3.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0";
                     e.Cancel = false;
                     return;
