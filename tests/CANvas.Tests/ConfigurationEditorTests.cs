@@ -399,6 +399,7 @@ namespace CANvas.Tests
                 Get<ComboBox>(editor, "comboBox3").SelectedItem = ",";
                 Get<CheckBox>(editor, "checkBox9").Checked = true;
                 after = preview.Text;
+                Get<PreviewWindow>(editor, "formPreview").Close();
             });
 
             Assert.Contains("Timestamp;Type;ID;Data", before);
