@@ -447,10 +447,7 @@ namespace CANvas.Configuration
 
         private void MouseLeave_Title(object sender, EventArgs e)
         {
-            if (controlToolTip != null)
-                toolTip.Hide(controlToolTip);
-
-            toolTip.ToolTipTitle = "";
+            ControlToolTip_Hide(sender, e);
         }
 
         // Check for ENTER key in maskedTextBox, then trigger Validated() event
