@@ -41,7 +41,8 @@ internal static class Program
     /// <summary>
     /// The rule's elements in the order WriteToXml_CPP writes them: enable, trigger value,
     /// BigEndian, ExtendedID, StartBitTrigger, trigger length, StartBitMsg, message length, data
-    /// type (0 bool, 1 unsigned, 2 signed, 3 single, 4 double, 5 visible string), scale, offset.
+    /// type (0 bool, 1 unsigned, 2 signed, 3 single, 4 double, 5 visible string of 7-bit
+    /// characters), scale, offset.
     /// Gives null when the rule is off, is for the other ID type or its trigger is not met.
     /// </summary>
     private static string Apply(XElement rule, CanFrame frame)
@@ -70,7 +71,7 @@ internal static class Program
                 number = BitConverter.Int64BitsToDouble((long)raw.Value);
                 break;
             case "5":
-                return Encoding.ASCII.GetString(Enumerable.Range(0, length / 8).Select(i => (byte)(raw.Value >> (length - 8 - 8 * i))).ToArray());
+                return Encoding.ASCII.GetString(Enumerable.Range(0, length / 7).Select(i => (byte)(raw.Value >> (length - 7 - 7 * i) & 0x7F)).ToArray());
             default:
                 number = raw.Value;
                 break;
@@ -79,7 +80,7 @@ internal static class Program
     }
 
     /// <summary>
-    /// The frame's bits as the start bits of find_StartBit_cpp count them (from 1): big endian the
+    /// The frame's bits as the start bits of find_StartBit_cpp count them (from 0): big endian the
     /// ID, then data bytes 1 to 8; little endian data bytes 8 to 1, then the ID; each most
     /// significant bit first. Missing data bytes count as 0.
     /// </summary>
@@ -94,9 +95,9 @@ internal static class Program
 
     private static ulong? Extract(bool[] bits, int start, int length)
     {
-        if (start < 1 || length < 1 || length > 64 || start - 1 + length > bits.Length)
+        if (start < 0 || length < 1 || length > 64 || start + length > bits.Length)
             return null;
-        return bits.Skip(start - 1).Take(length).Aggregate(0UL, (value, bit) => value << 1 | (bit ? 1UL : 0UL));
+        return bits.Skip(start).Take(length).Aggregate(0UL, (value, bit) => value << 1 | (bit ? 1UL : 0UL));
     }
 
     /// <summary>

@@ -36,10 +36,11 @@ namespace CANvas.Tests
         [InlineData("Raw", "_RAW.txt", "20T120500623;1;18FEF100;FF00AA18FC000000")]
         [InlineData("Vector", "_CANALYZER_FORMAT.asc", "   0.500000 1  18FEF100x       Rx   d 8 FF 00 AA 18 FC 00 00 00", "End TriggerBlock")]
         [InlineData("Peak", "_PEAK_FORMAT.trc", "     1)         0.0  Rx          07E8  8  04 41 05 7B 00 00 00 00", "     2)       500.0  Rx      18FEF100  8  FF 00 AA 18 FC 00 00 00")]
-        [InlineData("CANvas", "_CONVERTED.txt", "Timestamp;Value;Name;Unit", "20T120500123;83;Coolant;degC", "20T120500623;-500;Torque;Nm")]
+        [InlineData("CANvas", "_CONVERTED.txt", "Timestamp;Value;Name;Unit", "20T120500123;83;Coolant;degC", "20T120500623;-500;Torque;Nm", "20T120501123;CAN;Text;-")]
         public void MonitorModeConvertsEveryLoggerFileAndExits(string conversionMethod, string suffix, params string[] expectedLines)
         {
-            string[] inputs = { Path.Combine(Input, "00000001.txt"), Path.Combine(Input, "00000002.txt"), Path.Combine(Input, "session2", "00000003.txt") };
+            // Two sessions hold a file of the same name; each output keeps its input's folder.
+            string[] inputs = { Path.Combine(Input, "00000001.txt"), Path.Combine(Input, "00000002.txt"), Path.Combine(Input, "session2", "00000001.txt") };
             foreach (string input in inputs)
                 WriteLoggerFile(input);
             monitorFiles = ExeFolder;
@@ -47,18 +48,25 @@ namespace CANvas.Tests
             WriteSettings("<ConversionMethod>" + conversionMethod + "</ConversionMethod>");
             AcceptTerms();
 
-            using (Process monitor = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(ExeFolder, "CANvas.exe") + "\" -monitor") { UseShellExecute = false }))
-            {
-                Assert.True(monitor.WaitForExit(60000), "monitor mode did not end by itself");
-                Assert.Equal(0, monitor.ExitCode);
-            }
+            Assert.Equal(0, StartMonitorMode());
 
             foreach (string input in inputs)
             {
-                string[] lines = File.ReadAllLines(Path.Combine(Output, Path.GetFileNameWithoutExtension(input) + suffix));
+                string[] lines = File.ReadAllLines(Path.Combine(Path.GetDirectoryName(input).Replace(Input, Output), Path.GetFileNameWithoutExtension(input) + suffix));
                 Assert.All(expectedLines, expected => Assert.Contains(expected, lines));
             }
             Assert.Equal(inputs.OrderBy(f => f), File.ReadAllLines(monitorFiles + "MonitorModeConvertedFiles.txt").OrderBy(f => f));
+        }
+
+        [Fact]
+        public void UnknownConversionMethodEndsTheProgram()
+        {
+            WriteLoggerFile(Path.Combine(Input, "00000001.txt"));
+            monitorFiles = ExeFolder;
+            WriteSettings("<ConversionMethod>Excel</ConversionMethod>");
+            AcceptTerms();
+
+            Assert.Equal(1, StartMonitorMode());
         }
 
         [Fact]
@@ -149,7 +157,7 @@ namespace CANvas.Tests
         {
             string root = Path.Combine(folder, "ftp");
             WriteLoggerFile(Path.Combine(root, "logs", "00000001.txt"));
-            WriteLoggerFile(Path.Combine(root, "logs", "session2", "00000002.txt"));
+            WriteLoggerFile(Path.Combine(root, "logs", "session2", "00000001.txt"));
             File.WriteAllText(Path.Combine(root, "logs", "photo.jpg"), "not a log file");
 
             using (FtpServer server = new FtpServer(root, "logger", "secret"))
@@ -160,9 +168,23 @@ namespace CANvas.Tests
                 RunMonitorMode(context => { });
             }
 
-            Assert.Equal(new[] { "00000001_PEAK_FORMAT.trc", "00000002_PEAK_FORMAT.trc" }, Directory.GetFiles(Path.Combine(root, "converted")).Select(Path.GetFileName).OrderBy(f => f));
-            Assert.Equal(File.ReadAllText(Path.Combine(Output, "00000002_PEAK_FORMAT.trc")), File.ReadAllText(Path.Combine(root, "converted", "00000002_PEAK_FORMAT.trc")));
-            Assert.True(File.Exists(Path.Combine(Input, "logs", "session2", "00000002.txt")));
+            // The input tree is rebuilt under the input folder, and the outputs keep its folders.
+            string[] outputs = { Path.Combine("logs", "00000001_PEAK_FORMAT.trc"), Path.Combine("logs", "session2", "00000001_PEAK_FORMAT.trc") };
+            Assert.Equal(outputs, Directory.GetFiles(Path.Combine(root, "converted"), "*", SearchOption.AllDirectories).Select(f => f.Substring(Path.Combine(root, "converted").Length + 1)).OrderBy(f => f));
+            Assert.All(outputs, output => Assert.Equal(File.ReadAllText(Path.Combine(Output, output)), File.ReadAllText(Path.Combine(root, "converted", output))));
+            Assert.True(File.Exists(Path.Combine(Input, "logs", "session2", "00000001.txt")));
+        }
+
+        /// <summary>
+        /// Starts CANvas.exe -monitor as the user does and gives its exit code.
+        /// </summary>
+        private static int StartMonitorMode()
+        {
+            using (Process monitor = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(ExeFolder, "CANvas.exe") + "\" -monitor") { UseShellExecute = false }))
+            {
+                Assert.True(monitor.WaitForExit(60000), "monitor mode did not end by itself");
+                return monitor.ExitCode;
+            }
         }
 
         /// <summary>
@@ -205,28 +227,32 @@ namespace CANvas.Tests
 
         /// <summary>
         /// A logger file as the logger writes it from firmware 5.30: the header with session and
-        /// split number, the column names, an OBD2 reply with coolant temperature 0x7B and an
-        /// extended frame with a little endian -1000 in data bytes 4 and 5.
+        /// split number, the column names, an OBD2 reply with coolant temperature 0x7B, an
+        /// extended frame with a little endian -1000 in data bytes 4 and 5 and one with "CAN" in
+        /// 7-bit characters from data byte 1 on.
         /// </summary>
         private static void WriteLoggerFile(string path)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, "# Logger type: CL2000\r\n# Logger ID: id0001\r\n# Session No.: 1\r\n# Split No.: 1\r\nTimestamp;Type;ID;Data\r\n"
-                + "20T120500123;0;7E8;0441057B00000000\r\n20T120500623;1;18FEF100;FF00AA18FC000000\r\n");
+                + "20T120500123;0;7E8;0441057B00000000\r\n20T120500623;1;18FEF100;FF00AA18FC000000\r\n20T120501123;1;18FEF200;8706700000000000\r\n");
         }
 
         /// <summary>
-        /// Two rules as the entry designer hands them to WriteToXml_CPP: coolant temperature (big
-        /// endian, byte 4 when byte 3 is PID 5, offset -40) and a signed little endian torque in
-        /// bytes 4 and 5 of extended ID 0x18FEF100, scale 0.5.
+        /// Rules as the entry designer hands them to WriteToXml_CPP, with its start bits (from 1, the
+        /// span's lowest bit within its start field): coolant temperature (big endian, byte 4 when
+        /// byte 3 is PID 5, offset -40), a signed little endian torque in bytes 4 and 5 of
+        /// extended ID 0x18FEF100, scale 0.5, and a big endian visible string of 21 bits ending in
+        /// bit 4 of byte 3 of extended ID 0x18FEF200, whose trigger is the whole ID field.
         /// </summary>
         private void WriteConversionRules()
         {
             DataTable rules = new DataSet().Tables.Add();
             foreach (string column in new[] { "Enable", "TriggerValue", "Endian", "IDtype", "TriggerStartField", "TriggerStartBit", "TriggerLengthBits", "MsgStartField", "MsgStartBit", "MsgLengthBits", "DataType", "Scale", "Offset", "Name", "Unit" })
                 rules.Columns.Add(column);
-            rules.Rows.Add(true, "5", "Big/High", "Standard", "Byte 3", 0, 8, "Byte 4", 0, 8, "Unsigned integer", 1, -40, "Coolant", "degC");
-            rules.Rows.Add(true, "419361024", "Little/Low", "Extended", "ID field", 0, 29, "Byte 4", 0, 16, "Signed integer", 0.5, 0, "Torque", "Nm");
+            rules.Rows.Add(true, "5", "Big/High", "Standard", "Byte 3", 1, 8, "Byte 4", 1, 8, "Unsigned integer", 1, -40, "Coolant", "degC");
+            rules.Rows.Add(true, "419361024", "Little/Low", "Extended", "ID field", 1, 29, "Byte 4", 1, 16, "Signed integer", 0.5, 0, "Torque", "Nm");
+            rules.Rows.Add(true, "419361280", "Big/High", "Extended", "ID field", 1, 29, "Byte 3", 4, 21, "Visible string", 1, 0, "Text", "-");
             typeof(ReleaseUpdates).Assembly.GetType("CANvert.CANvert_GeneralFunctions").GetMethod("WriteToXml_CPP")
                 .Invoke(null, new object[] { monitorFiles + "MonitorModeConversionRules.xml", rules.DataSet, 4, false, 0u, "Name;Unit" });
         }

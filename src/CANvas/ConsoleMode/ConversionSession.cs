@@ -367,6 +367,7 @@ namespace CANvas.ConsoleMode
                     break;
                 default:
                     Console.WriteLine("Conversion method not known.\nProgram Terminated!");
+                    Environment.Exit(1);
                     return;
             }
 

@@ -58,7 +58,6 @@ namespace CANvas.Convert
 
         public void ManipulateRawLoggerFiles(string outputPath)
         {
-            Directory.CreateDirectory(outputPath);
             foreach (DataRow row in InputTable.Rows)
             {
                 if (AbortConversion)
@@ -72,11 +71,10 @@ namespace CANvas.Convert
 
         /// <summary>
         /// Runs the converter program as: input file, output file and, when given, the conversion
-        /// rules file. An output is named after its input, with identifier and extension.
+        /// rules file.
         /// </summary>
         public void ConvertFiles(OutputFormat outputFormat, string exePath, string conversionRulesFile, string identifier, string extension, string outputPath)
         {
-            Directory.CreateDirectory(outputPath);
             foreach (DataRow row in InputTable.Rows)
             {
                 if (AbortConversion)
@@ -109,9 +107,17 @@ namespace CANvas.Convert
             }
         }
 
-        private static string OutputFile(string input, string outputPath, string identifier, string extension)
+        /// <summary>
+        /// An output is named after its input, with identifier and extension, and keeps the
+        /// input's folder relative to the input folder, so that the same file name in two session
+        /// folders gives two outputs.
+        /// </summary>
+        private string OutputFile(string input, string outputPath, string identifier, string extension)
         {
-            return Path.Combine(outputPath, Path.GetFileNameWithoutExtension(input) + "_" + identifier + extension);
+            string folder = Path.GetDirectoryName(input.Substring(((MonitorModeSettings)BaseSettings).CustomInputPath.Length).TrimStart('\\', '/'));
+            string output = Path.Combine(outputPath, folder, Path.GetFileNameWithoutExtension(input) + "_" + identifier + extension);
+            Directory.CreateDirectory(Path.GetDirectoryName(output));
+            return output;
         }
 
         private void FileConverted(string input)
