@@ -104,11 +104,12 @@ namespace CANvas.Tests
         }
 
         /// <summary>
-        /// Selects the page's node in the tree, as a user does before working on a page.
+        /// Clicks the page's node in the tree, as a user does before working on a page.
         /// </summary>
         private static void ShowPage(FormCustomID editor, string node)
         {
             TreeView tree = Get<TreeView>(editor, "treeView1");
+            tree.Focus();
             tree.SelectedNode = tree.Nodes.Find(node, true).Single();
         }
 
@@ -251,6 +252,61 @@ namespace CANvas.Tests
             Assert.Equal(new[] { "true", "true", "00000000", "1FFFFF00" },
                 new[] { "channelEnb", "extendedID", "msgID", "msgIDMask" }.Select(key => ini["[channel2]"][key]));
             Assert.Equal("false", ini["[channel3]"]["channelEnb"]);
+        }
+
+        /// <summary>
+        /// Types into a grid cell and ends the edit, as the user does by leaving the cell.
+        /// </summary>
+        private static void TypeInto(DataGridView grid, int row, string column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        [Fact]
+        public void TypedValuesAreCorrectedAsTheyAreCommitted()
+        {
+            string[] range = null, transmitted = null;
+            object downSampling = null;
+            FormWatcher watcher = RunEditor(editor =>
+            {
+                ShowPage(editor, "NodeRangeIDs");
+                Get<CheckBox>(editor, "checkBox17").Checked = true;
+                DataGridView ranges = Get<DataGridView>(editor, "dataGridView2");
+                ranges.Rows[0].Cells[0].Value = true;
+                ranges.Rows[0].Cells[1].Value = false;
+                TypeInto(ranges, 0, "First", "100");
+                TypeInto(ranges, 0, "Last", "1FF");
+                TypeInto(ranges, 0, "Last", "FF");
+                TypeInto(ranges, 0, "First", "2FF");
+                range = new[] { ranges.Rows[0].Cells["First"].Value.ToString(), ranges.Rows[0].Cells["Last"].Value.ToString() };
+
+                ShowPage(editor, "NodeTransmitList");
+                Get<ToolStripButton>(editor, "bindingNavigatorAddNewItem1").PerformClick();
+                DataGridView transmit = Get<DataGridView>(editor, "dataGridView3");
+                TypeInto(transmit, 0, "Period", "255");
+                TypeInto(transmit, 0, "MessageID", "7df");
+                string periodic = transmit.Rows[0].Cells["Period"].Value.ToString();
+                TypeInto(transmit, 0, "Mode", "Single-Shot");
+                transmitted = new[] { periodic, transmit.Rows[0].Cells["Period"].Value.ToString(), transmit.Rows[0].Cells["MessageID"].Value.ToString() };
+
+                Get<CheckBox>(editor, "checkBox17").Checked = false;
+                ShowPage(editor, "NodeIndividualIDs");
+                Get<CheckBox>(editor, "checkBox1").Checked = false;
+                Get<ToolStripButton>(editor, "bindingNavigatorAddNewItem").PerformClick();
+                MaskedTextBox box = Get<MaskedTextBox>(editor, "maskedTextBox2");
+                box.Text = "0";
+                Call(editor, "MaskedTextBox1And2_KeyDown", box, new KeyEventArgs(Keys.Return));
+                downSampling = Get<DataSet>(editor, "configurationDatasetIndividual").Tables[0].Rows[0]["DS"];
+            });
+
+            Assert.Equal(new[] { "2FF", "2FF" }, range);
+            Assert.Single(watcher.Messages, "The last ID must be bigger than or equal to the first ID!");
+            Assert.Equal(new[] { "250", "0", "7DF" }, transmitted);
+            Assert.Equal("1", downSampling.ToString());
+            Assert.Contains(watcher.Messages, message => message.StartsWith("Down-sampling prescaler must be between 1 and 256."));
         }
 
         [Fact]

@@ -64,7 +64,9 @@ namespace CANvas.Configuration
             dataGridView1.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.DataGridView1_RowsRemoved);
             dataGridView1.RowsAdded += new DataGridViewRowsAddedEventHandler(this.DataGridView1_RowsAdded);
 
-            dataGridView2.CellValidated += new DataGridViewCellEventHandler(this.DataGridView2_CellValidated);
+            // CellEndEdit comes after the typed value is in the cell; Mono raises CellValidated
+            // before it writes the value.
+            dataGridView2.CellEndEdit += new DataGridViewCellEventHandler(this.DataGridView2_CellValidated);
             dataGridView2.CellValueChanged += new DataGridViewCellEventHandler(this.DataGridView2_CellValueChanged);
             dataGridView2.EnabledChanged += new EventHandler(this.DataGridView2_EnabledChanged);
             // Without a DataError handler, DataGridView shows its own error dialog when a cell

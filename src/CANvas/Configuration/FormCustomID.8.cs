@@ -102,10 +102,10 @@ namespace CANvas.Configuration
                     MessageBox.Show("Down-sampling prescaler must be between 1 and 256.\nThere can be up to 4 different down-sampling rates.");
                 }
 
-                // Validate and then EndEdit push the restored or accepted values through the
+                // WriteValue and then EndEdit push the restored or accepted values through the
                 // binding into configurationDatasetIndividual. Without EndEdit the pending row edit could
                 // stay uncommitted.
-                this.Validate();
+                maskedTextBox2.DataBindings["Text"].WriteValue();
                 bindingSourceIndividual.EndEdit();
             }
         }
@@ -986,6 +986,9 @@ namespace CANvas.Configuration
 
         private void DataGridView_EnabledChanged(DataGridView DGV)
         {
+            // Mono disables the whole form while a message box shows; the grid keeps its state.
+            if (!this.Enabled)
+                return;
             DGV.ClearSelection();
             if (!DGV.Enabled)
             {
@@ -1384,7 +1387,7 @@ namespace CANvas.Configuration
                 this.maskedTextBox1.Text = "1";
                 this.IncorrectIdInputMessage("ID ", currentInputBase, PublicFunctions.Bool2IdType(bExtended));
             }
-            Validate();
+            this.maskedTextBox1.DataBindings["Text"].WriteValue();
             this.bindingSourceIndividual.EndEdit();
         }
 

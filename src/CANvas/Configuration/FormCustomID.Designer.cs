@@ -1119,11 +1119,13 @@ namespace CANvas.Configuration
             // 
             this.label45.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.label45.AutoSize = true;
+            this.label45.Enabled = false;
             this.label45.Name = "label45";
             this.label45.Text = "RTC sync server";
             // 
             // maskedTextBox20
             // 
+            this.maskedTextBox20.Enabled = false;
             this.maskedTextBox20.Name = "maskedTextBox20";
             this.maskedTextBox20.Size = new System.Drawing.Size(200, 20);
             // 
@@ -1720,7 +1722,7 @@ namespace CANvas.Configuration
             this.Byte8});
             this.dataGridView3.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dataGridView3.Name = "dataGridView3";
-            this.dataGridView3.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView3_CellValidated);
+            this.dataGridView3.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView3_CellValidated);
             this.dataGridView3.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DataGridView3_DataError);
             // 
             // Destination
