@@ -1,8 +1,9 @@
 // Stand-in for the NativeWifi wrapper of the Windows WLAN API (wlanapi.dll, a device that Mono on
 // Linux does not have): only the members the program calls. It simulates one WLAN interface.
-// Networks in range are those in the interface's list, empty unless a caller fills it; profiles
-// are kept in memory, and Connect joins a network in range when the profile's SSID and key match
-// it, raising the Connected and ConnectionComplete notifications the real API raises.
+// The networks in range and the one the PC is on at start come from the environment (see
+// WlanInterface); profiles are kept in memory, and Connect joins a network in range when the
+// profile's SSID and key match it, raising the Connected and ConnectionComplete notifications the
+// real API raises.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +31,33 @@ namespace NativeWifi
             private readonly Dictionary<Wlan.WlanAvailableNetwork, string> networksInRange = new Dictionary<Wlan.WlanAvailableNetwork, string>();
             private readonly Dictionary<string, string> profiles = new Dictionary<string, string>();
             private string connectedProfile;
+
+            /// <summary>
+            /// NATIVEWIFI_NETWORKS names the networks in range as ssid=key pairs split by ";"
+            /// (WPA2-PSK with AES); NATIVEWIFI_CONNECTED names the one the PC is on, whose profile
+            /// the PC keeps.
+            /// </summary>
+            public WlanInterface()
+            {
+                foreach (string network in (Environment.GetEnvironmentVariable("NATIVEWIFI_NETWORKS") ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string ssid = network.Split('=')[0];
+                    byte[] name = Encoding.ASCII.GetBytes(ssid);
+                    networksInRange[new Wlan.WlanAvailableNetwork
+                    {
+                        Dot11Ssid = new Wlan.Dot11Ssid { SSID = name, SSIDLength = (uint)name.Length },
+                        Dot11DefaultAuthAlgorithm = Wlan.Dot11AuthAlgorithm.RSNA_PSK,
+                        Dot11DefaultCipherAlgorithm = Wlan.Dot11CipherAlgorithm.CCMP
+                    }] = network.Substring(ssid.Length + 1);
+                }
+                connectedProfile = Environment.GetEnvironmentVariable("NATIVEWIFI_CONNECTED");
+                if (connectedProfile != null)
+                {
+                    string key = networksInRange.FirstOrDefault(network => Ssid(network.Key) == connectedProfile).Value;
+                    profiles[connectedProfile] = "<WLANProfile><name>" + connectedProfile + "</name><SSIDConfig><SSID><name>" + connectedProfile
+                        + "</name></SSID></SSIDConfig><MSM><security><sharedKey><keyMaterial>" + key + "</keyMaterial></sharedKey></security></MSM></WLANProfile>";
+                }
+            }
 
             /// <summary>
             /// Throws when the interface is not connected, as the real API does.
@@ -72,8 +100,7 @@ namespace NativeWifi
                 Task.Run(() =>
                 {
                     string ssid = Regex.Match(profileXml, "<SSID>\\s*<name>(.*?)</name>", RegexOptions.Singleline).Groups[1].Value;
-                    bool joined = networksInRange.Any(network => Encoding.ASCII.GetString(network.Key.Dot11Ssid.SSID, 0, (int)network.Key.Dot11Ssid.SSIDLength) == ssid
-                        && network.Value == ProfileElement(profileXml, "keyMaterial"));
+                    bool joined = networksInRange.Any(network => Ssid(network.Key) == ssid && network.Value == ProfileElement(profileXml, "keyMaterial"));
                     if (joined)
                     {
                         connectedProfile = profile;
@@ -81,6 +108,11 @@ namespace NativeWifi
                     }
                     WlanNotification?.Invoke(new Wlan.WlanNotificationData { GetNotificationCode = Wlan.WlanNotificationCode.ConnectionComplete });
                 });
+            }
+
+            private static string Ssid(Wlan.WlanAvailableNetwork network)
+            {
+                return Encoding.ASCII.GetString(network.Dot11Ssid.SSID, 0, (int)network.Dot11Ssid.SSIDLength);
             }
 
             private static string ProfileElement(string profileXml, string element)

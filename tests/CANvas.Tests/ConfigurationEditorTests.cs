@@ -414,33 +414,51 @@ namespace CANvas.Tests
         [Fact]
         public void WiFiTestJoinsTheLoggerNetworkAndRestoresTheOldOne()
         {
+            // The WLAN stand-in's setting, as a user gives it before the start.
+            Environment.SetEnvironmentVariable("NATIVEWIFI_NETWORKS", "home=home-key;logger-ap=logger-key");
+            Environment.SetEnvironmentVariable("NATIVEWIFI_CONNECTED", "home");
             NativeWifi.WlanClient.WlanInterface wlan = new NativeWifi.WlanClient().Interfaces.Single();
-            var inRange = Get<Dictionary<NativeWifi.Wlan.WlanAvailableNetwork, string>>(wlan, "networksInRange");
-            foreach (string ssid in new[] { "home", "hotspot" })
-            {
-                byte[] name = System.Text.Encoding.ASCII.GetBytes(ssid);
-                inRange[new NativeWifi.Wlan.WlanAvailableNetwork { Dot11Ssid = new NativeWifi.Wlan.Dot11Ssid { SSID = name, SSIDLength = (uint)name.Length },
-                    Dot11DefaultAuthAlgorithm = NativeWifi.Wlan.Dot11AuthAlgorithm.RSNA_PSK, Dot11DefaultCipherAlgorithm = NativeWifi.Wlan.Dot11CipherAlgorithm.CCMP }] = ssid + "-key";
-            }
             var joined = new List<string>();
-            wlan.WlanNotification += data => joined.Add(data.GetNotificationCode + " " + Get<string>(wlan, "connectedProfile"));
-            wlan.SetProfile(NativeWifi.Wlan.WlanProfileFlags.AllUser, string.Format((string)typeof(ReleaseUpdates).Assembly.GetType("CANvas.Properties.Resources").GetProperty("WPA2ProfileXML", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), "home", "home-key"), true);
-            wlan.Connect(NativeWifi.Wlan.WlanConnectionMode.Profile, NativeWifi.Wlan.Dot11BssType.Infrastructure, "home");
-            WaitFor(() => joined.Count == 2);
-            joined.Clear();
+            wlan.WlanNotification += data => joined.Add(data.GetNotificationCode + " " + wlan.CurrentConnection.ProfileName);
+            string root = Directory.CreateDirectory(Path.Combine(folder, "ftp")).FullName;
+            string[] wrongKey = null, afterTest = null;
 
-            FormWatcher watcher = RunEditor((editor, w) =>
+            using (FtpServer server = new FtpServer(root, "logger", "secret"))
             {
-                Get<ToolStripComboBox>(editor, "toolStripComboBox1").SelectedIndex = 2;
-                ShowPage(editor, "NodeWifi");
-                Get<ComboBox>(editor, "comboBox4").SelectedIndex = 1;
-                Get<MaskedTextBox>(editor, "maskedTextBox9").Text = "hotspot";
-                Get<MaskedTextBox>(editor, "maskedTextBox10").Text = "hotspot-key";
-                Get<Button>(editor, "btnConnectWiFi").PerformClick();
-                WaitFor(() => w.Messages.Contains("WiFi connection to \"hotspot\" successful!") && joined.Count == 4);
-            });
+                FormWatcher watcher = RunEditor((editor, w) =>
+                {
+                    Get<ToolStripComboBox>(editor, "toolStripComboBox1").SelectedIndex = 2;
+                    ShowPage(editor, "NodeWifi");
+                    Get<ComboBox>(editor, "comboBox4").SelectedIndex = 1;
+                    Get<MaskedTextBox>(editor, "maskedTextBox9").Text = "elsewhere";
+                    Get<Button>(editor, "btnConnectWiFi").PerformClick();
+                    Get<MaskedTextBox>(editor, "maskedTextBox9").Text = "logger-ap";
+                    Get<MaskedTextBox>(editor, "maskedTextBox10").Text = "wrong-key";
+                    Get<Button>(editor, "btnConnectWiFi").PerformClick();
+                    WaitFor(() => w.Messages.Contains("Unable to connect - please check your SSID name, password and that the hotspot is in range/online."));
+                    wrongKey = joined.ToArray();
+                    joined.Clear();
+                    Get<MaskedTextBox>(editor, "maskedTextBox10").Text = "logger-key";
+                    Get<Button>(editor, "btnConnectWiFi").PerformClick();
+                    WaitFor(() => w.Messages.Contains("WiFi connection to \"logger-ap\" successful!") && joined.Count == 4);
+                    afterTest = joined.ToArray();
 
-            Assert.Equal(new[] { "Connected hotspot", "ConnectionComplete hotspot", "Connected home", "ConnectionComplete home" }, joined);
+                    ShowPage(editor, "NodeFTP");
+                    Get<CheckBox>(editor, "checkBox20").Checked = true;
+                    Get<MaskedTextBox>(editor, "maskedTextBox13").Text = server.Address;
+                    Get<MaskedTextBox>(editor, "maskedTextBox16").Text = "logger";
+                    Get<MaskedTextBox>(editor, "maskedTextBox17").Text = "secret";
+                    Get<Button>(editor, "btnSTAandFTPTest").PerformClick();
+                    WaitFor(() => w.Messages.Contains("Testfile was uploaded successfully."));
+                });
+
+                Assert.Contains("Sorry, there wasn't a WLAN with this name.", watcher.Messages);
+            }
+
+            Assert.Equal(new[] { "ConnectionComplete home" }, wrongKey);
+            Assert.Equal(new[] { "Connected logger-ap", "ConnectionComplete logger-ap", "Connected home", "ConnectionComplete home" }, afterTest);
+            Assert.Equal("logger-ap", wlan.CurrentConnection.ProfileName);
+            Assert.True(File.Exists(Path.Combine(root, "TestFile.txt")));
         }
 
         [Fact]
