@@ -77,7 +77,7 @@ namespace CANvas.Tests
             return RunEditor((editor, watcher) => act(editor), reply);
         }
 
-        private static FormWatcher RunEditor(Action<FormCustomID, FormWatcher> act, string reply = "OK")
+        private static FormWatcher RunEditor(Action<FormCustomID, FormWatcher> act, string reply = "OK", string fileToOpen = null)
         {
             FormCustomID editor = new FormCustomID(new CANvasSettings());
             bool closing = false;
@@ -92,7 +92,7 @@ namespace CANvas.Tests
                 }
                 else
                 {
-                    AnswerDialog(form, closing ? "Yes" : reply);
+                    AnswerDialog(form, closing ? "Yes" : reply, fileToOpen);
                 }
             });
             using (watcher)
@@ -232,6 +232,28 @@ namespace CANvas.Tests
                 new object[] { loadedModel, loadedBase, loadedLoggerId, loadedBitRate, loadedSsid, loadedFtpHost, loadedIds, loadedTransmit });
             Assert.False(unsavedAfterLoad);
         }
+        [Fact]
+        public void LogAllDownSamplingIsExportedAndLoadedBack()
+        {
+            string xml = Path.Combine(folder, "config.xml");
+            string[] exported = null;
+            string loaded = null;
+            FormWatcher watcher = RunEditor((editor, w) =>
+            {
+                ShowPage(editor, "NodeIndividualIDs");
+                string fresh = Export(editor)["[channel1]"]["downSamplePrescaler"] + File.ReadAllText(xml).Contains("LogAllDsValue=\"1\"");
+                Get<MaskedTextBox>(editor, "maskedTextBox2").Text = "10";
+                exported = new[] { fresh, Export(editor)["[channel1]"]["downSamplePrescaler"], Regex.Match(File.ReadAllText(xml), "LogAllDsValue=\"(\\d*)\"").Groups[1].Value };
+                Get<MaskedTextBox>(editor, "maskedTextBox2").Text = "1";
+                Get<ToolStripButton>(editor, "toolStripButton9").PerformClick();
+                loaded = Get<MaskedTextBox>(editor, "maskedTextBox2").Text;
+            }, fileToOpen: xml);
+
+            Assert.Equal(new[] { "1True", "10", "10" }, exported);
+            Assert.Equal("10", loaded);
+            Assert.DoesNotContain(watcher.Messages, message => message.StartsWith("Corrupt attribute"));
+        }
+
         [Fact]
         public void RangesGiveOneFilteredChannelEachInConfigIni()
         {

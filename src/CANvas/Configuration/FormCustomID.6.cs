@@ -1114,6 +1114,9 @@ namespace CANvas.Configuration
                 ReduceTransmitTable();
 
             checkBox1.Checked = savedSettings.IndividualIds.LogAll;
+            // While log all is on, the down-sampling box holds the log-all value.
+            if (checkBox1.Checked)
+                maskedTextBox2.Text = savedSettings.IndividualIds.LogAllDsValue;
 
             // -1 means a character outside codes 33 to 126, and -2 means 11 or more
             // characters. Both cases are reported after the parse.
