@@ -830,7 +830,7 @@ static class CreateConfigurationFile
 
 		for (int ii=0; ii < iRepCnt; ii++) // loop from first to second ant the last
 		{
-			for (int jj = ii + 1; jj < iCnt; jj++) // comapre ID to all IDs from the first to the last
+			for (int jj = ii + 1; jj < lIDdec.Count; jj++) // comapre ID to all IDs from the first to the last
 			{
 				iTempMin = GetBinarySimilarity(lIDdec[ii], lIDdec[jj], bIDtype); // number of equal bits, higher values = more similar
 
@@ -958,19 +958,21 @@ static class CreateConfigurationFile
 
 		uint iMinAB = 100;
 		uint iMinCD = 100;
+		uint iMinSpare = 100;
 		uint iTempMin = 100;
 
-		// iMinAB holds the lowest similarity seen with pair A,B and iMinCD the second lowest with
-		// pair C,D. A new value shifts the slots down, and the pair pushed out of C,D is kept in
-		// iIDA,iIDB as spare seeds.
+		// iMinAB holds the lowest similarity seen with pair A,B, iMinCD the second lowest with
+		// pair C,D and iMinSpare the third lowest with iIDA,iIDB, the spare seeds. A new value
+		// shifts the slots down, so the pair pushed out of C,D becomes the spare pair.
 		for (int ii = 0; ii < iRepCnt; ii++)
 		{
-			for (int jj = ii + 1; jj < iCnt; jj++)
+			for (int jj = ii + 1; jj < lIDdec.Count; jj++)
 			{
 				iTempMin = GetBinarySimilarity(lIDdec[ii], lIDdec[jj], bIDtype);
 
 				if (iMinCD > iTempMin) // (x) < (c,d)
 				{
+					iMinSpare = iMinCD;
 					if (iMinAB > iTempMin) // (x) < (a,b) < (c,d)
 					{
 						iMinCD = iMinAB;
@@ -990,6 +992,12 @@ static class CreateConfigurationFile
 						iIDB = iSelIDD;
 						iSelIDD = jj;
 					}
+				}
+				else if (iMinSpare > iTempMin) // (c,d) <= (x) < spare
+				{
+					iMinSpare = iTempMin;
+					iIDA = ii;
+					iIDB = jj;
 				}
 			}
 			iCnt = iCnt - 1;

@@ -276,6 +276,30 @@ namespace CANvas.Tests
             Assert.Equal("false", ini["[channel3]"]["channelEnb"]);
         }
 
+        [Fact]
+        public void FiveIdsOfOneGroupAreSplitOverTheFourFilters()
+        {
+            // One-hot IDs: every pair differs in the same two bits.
+            string[] logged = { "1", "2", "4", "8", "10" };
+            Dictionary<string, Dictionary<string, string>> ini = null;
+            RunEditor(editor =>
+            {
+                ShowPage(editor, "NodeIndividualIDs");
+                Get<CheckBox>(editor, "checkBox1").Checked = false;
+                DataTable ids = Get<DataSet>(editor, "configurationDatasetIndividual").Tables[0];
+                foreach (string id in logged)
+                    Get<ToolStripButton>(editor, "bindingNavigatorAddNewItem").PerformClick();
+                for (int row = 0; row < logged.Length; row++)
+                    ids.Rows[row]["ID"] = logged[row];
+                ini = Export(editor);
+            });
+
+            var filters = Enumerable.Range(1, 4).Select(n => ini["[channel" + n + "]"]).Where(channel => channel["channelEnb"] == "true")
+                .Select(channel => new { Id = System.Convert.ToUInt32(channel["msgID"], 16), Mask = System.Convert.ToUInt32(channel["msgIDMask"], 16) }).ToList();
+            Assert.Equal(4, filters.Count);
+            Assert.All(logged.Select(id => System.Convert.ToUInt32(id, 16)), id => Assert.Contains(filters, filter => (id & filter.Mask) == (filter.Id & filter.Mask)));
+        }
+
         /// <summary>
         /// Types into a grid cell and ends the edit, as the user does by leaving the cell.
         /// </summary>

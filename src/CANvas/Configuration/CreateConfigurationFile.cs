@@ -941,7 +941,7 @@ namespace CANvas.Configuration
 
             for (int i = 0; i < iTemp1; i++) //itterate the IDs and compare with the following ID's - count number of similarities to find the least similar pair
             {
-                for (int j = i + 1; j < iNumIDs; j++)
+                for (int j = i + 1; j < lIDdec.Count; j++)
                 {
                     iSimilarity = GetBinarySimilarity(lIDdec[i], lIDdec[j], bIDtype);
                     if (uSimilarityMin > iSimilarity)
@@ -951,8 +951,8 @@ namespace CANvas.Configuration
                         minSimIDidx2 = j;
                     }
                 }
-                // Decreasing iNumIDs shortens the inner loop's bound on each outer pass. It is
-                // reset from lID.Count before the assignment loop.
+                // The inner loop runs over all IDs; iNumIDs is reset from lID.Count before the
+                // assignment loop.
                 iNumIDs--;
             }
 
@@ -1062,18 +1062,20 @@ namespace CANvas.Configuration
             //Optimize the first decision - the initial choices are the IDs with the least binary similarity
             int idx1 = 100, idx2 = 100, tempIdx11 = 100, tempIdx21 = 100, tempIdx12 = 100, tempIdx22 = 100;
             int idx3, idx4;
-            uint uSimilarityMin = 100, uSimilarityMinLast = 100, iSimilarity = 0;
+            uint uSimilarityMin = 100, uSimilarityMinLast = 100, uSimilarityMinThird = 100, iSimilarity = 0;
 
             for (int i = 0; i < iTemp1; i++) //itterate the IDs and compare with the following ID's - count number of similarities to find the least similar pairs
             {
-                for (int j = i + 1; j < iNumIDs; j++)
+                for (int j = i + 1; j < lIDdec.Count; j++)
                 {
                     iSimilarity = GetBinarySimilarity(lIDdec[i], lIDdec[j], bIDtype);
-                    // Two pairs are tracked here, the least-similar pair (idx1/idx2) and
-                    // runners-up (tempIdx..). Indices start at 100 as "not set", and the
-                    // similarity limits start at 100 as above so the first pairs always register.
+                    // Three pairs are tracked here, the least-similar pair (idx1/idx2) and
+                    // runners-up (tempIdx12/22, then tempIdx11/21). Indices start at 100 as "not
+                    // set", and the similarity limits start at 100 as above so the first pairs
+                    // always register.
                     if (uSimilarityMinLast > iSimilarity)
                     {
+                        uSimilarityMinThird = uSimilarityMinLast;
                         if (uSimilarityMin > iSimilarity)
                         {
                             uSimilarityMinLast = uSimilarityMin; //the previous lowest similarity becomes the second lowest
@@ -1094,6 +1096,12 @@ namespace CANvas.Configuration
                             tempIdx21 = tempIdx22;
                             tempIdx22 = j;
                         }
+                    }
+                    else if (uSimilarityMinThird > iSimilarity)
+                    {
+                        uSimilarityMinThird = iSimilarity;
+                        tempIdx11 = i;
+                        tempIdx21 = j;
                     }
                 }
                 iNumIDs--;

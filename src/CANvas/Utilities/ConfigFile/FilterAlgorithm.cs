@@ -687,8 +687,8 @@ namespace CANvas.Utilities.ConfigFile
             int r1 = 0; //First ID of least similar couple
             int r2 = 0; //Second ID of least similar couple
 
-            // nompar is decremented in the search loop, so inner loops shrink. It is reset from
-            // lID.Count before assignment.
+            // nompar is decremented in the search loop, whose inner loop runs over all IDs. It is
+            // reset from lID.Count before assignment.
             int nompar = lID.Count;
             List<uint> iID = new List<uint>(nompar); //Convert list of IDs to their equivalent decimal.
             for (int i = 0; i < nompar; i++)
@@ -707,7 +707,7 @@ namespace CANvas.Utilities.ConfigFile
             // bit patterns. On ties the first pair found is kept.
             for (int i = 0; i < k; i++) //loop to decide which couple of IDs are the least similar
             {
-                for (int j = i + 1; j < nompar; j++)
+                for (int j = i + 1; j < iID.Count; j++)
                 {
                     sim = GetBinarySimilarity(iID[i], iID[j], bIDtype);
                     if (minsim > sim)
@@ -717,9 +717,6 @@ namespace CANvas.Utilities.ConfigFile
                         r2 = j;
                     }
                 }
-                // Shrinking nompar by one each outer pass cuts the inner range too, so later i
-                // values skip the highest-index partners. The pair search is therefore not over
-                // all pairs.
                 nompar--;
             }
 
@@ -822,8 +819,8 @@ namespace CANvas.Utilities.ConfigFile
             }
             int k = nompar - 1;
 
-            // Index 100 means "not yet found". With very few distinct pairs these values can reach
-            // the seed selection below unchanged and be used as indexes.
+            // Index 100 means "not yet found"; the three pairs are all found once three pairs are
+            // compared, which the five or more IDs that reach here give.
             int r1 = 100; //First ID of least similar couple
             int r2 = 100; //Second ID of least similar couple
             int r3 = 100; //First ID of second least similar couple
@@ -834,18 +831,20 @@ namespace CANvas.Utilities.ConfigFile
             uint sim;
             uint minsim1 = (uint)100; //Lowest similarity found
             uint minsim2 = (uint)100; //Second lowest similarity found
+            uint minsim3 = (uint)100; //Third lowest similarity found
 
             for (int i = 0; i < k; i++) //loop to decide which couples of IDs are the least similar
             {
-                for (int j = i + 1; j < nompar; j++)
+                for (int j = i + 1; j < iID.Count; j++)
                 {
                     sim = GetBinarySimilarity(iID[i], iID[j], bIDtype);
 
-                    // Keeps the two lowest similarities. When a new minimum is found, older pairs
+                    // Keeps the three lowest similarities. When a lower one is found, older pairs
                     // shift down from (r1,r2) to (r3,r4) to (r5,r6), so three candidate pairs are
                     // kept for seeding four filters.
                     if (minsim2 > sim)
                     {
+                        minsim3 = minsim2;
                         if (minsim1 > sim)
                         {
                             minsim2 = minsim1;
@@ -866,8 +865,13 @@ namespace CANvas.Utilities.ConfigFile
                             r4 = j;
                         }
                     }
+                    else if (minsim3 > sim)
+                    {
+                        minsim3 = sim;
+                        r5 = i;
+                        r6 = j;
+                    }
                 }
-                // As in the two-filter version, shrinking nompar limits which pairs are compared.
                 nompar--;
             }
 
