@@ -490,7 +490,7 @@ namespace CANfig
                 dataGridView2.EndEdit();
                 // Column 0 enables the whole row, so the other cells of that row are repainted to
                 // show their new greyed or active state.
-                for (int i = 1; i < dataGridView2.Rows.Count + 1; i++)
+                for (int i = 1; i < dataGridView2.Columns.Count; i++)
                 {
                     dataGridView2.InvalidateCell(i, e.RowIndex);
                 }
@@ -522,7 +522,7 @@ namespace CANfig
             if (e.ColumnIndex == 0)
             {
                 dataGridView2.EndEdit();
-                for (int i = 1; i < dataGridView2.Rows.Count + 1; i++)
+                for (int i = 1; i < dataGridView2.Columns.Count; i++)
                 {
                     dataGridView2.InvalidateCell(i, e.RowIndex);
                 }
@@ -810,10 +810,14 @@ namespace CANfig
         }
         /// <summary>
         /// Sets a tooltip per column: 0 enable, 1 extended ID, 2 first ID, 3 last ID, 4
-        /// down-sampling. Other columns get none.
+        /// down-sampling. Other columns and the header row (-1) get none.
         /// </summary>
         private void dataGridView2_CellFormatting(object sender, System.Windows.Forms.DataGridViewCellFormattingEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             System.Windows.Forms.DataGridViewCell dGVcell = (dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex]);
             if (e.ColumnIndex == 0)
             {

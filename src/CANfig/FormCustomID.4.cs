@@ -130,7 +130,7 @@ namespace CANfig
         }
         /// <summary>
         /// Deletes every transmit row after a confirmation prompt. The add button is then enabled
-        /// again, since the row limit no longer applies.
+        /// again, since the row limit no longer applies; a declined prompt leaves it as it was.
         /// </summary>
         private void toolStripButton5_Click(object sender, EventArgs e)
         {
@@ -138,7 +138,7 @@ namespace CANfig
             DeleteAllEntries(NewDataSet_Transmit, "You are about to delete all Transmit messages.\nDo you want to continue this process?", "Delete all Transmit messages?");
 
             //re-enable AddNewItem button
-            if (!bindingNavigatorAddNewItem1.Enabled)
+            if (!bindingNavigatorAddNewItem1.Enabled && NewDataSet_Transmit.Tables[0].Rows.Count == 0)
             {
                 bindingNavigatorAddNewItem1.Enabled = true;
             }

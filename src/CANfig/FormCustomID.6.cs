@@ -545,14 +545,16 @@ namespace CANfig
                                         {
                                             thisMessage[column] = reader.Value.ToString();
                                         }
-                                        // Column advances only after a successful conversion, so
-                                        // one bad value shifts every following value in that row
-                                        // one column to the left.
-                                        column++;
                                     }
                                     catch (Exception error)
                                     {
                                         MessageBox.Show(error.ToString());
+                                    }
+                                    finally
+                                    {
+                                        // Column advances after a bad value too, so the
+                                        // following values stay in their own columns.
+                                        column++;
                                     }
                                 }
                             }
@@ -751,8 +753,10 @@ namespace CANfig
 
                         //now save that data to the globals, so it is used for checking for changes
                         i = 0;
-                        // These lists are appended without clearing, so they only match the grid
-                        // if they were empty before the load.
+                        // The lists are cleared first, so they hold this load's rows only.
+                        lSavedSE.Clear();
+                        lSavedID.Clear();
+                        lSavedDS.Clear();
                         for (; i < len; i++)
                         {
                             myrow = NewDataSet_Individual.Tables[0].Rows[i];

@@ -255,6 +255,28 @@ namespace CANvas.Tests
         }
 
         [Fact]
+        public void TransmitValueThatDoesNotConvertLeavesTheOtherValuesInTheirColumns()
+        {
+            string xml = Path.Combine(folder, "config.xml");
+            object[] loaded = null;
+            FormWatcher watcher = RunEditor((editor, w) =>
+            {
+                ShowPage(editor, "NodeTransmitList");
+                Get<ToolStripButton>(editor, "bindingNavigatorAddNewItem1").PerformClick();
+                DataTable transmit = Get<DataSet>(editor, "configurationDatasetTransmit").Tables[0];
+                transmit.Rows[0]["Delay"] = 50;
+                transmit.Rows[0]["MessageID"] = "7DF";
+                Export(editor);
+                File.WriteAllText(xml, File.ReadAllText(xml).Replace("<Period>100</Period>", "<Period>1OO</Period>"));
+                Get<ToolStripButton>(editor, "toolStripButton9").PerformClick();
+                loaded = transmit.Rows[0].ItemArray;
+            }, fileToOpen: xml);
+
+            Assert.Equal(new object[] { "None", "Periodic", 100, 50, false, "7DF", "8" }, loaded.Take(7));
+            Assert.Contains(watcher.Messages, message => message.Contains("FormatException"));
+        }
+
+        [Fact]
         public void RangesGiveOneFilteredChannelEachInConfigIni()
         {
             Dictionary<string, Dictionary<string, string>> ini = null;
@@ -421,6 +443,42 @@ namespace CANvas.Tests
         }
 
         [Fact]
+        public void EmptyLoggerIdAndDayMonthBaseDateAreTakenAsTheLoggerReadsThem()
+        {
+            string[] mirrored = null;
+            string baseDate = null;
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            FormWatcher watcher;
+            try
+            {
+                // A machine whose dates are month/day.
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                watcher = RunEditor(editor =>
+                {
+                    Get<CheckBox>(editor, "checkBox19").Checked = true;
+                    Get<CheckBox>(editor, "checkBox4").Checked = true;
+                    Get<MaskedTextBox>(editor, "maskedTextBox7").Text = "";
+                    Call(editor, "MaskedTextBox7_Validated", editor, EventArgs.Empty);
+                    mirrored = new[] { "maskedTextBox7", "maskedTextBox9", "maskedTextBox8" }.Select(box => Get<MaskedTextBox>(editor, box).Text).ToArray();
+
+                    ShowPage(editor, "NodeRealTimeClock");
+                    MaskedTextBox date = Get<MaskedTextBox>(editor, "maskedTextBox4");
+                    date.Text = "25/12/2026 10:00:00";
+                    Call(editor, "MaskedTextBox4_Validated", date, EventArgs.Empty);
+                    baseDate = date.Text;
+                });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal(new[] { "1", "1", "1" }, mirrored);
+            Assert.Equal("25/12/2026 10:00:00", baseDate);
+            Assert.DoesNotContain(watcher.Messages, message => message.StartsWith("Input is not in correct format"));
+        }
+
+        [Fact]
         public void Obd2ImportFillsTheTransmitList()
         {
             DataTable transmit = null;
@@ -460,9 +518,10 @@ namespace CANvas.Tests
         [Fact]
         public void WiFiTestJoinsTheLoggerNetworkAndRestoresTheOldOne()
         {
-            // The WLAN stand-in's setting, as a user gives it before the start.
+            // The WLAN stand-in's setting, as a user gives it before the start: the PC is on no
+            // network yet.
             Environment.SetEnvironmentVariable("NATIVEWIFI_NETWORKS", "home=home-key;logger-ap=logger-key");
-            Environment.SetEnvironmentVariable("NATIVEWIFI_CONNECTED", "home");
+            Environment.SetEnvironmentVariable("NATIVEWIFI_CONNECTED", null);
             NativeWifi.WlanClient.WlanInterface wlan = new NativeWifi.WlanClient().Interfaces.Single();
             var joined = new List<string>();
             wlan.WlanNotification += data => joined.Add(data.GetNotificationCode + " " + wlan.CurrentConnection.ProfileName);
@@ -476,6 +535,11 @@ namespace CANvas.Tests
                     Get<ToolStripComboBox>(editor, "toolStripComboBox1").SelectedIndex = 2;
                     ShowPage(editor, "NodeWifi");
                     Get<ComboBox>(editor, "comboBox4").SelectedIndex = 1;
+                    Get<MaskedTextBox>(editor, "maskedTextBox9").Text = "home";
+                    Get<MaskedTextBox>(editor, "maskedTextBox10").Text = "home-key";
+                    Get<Button>(editor, "btnConnectWiFi").PerformClick();
+                    WaitFor(() => w.Messages.Contains("WiFi connection to \"home\" successful!") && joined.Count == 2);
+                    joined.Clear();
                     Get<MaskedTextBox>(editor, "maskedTextBox9").Text = "elsewhere";
                     Get<Button>(editor, "btnConnectWiFi").PerformClick();
                     Get<MaskedTextBox>(editor, "maskedTextBox9").Text = "logger-ap";

@@ -376,9 +376,8 @@ namespace CANvas.Configuration
                             if (currentNodeprevNode != null)
                             {
                                 // Going up from a top-level node lands on the last child of the
-                                // previous top-level node. This assumes that node has at least one
-                                // child.
-                                TreeNode currentNodeprevNodeLastNode = currentNodeprevNode.Nodes[currentNodeprevNode.Nodes.Count - 1];
+                                // previous top-level node, or on that node when it has no children.
+                                TreeNode currentNodeprevNodeLastNode = currentNodeprevNode.LastNode ?? currentNodeprevNode;
                                 treeView1.SelectedNode = currentNodeprevNodeLastNode;
                                 treeView1.Focus();
                             }

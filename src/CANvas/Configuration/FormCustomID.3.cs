@@ -311,10 +311,14 @@ namespace CANvas.Configuration
         }
 
         /// <summary>
-        /// These hover tooltips repeat the texts shown in CellEnter.
+        /// These hover tooltips repeat the texts shown in CellEnter. The header row (-1) has none.
         /// </summary>
         private void DataGridView2_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             DataGridViewCell cell = dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex];
             switch (e.ColumnIndex)
             {
@@ -467,15 +471,15 @@ namespace CANvas.Configuration
         }
 
         /// <summary>
-        /// After a delete-all there is room again, so Add is re-enabled whatever the dialog outcome
-        /// was.
+        /// After a delete-all there is room again, so Add is re-enabled; a declined dialog leaves
+        /// the rows, and Add, as they were.
         /// </summary>
         private void ToolStripButton5_Click(object sender, EventArgs e)
         {
             //Delete all transmit messages
             DeleteAllEntries(configurationDatasetTransmit, "You are about to delete all Transmit messages.\n" +
                 "Do you want to continue this process?", "Delete all Transmit messages?");
-            if (bindingNavigatorAddNewItem1.Enabled == false)
+            if (bindingNavigatorAddNewItem1.Enabled == false && configurationDatasetTransmit.Tables[0].Rows.Count < maxTransmitMessages)
             {
                 bindingNavigatorAddNewItem1.Enabled = true;
             }
@@ -644,8 +648,9 @@ namespace CANvas.Configuration
 
         /// <summary>
         /// Enforces the delay rules for one row; a positive period means Periodic. Periodic: 57
-        /// becomes 50 when period is 100, and 105 or 100 become 0 because the delay must stay below
-        /// the period. Single-Shot: 57 becomes 50, and 5 is out of range so it becomes 0.
+        /// becomes 50 when period is 100, and 105, 100 or a negative delay become 0 because the
+        /// delay must stay from 0 to below the period. Single-Shot: 57 becomes 50, and 5 is out of
+        /// range so it becomes 0.
         /// </summary>
         private void ValidateDelay(int iRow)
         {
@@ -657,11 +662,11 @@ namespace CANvas.Configuration
                 if (!IsValidPeriodOrDelay_Step10(iDelay))
                 {
                     //step 10
-                    dataGridView3.Rows[iRow].Cells["Delay"].Value = ((iPeriod < iDelay) || (iPeriod == iDelay)) ? 0 : iDelay - (iDelay % 10);
+                    dataGridView3.Rows[iRow].Cells["Delay"].Value = ((iPeriod < iDelay) || (iPeriod == iDelay) || (iDelay < 0)) ? 0 : iDelay - (iDelay % 10);
                 }
-                else if ((iPeriod < iDelay) || (iPeriod == iDelay))
+                else if ((iPeriod < iDelay) || (iPeriod == iDelay) || (iDelay < 0))
                 {
-                    //delay cannot exceed or be equal to period
+                    //delay cannot exceed or be equal to period, nor be negative
                     dataGridView3.Rows[iRow].Cells["Delay"].Value = 0;
                 }
             }
@@ -960,17 +965,6 @@ namespace CANvas.Configuration
 
         private void MaskedTextBox7_Validated(object sender, EventArgs e)
         {
-            // Logger ID changes are pushed into the SSID and hostname boxes while their mirror
-            // checkboxes are on.
-            if (checkBox19.Checked)
-            {
-                maskedTextBox9.Text = string.Copy(maskedTextBox7.Text);
-            }
-
-            if (checkBox4.Checked)
-            {
-                maskedTextBox8.Text = string.Copy(maskedTextBox7.Text);
-            }
             if (maskedTextBox7.Text.Length < 1)
             {
                 // An empty logger ID is replaced with "1", matching the other name fields.
@@ -989,6 +983,18 @@ namespace CANvas.Configuration
                     controlTimed = maskedTextBox7;
                     toolTipTimed.Show(" ", controlTimed, 1, (controlTimed as MaskedTextBox).Height);
                 }
+            }
+
+            // Logger ID changes, corrected above, are pushed into the SSID and hostname boxes
+            // while their mirror checkboxes are on.
+            if (checkBox19.Checked)
+            {
+                maskedTextBox9.Text = string.Copy(maskedTextBox7.Text);
+            }
+
+            if (checkBox4.Checked)
+            {
+                maskedTextBox8.Text = string.Copy(maskedTextBox7.Text);
             }
         }
     }

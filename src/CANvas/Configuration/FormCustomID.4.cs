@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -80,6 +81,7 @@ namespace CANvas.Configuration
                     }
                     configurationDatasetTransmit.Tables[0].EndLoadData();
                 }
+                selectPids.Dispose();
             }
             if (File.Exists(tempfile))
                 File.Delete(tempfile);
@@ -217,14 +219,14 @@ namespace CANvas.Configuration
             var textBox = (MaskedTextBox) sender;
 
             var date = new DateTime();
-            // TryParse follows the current culture, while the replacement text is always
-            // day/month/year with a 24-hour clock.
-            if (textBox != null && !DateTime.TryParse(textBox.Text, out date))
+            // The input and the replacement text are day/month/year with a 24-hour clock, the
+            // format the export reads back, whatever the machine's culture.
+            if (textBox != null && !DateTime.TryParseExact(textBox.Text, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
             {
                 MessageBox.Show(
                     "Input is not in correct format or is not a valid date time!\nFormat is day/month/year hour(0-24):min:second",
                     "Incorrect input", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                textBox.Text = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
+                textBox.Text = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             }
         }
 

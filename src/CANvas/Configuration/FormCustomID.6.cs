@@ -826,18 +826,19 @@ namespace CANvas.Configuration
                                     {
                                         rowTransmitNew[iCellColumn] = r.Value;
                                     }
-                                    
-                                    // The column index advances only after a successful
-                                    // assignment. If a conversion fails, the next text node is
-                                    // written into the same column.
-                                    iCellColumn++;
                                 }
                                 catch (Exception ex)
                                 {
                                     // A bad cell shows the full exception but does not stop the
-                                    // load. The row is still added at the end tag with whatever
-                                    // cells were set.
+                                    // load. The row is still added at the end tag, with the
+                                    // column's default in that cell.
                                     MessageBox.Show(ex.ToString());
+                                }
+                                finally
+                                {
+                                    // The column index advances for a failed conversion too, so
+                                    // the next text node goes into the next column.
+                                    iCellColumn++;
                                 }
                             break;
 

@@ -153,6 +153,7 @@ namespace CANvas.Configuration
 				}
 				catch
 				{
+					wlanIface.WlanNotification -= new WlanClient.WlanInterface.WlanNotificationEventHandler(this.WlanIface_WlanNotification);
 					continue;
 				}
 
@@ -193,10 +194,14 @@ namespace CANvas.Configuration
 							wlanIface.Connect(Wlan.WlanConnectionMode.Profile, network.Dot11BssType, ssid);
 							hasMatch = true;
 						}
-						catch (Exception)
+						catch (Exception ex)
 						{
 							wlanIface.WlanNotification -= new WlanClient.WlanInterface.WlanNotificationEventHandler(this.WlanIface_WlanNotification);
 							this.ReConnectWirelessLan();
+							this.Cursor = Cursors.Default;
+							MessageBox.Show(ex.Message);
+							callButton.Enabled = true;
+							return;
 						}
 					}
 					if (hasMatch) { break; }
@@ -236,14 +241,14 @@ namespace CANvas.Configuration
 		{
 			string code = notifyData.GetNotificationCode.ToString();
 			// Connected only counts when the joined profile matches the SSID typed in
-			// maskedTextBox9. Success needs this flag before ConnectionComplete arrives.
+			// maskedTextBox9, whether or not the PC was on a network before. Success needs this
+			// flag before ConnectionComplete arrives.
 			if (code == "Connected")
 			{
 				try
 				{
 					Wlan.WlanConnectionAttributes currentFi = wlanInterface.CurrentConnection;
 					if (currentFi.IsState == Wlan.WlanInterfaceState.Connected &&
-						this.currentProfileName != null &&
 						currentFi.ProfileName.ToLower() == maskedTextBox9.Text.ToLower())
 					{
 						this.isWifiConnected = true;
@@ -256,6 +261,9 @@ namespace CANvas.Configuration
 				this.isWifiConnectionComplete = true;
 				if (this.isWifiConnected && this.isWifiConnectionComplete)
 				{
+					// The test is over, so the handler is detached here, also when no old network is
+					// rejoined below.
+					wlanInterface.WlanNotification -= new WlanClient.WlanInterface.WlanNotificationEventHandler(this.WlanIface_WlanNotification);
 					this.Invoke((Action)(() =>
 					{
 						this.Cursor = Cursors.Default;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -1732,7 +1733,7 @@ namespace CANvas.Configuration
                 separator.Items.AddRange(comboBox3.Items.Cast<object>().ToArray());
             }
             comboBox4.Items.AddRange(new object[] { WifiModeToComboBoxString(WiFiMode.AccessPoint), WifiModeToComboBoxString(WiFiMode.Station) });
-            maskedTextBox4.Text = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
+            maskedTextBox4.Text = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             ShowSavedSettings();
             label22.Text = TimestampPreview(comboBox2.SelectedIndex, comboBox8.SelectedIndex, comboBox5.SelectedIndex, comboBox6.SelectedIndex, comboBox7.SelectedIndex);
         }
