@@ -255,6 +255,34 @@ namespace CANvas.Tests
         }
 
         [Fact]
+        public void FifthDownSamplingGroupIsRefusedWhenTypedAndWhenLoaded()
+        {
+            string xml = Path.Combine(folder, "config.xml");
+            object typeAfterChange = null;
+            string[] loaded = null;
+            FormWatcher watcher = RunEditor((editor, w) =>
+            {
+                ShowPage(editor, "NodeIndividualIDs");
+                Get<CheckBox>(editor, "checkBox1").Checked = false;
+                DataTable ids = Get<DataSet>(editor, "configurationDatasetIndividual").Tables[0];
+                // Four groups: standard IDs at rates 1 and 2, extended IDs at 3 and 4.
+                foreach (object[] row in new[] { new object[] { false, "1", "1" }, new object[] { false, "2", "1" }, new object[] { false, "3", "2" }, new object[] { true, "4", "3" }, new object[] { true, "5", "4" } })
+                    ids.Rows.Add(row);
+                Get<DataGridView>(editor, "dataGridView1").Rows[0].Cells["SE"].Value = true;
+                typeAfterChange = ids.Rows[0]["SE"];
+
+                ids.Rows[0]["SE"] = true;
+                Export(editor);
+                Get<ToolStripButton>(editor, "toolStripButton9").PerformClick();
+                loaded = ids.Rows.Cast<DataRow>().Select(row => row["DS"].ToString()).ToArray();
+            }, fileToOpen: xml);
+
+            Assert.Equal(false, typeAfterChange);
+            Assert.Contains(watcher.Messages, message => message.StartsWith("There can only be 4 different down-sampling rates"));
+            Assert.Equal(new[] { "1", "1", "1", "1", "1" }, loaded);
+        }
+
+        [Fact]
         public void TransmitValueThatDoesNotConvertLeavesTheOtherValuesInTheirColumns()
         {
             string xml = Path.Combine(folder, "config.xml");

@@ -948,12 +948,11 @@ namespace CANvas.Configuration
                         }
                         else
                         {
-                            // This branch runs only when every factor is in range. At most 8
-                            // distinct factors are allowed: 20 rows using 8 values are kept, but 9
-                            // rows with factors 1 to 9 are all reset to "1".
-                            DataTable currentDataTable = configurationDatasetIndividual.Tables[0];
-
-                            if (Utilities.PublicFunctions.PublicFunctions.GetNumberOfUniqueValuesInDatasetColumn(ref currentDataTable, "DS") > 8)
+                            // This branch runs only when every factor is in range. At most 4
+                            // down-sampling groups, distinct factors of standard and of extended
+                            // IDs, are allowed, one a filter: 20 rows using 4 values are kept, but 5
+                            // rows with factors 1 to 5 are all reset to "1".
+                            if (!ValidatingNewDSvalue(null, -1))
                             {
                                 for (iRow = 0; iRow < iSizeRow; iRow++)
                                 {
@@ -1061,8 +1060,8 @@ namespace CANvas.Configuration
                         {
                             DataTable currentDataTable = configurationDatasetRanges.Tables[0];
 
-                            // This is the same limit as for individual IDs: more than 8 distinct
-                            // factors across the ranges resets all of them to "1".
+                            // More than 8 distinct factors across the ranges, one a channel,
+                            // resets all of them to "1".
                             if (Utilities.PublicFunctions.PublicFunctions.GetNumberOfUniqueValuesInDatasetColumn(ref currentDataTable, "DownSampling") > 8)
                             {
                                 for (iRow = 0; iRow < iSizeRow; iRow++)

@@ -1882,12 +1882,19 @@ namespace CANvas.Configuration
         }
 
         /// <summary>
-        /// A changed ID type is checked against the ID's new range.
+        /// A changed ID type is checked against the ID's new range. A change that makes a fifth
+        /// down-sampling group, for which no filter is left, is taken back.
         /// </summary>
         private void DataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex > -1 && dataGridView1.Columns[e.ColumnIndex].Name == "SE")
             {
+                if (!ValidatingNewDSvalue(null, -1))
+                {
+                    MessageBox.Show("There can only be 4 different down-sampling rates, counted for standard and extended IDs apart.");
+                    dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = !(bool)dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    return;
+                }
                 ValidatingIDstring();
             }
         }
