@@ -162,8 +162,7 @@ namespace CANvas.Tests
 
             using (FtpServer server = new FtpServer(root, "logger", "secret"))
             {
-                WriteSettings("<ConversionMethod>Peak</ConversionMethod>",
-                    "<InputMethod>FTP</InputMethod><InputFtpServer>" + server.Address + "</InputFtpServer><InputFtpDir>/logs</InputFtpDir><InputFtpUsername>logger</InputFtpUsername><InputFtpPassword>secret</InputFtpPassword>",
+                WriteSettings("<ConversionMethod>Peak</ConversionMethod>", FtpInput(server, "/logs"),
                     "<OutputMethod>FTP</OutputMethod><OutputFtpServer>ftp://" + server.Address + "</OutputFtpServer><OutputFtpDir>/converted</OutputFtpDir><OutputFtpUsername>logger</OutputFtpUsername><OutputFtpPassword>secret</OutputFtpPassword>");
                 RunMonitorMode(context => { });
             }
@@ -173,6 +172,23 @@ namespace CANvas.Tests
             Assert.Equal(outputs, Directory.GetFiles(Path.Combine(root, "converted"), "*", SearchOption.AllDirectories).Select(f => f.Substring(Path.Combine(root, "converted").Length + 1)).OrderBy(f => f));
             Assert.All(outputs, output => Assert.Equal(File.ReadAllText(Path.Combine(Output, output)), File.ReadAllText(Path.Combine(root, "converted", output))));
             Assert.True(File.Exists(Path.Combine(Input, "logs", "session2", "00000001.txt")));
+        }
+
+        [Fact]
+        public void FtpFilesOfTheInputDirectoryItselfAreConvertedThoughOneFailsToDownload()
+        {
+            // The FTP client refuses to fetch a name with a percent sign.
+            string root = Path.Combine(folder, "ftp");
+            WriteLoggerFile(Path.Combine(root, "00000001.txt"));
+            WriteLoggerFile(Path.Combine(root, "100%.txt"));
+
+            using (FtpServer server = new FtpServer(root, "logger", "secret"))
+            {
+                WriteSettings("<ConversionMethod>Raw</ConversionMethod>", FtpInput(server, "/"));
+                RunMonitorMode(context => { });
+            }
+
+            Assert.True(File.Exists(Path.Combine(Output, "00000001_RAW.txt")));
         }
 
         /// <summary>
@@ -218,6 +234,11 @@ namespace CANvas.Tests
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static string FtpInput(FtpServer server, string directory)
+        {
+            return "<InputMethod>FTP</InputMethod><InputFtpServer>" + server.Address + "</InputFtpServer><InputFtpDir>" + directory + "</InputFtpDir><InputFtpUsername>logger</InputFtpUsername><InputFtpPassword>secret</InputFtpPassword>";
         }
 
         private void WriteSettings(params string[] elements)

@@ -259,10 +259,11 @@ namespace CANvas.ConsoleMode
                         {
                             Thread.Sleep(100); // since downloading files is done when only file in conversion queue are near finishing, sleep here as precaution
                             // Conversion ended only because the queue briefly emptied while
-                            // downloads were still pending, so it waits for the next arrival.
+                            // downloads were still pending, so it waits for the next arrival or
+                            // for the downloads to end.
                             if (NumFilesWaitingToDownload != 0) // files still waiting to get downloaded, so conversion was done just because task queue got empty
                             {
-                                while (FilesToConvert.Count == 0)
+                                while (FilesToConvert.Count == 0 && NumFilesWaitingToDownload != 0)
                                 {
                                     Thread.Sleep(1000);
                                 }
@@ -295,7 +296,7 @@ namespace CANvas.ConsoleMode
                                 {
                                     DownloadFtpFiles();
                                     //sleep until there are new files to be converted
-                                    while (FilesToConvert.Count == 0)
+                                    while (FilesToConvert.Count == 0 && NumFilesWaitingToDownload != 0)
                                     {
                                         Thread.Sleep(1000);
                                     }
@@ -548,7 +549,18 @@ namespace CANvas.ConsoleMode
                             continue;
                         }
                         Directory.CreateDirectory(localDirectory);
-                        FtpClientInput.Download(ftpFile.FullName, localFile, true);
+                        // A failed download is counted as handled too, so that the run loop does
+                        // not wait for it.
+                        try
+                        {
+                            FtpClientInput.Download(ftpFile.FullName, localFile, true);
+                        }
+                        catch (Exception ex)
+                        {
+                            ActionLog.LogAction("DownloadFtpFiles: " + ftpFile.FullName + ": " + ex.Message);
+                            NumFilesWaitingToDownload--;
+                            continue;
+                        }
 
                         lock (FilesToConvert)
                         {
@@ -568,13 +580,13 @@ namespace CANvas.ConsoleMode
 
         /// <summary>
         /// A trailing separator is added to the base so that a sibling such as "C:\in2" does not
-        /// match the base "C:\in".
+        /// match the base "C:\in", and to the path so that the base itself matches.
         /// </summary>
         private static bool IsInsideFolder(string baseFolder, string path)
         {
             string fullBase = Path.GetFullPath(String.IsNullOrEmpty(baseFolder) ? "." : baseFolder)
                 .TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-            string fullPath = Path.GetFullPath(path);
+            string fullPath = Path.GetFullPath(path) + Path.DirectorySeparatorChar;
             return fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
         }
 
