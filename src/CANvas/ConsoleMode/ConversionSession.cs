@@ -372,11 +372,14 @@ namespace CANvas.ConsoleMode
                     return;
             }
 
-            if (ConvertUtils.CheckAndLoadSessionPlusSplitFiles(filesToConvert.ToArray(), ConversionEngine.Dataset_Input_NEW))
+            string[] files;
+            lock (filesToConvert)
+                files = filesToConvert.ToArray();
+            if (ConvertUtils.CheckAndLoadSessionPlusSplitFiles(files, ConversionEngine.Dataset_Input_NEW))
                 ConversionEngine.InputFiles530orNewer = true;
             else
             {
-                ConversionEngine.UpdateDataset_Input_Old(filesToConvert.ToArray());
+                ConversionEngine.UpdateDataset_Input_Old(files);
                 ConversionEngine.InputFiles530orNewer = false;
             }
 
@@ -400,12 +403,16 @@ namespace CANvas.ConsoleMode
 
         private void ConversionEngine_OnFileConverted(object sender, ConversionEventArgs e)
         {
+            // The upload is counted under the list's lock and before the input leaves the queue,
+            // so the upload loop never finds every count at zero with an upload still pending.
             lock (ConvertedFiles)
+            {
                 ConvertedFiles.Add(e.FileFullOutputPath); // add converted file to converted list
+                NumFilesWaitingToUpload++;
+            }
             lock (FilesToConvert)
                 FilesToConvert.Remove(e.FileFullInputPath);
             NumConvertedFiles++;
-            NumFilesWaitingToUpload++;
 
             // The list is rewritten to disk after each file, so a crash loses at most the file
             // currently being converted.
@@ -616,8 +623,8 @@ namespace CANvas.ConsoleMode
                             lock (ConvertedFiles)
                             {
                                 ConvertedFiles.RemoveAt(0);
+                                NumFilesWaitingToUpload--;
                             }
-                            NumFilesWaitingToUpload--;
                         }
                         Thread.Sleep(500);
                     }
