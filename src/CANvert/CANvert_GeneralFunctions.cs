@@ -931,14 +931,13 @@ namespace CANvert
                 foreach (var rule in rules)
                 {
                     DataRow DR = DataSetIn.Tables[0].NewRow();
-                    // Nodes() of all descendants yields the text children in document order, one
-                    // per leaf element, so index 0 is the enable flag, 2 the endian, and so on.
-                    IEnumerable<XNode> nodes = rule.Descendants().Nodes();
+                    // The values of all descendants, unescaped, in document order, one per leaf
+                    // element, so index 0 is the enable flag, 2 the endian, and so on.
+                    IEnumerable<string> nodes = rule.Descendants().Select(element => element.Value);
 
-                    // Positional mapping: the index of each text node is taken as the column
-                    // index, so the saved element order must match the table's column order
-                    // exactly. An element with no text contributes no node and shifts every later
-                    // field down by one.
+                    // Positional mapping: the index of each value is taken as the column index, so
+                    // the saved element order must match the table's column order exactly. An
+                    // element with no text gives an empty value in its own column.
                     for (int i = 0; i < nodes.Count(); i++)
                     {
                         if (i == 0)
