@@ -166,6 +166,7 @@ namespace CANvas.Base
                 AddLoggerId = this.AddLoggerId,
                 AddSessionNo = this.AddSessionNo,
                 AddSplitNo = this.AddSplitNo,
+                AdjustTimestampSeparators = this.AdjustTimestampSeparators,
                 ApplyDownSampling = this.ApplyDownSampling,
                 ConcatFile = this.ConcatFile,
                 ConcatOutputFiles = this.ConcatOutputFiles,
@@ -190,10 +191,12 @@ namespace CANvas.Base
                 OutputMethod = this.OutputMethod,
                 RowLimit = this.RowLimit,
                 SamplingFrequency = this.SamplingFrequency,
+                SplitTimestampIntoColumns = this.SplitTimestampIntoColumns,
                 TimeDateSeparator = this.TimeDateSeparator,
                 TimeFormat = this.TimeFormat,
                 TimeFormatNumber = this.TimeFormatNumber,
-                TimeSeparator = this.TimeSeparator
+                TimeSeparator = this.TimeSeparator,
+                UseExcelTimestampFormat = this.UseExcelTimestampFormat
             };
             return output;
         }
