@@ -217,11 +217,13 @@ namespace CANvas
         {
             try
             {
-                RegistryKey rk = Registry.LocalMachine.OpenSubKey(path);
-                // A missing key yields an empty string rather than null, and FriendlyName depends
-                // on that when it compares with "".
-                if (rk == null) return "";
-                return (string)rk.GetValue(key);
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(path))
+                {
+                    // A missing key or value yields an empty string rather than null, and
+                    // FriendlyName depends on that when it compares with "".
+                    if (rk == null) return "";
+                    return (string)rk.GetValue(key, "");
+                }
             }
             catch { return ""; }
         }

@@ -388,6 +388,10 @@ namespace CANvert
                 // starting at the left padding, so the line does not cross the text.
                 g.DrawLine(borderPen, new System.Drawing.Point(rect.X, rect.Y), new System.Drawing.Point(rect.X + box.Padding.Left, rect.Y)); //top left
                 g.DrawLine(borderPen, new System.Drawing.Point(rect.X + box.Padding.Left + (int)(strSize.Width), rect.Y), new System.Drawing.Point(rect.X + rect.Width, rect.Y)); //top right
+
+                textBrush.Dispose();
+                borderBrush.Dispose();
+                borderPen.Dispose();
             }
         }
 

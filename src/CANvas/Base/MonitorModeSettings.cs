@@ -29,11 +29,9 @@ namespace CANvas.Base
             if (File.Exists(path))
             {
                 XmlSerializer deserializer = new XmlSerializer(typeof(MonitorModeSettings));
-                // The reader is not closed if Deserialize throws, and bad XML raises
-                // InvalidOperationException.
-                StreamReader reader = new StreamReader(path);
-                monitorModeSettings = (MonitorModeSettings)deserializer.Deserialize(reader);
-                reader.Close();
+                // Bad XML raises InvalidOperationException.
+                using (StreamReader reader = new StreamReader(path))
+                    monitorModeSettings = (MonitorModeSettings)deserializer.Deserialize(reader);
             }
             return monitorModeSettings;
         }

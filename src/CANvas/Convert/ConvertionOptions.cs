@@ -169,14 +169,10 @@ namespace CANvas.Convert
                 // null.
                 XmlSerializer deserializer = new XmlSerializer(typeof(ConvertionOptions));
 
-                StreamReader optionsFile = new StreamReader(file);
-
-                // A file that is not valid XML for this type makes Deserialize throw; the reader
-                // is then never closed, and the exception reaches the caller instead of a null
-                // result.
-                options = (ConvertionOptions)deserializer.Deserialize(optionsFile);
-                
-                optionsFile.Close();
+                // A file that is not valid XML for this type makes Deserialize throw, and the
+                // exception reaches the caller instead of a null result.
+                using (StreamReader optionsFile = new StreamReader(file))
+                    options = (ConvertionOptions)deserializer.Deserialize(optionsFile);
             }
 
             return options;

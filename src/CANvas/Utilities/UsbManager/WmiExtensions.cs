@@ -12,11 +12,12 @@ namespace CANvas.Utilities.UsbManager
         {
             // Break at first result
             ManagementObject result = null;
-            foreach (ManagementObject device in searcher.Get())
-            {
-                result = device;
-                break;
-            }
+            using (ManagementObjectCollection devices = searcher.Get())
+                foreach (ManagementObject device in devices)
+                {
+                    result = device;
+                    break;
+                }
 
             return result;
         }
