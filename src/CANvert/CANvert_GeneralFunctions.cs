@@ -543,9 +543,9 @@ namespace CANvert
             Int64[] rVal = new Int64[iNum];
             for (int i = 0; i < iNum; i++)
             {
-                // The size comes from reading the entire file into memory, so each file is fully
-                // loaded once here and again when it is scanned.
-                rVal[i] = System.IO.File.ReadAllBytes(sFiles[i]).Length;
+                // The size comes from the file system without opening the file, so a file that
+                // is still being written, e.g. downloaded, is measured as well.
+                rVal[i] = new System.IO.FileInfo(sFiles[i]).Length;
             }
             return rVal;
         }

@@ -191,6 +191,27 @@ namespace CANvas.Tests
             Assert.True(File.Exists(Path.Combine(Output, "00000001_RAW.txt")));
         }
 
+        [Fact]
+        public void ConversionGoesOnWhileTheNextFileDownloads()
+        {
+            // At 1 MB/s each file takes two seconds, so the first is converted while the second
+            // is still being written into the same folder.
+            string[] inputs = { Path.Combine("logs", "00000001.txt"), Path.Combine("logs", "00000002.txt") };
+            foreach (string input in inputs)
+            {
+                WriteLoggerFile(Path.Combine(folder, "ftp", input));
+                File.AppendAllText(Path.Combine(folder, "ftp", input), string.Concat(Enumerable.Repeat("20T120500623;1;18FEF100;FF00AA18FC000000\r\n", 50000)));
+            }
+
+            using (FtpServer server = new FtpServer(Path.Combine(folder, "ftp"), "logger", "secret", 1000000))
+            {
+                WriteSettings("<ConversionMethod>Raw</ConversionMethod>", FtpInput(server, "/logs"));
+                RunMonitorMode(context => { });
+            }
+
+            Assert.All(inputs, input => Assert.True(File.Exists(Path.Combine(Output, input.Replace(".txt", "_RAW.txt")))));
+        }
+
         /// <summary>
         /// Starts CANvas.exe -monitor as the user does and gives its exit code.
         /// </summary>
