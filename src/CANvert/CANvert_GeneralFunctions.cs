@@ -388,6 +388,10 @@ namespace CANvert
                 // starting at the left padding, so the line does not cross the text.
                 g.DrawLine(borderPen, new System.Drawing.Point(rect.X, rect.Y), new System.Drawing.Point(rect.X + box.Padding.Left, rect.Y)); //top left
                 g.DrawLine(borderPen, new System.Drawing.Point(rect.X + box.Padding.Left + (int)(strSize.Width), rect.Y), new System.Drawing.Point(rect.X + rect.Width, rect.Y)); //top right
+
+                textBrush.Dispose();
+                borderBrush.Dispose();
+                borderPen.Dispose();
             }
         }
 
@@ -539,9 +543,9 @@ namespace CANvert
             Int64[] rVal = new Int64[iNum];
             for (int i = 0; i < iNum; i++)
             {
-                // The size comes from reading the entire file into memory, so each file is fully
-                // loaded once here and again when it is scanned.
-                rVal[i] = System.IO.File.ReadAllBytes(sFiles[i]).Length;
+                // The size comes from the file system without opening the file, so a file that
+                // is still being written, e.g. downloaded, is measured as well.
+                rVal[i] = new System.IO.FileInfo(sFiles[i]).Length;
             }
             return rVal;
         }
@@ -931,14 +935,13 @@ namespace CANvert
                 foreach (var rule in rules)
                 {
                     DataRow DR = DataSetIn.Tables[0].NewRow();
-                    // Nodes() of all descendants yields the text children in document order, one
-                    // per leaf element, so index 0 is the enable flag, 2 the endian, and so on.
-                    IEnumerable<XNode> nodes = rule.Descendants().Nodes();
+                    // The values of all descendants, unescaped, in document order, one per leaf
+                    // element, so index 0 is the enable flag, 2 the endian, and so on.
+                    IEnumerable<string> nodes = rule.Descendants().Select(element => element.Value);
 
-                    // Positional mapping: the index of each text node is taken as the column
-                    // index, so the saved element order must match the table's column order
-                    // exactly. An element with no text contributes no node and shifts every later
-                    // field down by one.
+                    // Positional mapping: the index of each value is taken as the column index, so
+                    // the saved element order must match the table's column order exactly. An
+                    // element with no text gives an empty value in its own column.
                     for (int i = 0; i < nodes.Count(); i++)
                     {
                         if (i == 0)

@@ -259,10 +259,11 @@ namespace CANvas.ConsoleMode
                         {
                             Thread.Sleep(100); // since downloading files is done when only file in conversion queue are near finishing, sleep here as precaution
                             // Conversion ended only because the queue briefly emptied while
-                            // downloads were still pending, so it waits for the next arrival.
+                            // downloads were still pending, so it waits for the next arrival or
+                            // for the downloads to end.
                             if (NumFilesWaitingToDownload != 0) // files still waiting to get downloaded, so conversion was done just because task queue got empty
                             {
-                                while (FilesToConvert.Count == 0)
+                                while (FilesToConvert.Count == 0 && NumFilesWaitingToDownload != 0)
                                 {
                                     Thread.Sleep(1000);
                                 }
@@ -295,7 +296,7 @@ namespace CANvas.ConsoleMode
                                 {
                                     DownloadFtpFiles();
                                     //sleep until there are new files to be converted
-                                    while (FilesToConvert.Count == 0)
+                                    while (FilesToConvert.Count == 0 && NumFilesWaitingToDownload != 0)
                                     {
                                         Thread.Sleep(1000);
                                     }
@@ -371,11 +372,14 @@ namespace CANvas.ConsoleMode
                     return;
             }
 
-            if (ConvertUtils.CheckAndLoadSessionPlusSplitFiles(filesToConvert.ToArray(), ConversionEngine.Dataset_Input_NEW))
+            string[] files;
+            lock (filesToConvert)
+                files = filesToConvert.ToArray();
+            if (ConvertUtils.CheckAndLoadSessionPlusSplitFiles(files, ConversionEngine.Dataset_Input_NEW))
                 ConversionEngine.InputFiles530orNewer = true;
             else
             {
-                ConversionEngine.UpdateDataset_Input_Old(filesToConvert.ToArray());
+                ConversionEngine.UpdateDataset_Input_Old(files);
                 ConversionEngine.InputFiles530orNewer = false;
             }
 
@@ -399,12 +403,16 @@ namespace CANvas.ConsoleMode
 
         private void ConversionEngine_OnFileConverted(object sender, ConversionEventArgs e)
         {
+            // The upload is counted under the list's lock and before the input leaves the queue,
+            // so the upload loop never finds every count at zero with an upload still pending.
             lock (ConvertedFiles)
+            {
                 ConvertedFiles.Add(e.FileFullOutputPath); // add converted file to converted list
+                NumFilesWaitingToUpload++;
+            }
             lock (FilesToConvert)
                 FilesToConvert.Remove(e.FileFullInputPath);
             NumConvertedFiles++;
-            NumFilesWaitingToUpload++;
 
             // The list is rewritten to disk after each file, so a crash loses at most the file
             // currently being converted.
@@ -548,7 +556,18 @@ namespace CANvas.ConsoleMode
                             continue;
                         }
                         Directory.CreateDirectory(localDirectory);
-                        FtpClientInput.Download(ftpFile.FullName, localFile, true);
+                        // A failed download is counted as handled too, so that the run loop does
+                        // not wait for it.
+                        try
+                        {
+                            FtpClientInput.Download(ftpFile.FullName, localFile, true);
+                        }
+                        catch (Exception ex)
+                        {
+                            ActionLog.LogAction("DownloadFtpFiles: " + ftpFile.FullName + ": " + ex.Message);
+                            NumFilesWaitingToDownload--;
+                            continue;
+                        }
 
                         lock (FilesToConvert)
                         {
@@ -568,13 +587,13 @@ namespace CANvas.ConsoleMode
 
         /// <summary>
         /// A trailing separator is added to the base so that a sibling such as "C:\in2" does not
-        /// match the base "C:\in".
+        /// match the base "C:\in", and to the path so that the base itself matches.
         /// </summary>
         private static bool IsInsideFolder(string baseFolder, string path)
         {
             string fullBase = Path.GetFullPath(String.IsNullOrEmpty(baseFolder) ? "." : baseFolder)
                 .TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
-            string fullPath = Path.GetFullPath(path);
+            string fullPath = Path.GetFullPath(path) + Path.DirectorySeparatorChar;
             return fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
         }
 
@@ -604,8 +623,8 @@ namespace CANvas.ConsoleMode
                             lock (ConvertedFiles)
                             {
                                 ConvertedFiles.RemoveAt(0);
+                                NumFilesWaitingToUpload--;
                             }
-                            NumFilesWaitingToUpload--;
                         }
                         Thread.Sleep(500);
                     }
