@@ -87,9 +87,9 @@ namespace CANvas.Base
             }
             else
             {
-                foreach (Control control1 in control.Controls)
+                foreach (Control childControl in control.Controls)
                 {
-                    this.IterateThroughControls(control1);
+                    this.IterateThroughControls(childControl);
                 }
             }
 
