@@ -393,12 +393,12 @@ namespace CANvas.ConsoleMode
                 return;
             }
 
-            string convErrCheck = "";
+            string conversionRulesFile = "";
             if (OutputFormat == OutputFormat.CANvas && !String.IsNullOrEmpty(Settings.Default.MonitorModeConversionFile) &&
                 File.Exists(AppDomain.CurrentDomain.BaseDirectory + Settings.Default.MonitorModeConversionFile))
-                convErrCheck = AppDomain.CurrentDomain.BaseDirectory + Settings.Default.MonitorModeConversionFile;
+                conversionRulesFile = AppDomain.CurrentDomain.BaseDirectory + Settings.Default.MonitorModeConversionFile;
 
-            ConversionEngine.ConvertFiles(OutputFormat, TempFullExeFilePath, convErrCheck, identifier, extension, monitorModeSettings.CustomOutputPath);
+            ConversionEngine.ConvertFiles(OutputFormat, TempFullExeFilePath, conversionRulesFile, identifier, extension, monitorModeSettings.CustomOutputPath);
         }
 
         private void ConversionEngine_OnFileConverted(object sender, ConversionEventArgs e)
@@ -511,18 +511,18 @@ namespace CANvas.ConsoleMode
         {
             // This assumes every listed path starts with CustomInputPath; for example,
             // "C:\in\a\b.txt" with "C:\in" leaves "\a\b.txt".
-            int lengthFullPathXYZFolder = MonitorModeSettings.CustomInputPath.Length;
+            int lengthInputFolderPath = MonitorModeSettings.CustomInputPath.Length;
             List<string> relativeFilePaths = new List<string>();
             foreach (string filePath in FilesInInputFolder)
             {
                 //Remove the local folder path of the ftp server (ftpFile gives only the relative path)
-                relativeFilePaths.Add(filePath.Substring(lengthFullPathXYZFolder).TrimStart(Path.DirectorySeparatorChar));
+                relativeFilePaths.Add(filePath.Substring(lengthInputFolderPath).TrimStart(Path.DirectorySeparatorChar));
             }
             //Remove all the files that exists on the FTP server, but already exists inside the folder
             for (int i = ftpFiles.Count - 1; i > -1; i--)
             {
-                string changePF = ftpFiles[i].FullName.Replace('/', Path.DirectorySeparatorChar).TrimStart(Path.DirectorySeparatorChar);
-                if (relativeFilePaths.Contains(changePF))
+                string ftpRelativePath = ftpFiles[i].FullName.Replace('/', Path.DirectorySeparatorChar).TrimStart(Path.DirectorySeparatorChar);
+                if (relativeFilePaths.Contains(ftpRelativePath))
                 {
                     ftpFiles.RemoveAt(i);
                     continue;
