@@ -105,7 +105,7 @@ namespace CANvas
             return now;
         }
 
-        private static bool SendErrorReport(StringBuilder sErrMsg, DateTime sErrorDateTime)
+        private static bool SendErrorReport(StringBuilder sErrMsg, DateTime errorDateTime)
         {
             bool bBugReportSent = true;
             MailMessage mailBugReport = new MailMessage();
@@ -132,7 +132,7 @@ namespace CANvas
                     attachmentScreenShot = new Attachment(ActionLog.sScreenshotPath);
                     // Slashes and colons are replaced because they are not allowed in attachment
                     // file names.
-                    attachmentScreenShot.Name = sErrorDateTime.ToShortDateString().Replace("/", "_") + "_" + sErrorDateTime.ToLongTimeString().Replace(":", "_") + "_Screenshot.jpeg";
+                    attachmentScreenShot.Name = errorDateTime.ToShortDateString().Replace("/", "_") + "_" + errorDateTime.ToLongTimeString().Replace(":", "_") + "_Screenshot.jpeg";
                     mailBugReport.Attachments.Add(attachmentScreenShot);
                 }
 
@@ -140,7 +140,7 @@ namespace CANvas
                 if (File.Exists(ActionLog.sActivityLogPath))
                 {
                     attachmentActionLog = new Attachment(ActionLog.sActivityLogPath);
-                    attachmentActionLog.Name = sErrorDateTime.ToShortDateString().Replace("/", "_") + "_" + sErrorDateTime.ToLongTimeString().Replace(":", "_") + "_ActivityLog.txt";
+                    attachmentActionLog.Name = errorDateTime.ToShortDateString().Replace("/", "_") + "_" + errorDateTime.ToLongTimeString().Replace(":", "_") + "_ActivityLog.txt";
                     mailBugReport.Attachments.Add(attachmentActionLog);
                 }
 
