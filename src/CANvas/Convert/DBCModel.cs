@@ -50,11 +50,11 @@ namespace CANvas.Convert
 
         public override bool HasValidValue(string input)
         {
-            var tmp = 0.0;
+            var value = 0.0;
 
             // Both bounds are exclusive, so a value equal to Minimum or Maximum is rejected, as is
             // any text that does not parse.
-            if (!double.TryParse(input, out tmp) || (tmp <= Minimum || tmp >= Maximum))
+            if (!double.TryParse(input, out value) || (value <= Minimum || value >= Maximum))
                 return false;
             
             return true;
