@@ -441,7 +441,7 @@ namespace CANvert
                 try
                 {
                     string s;
-                    bool tempRV = false;
+                    bool bSessionNoFound = false;
                     using (StreamReader r = new StreamReader(CSVinputFullFilenames[i]))
                     {
                         //check 10 lines for split no & session no
@@ -457,14 +457,14 @@ namespace CANvert
                                     try
                                     {
                                         iSessionNo = Convert.ToInt32(s.Substring(15, s.Length - 15));
-                                        tempRV = true;
+                                        bSessionNoFound = true;
                                     }
                                     catch (Exception) { }
                                 }
 
                                 // The split number is accepted only after a session number has
                                 // been parsed, so the session line must come first.
-                                if (tempRV && (s.Length > 12) && (s.Substring(0, 13) == "# Split No.: "))
+                                if (bSessionNoFound && (s.Length > 12) && (s.Substring(0, 13) == "# Split No.: "))
                                 {
                                     try
                                     {
