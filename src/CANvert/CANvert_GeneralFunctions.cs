@@ -59,7 +59,7 @@ namespace CANvert
 
             // Allowed range is 0..2^length-1, e.g. 8 bits gives 0..255. A length of 64 goes past
             // Int64, so the upper bound is not exact there.
-            if (false == CANvert_GeneralFunctions.IsLongBetweenXandYinclusive(L, (Int64)0, (long)Math.Pow(2.0, (double)iLengthBits) - 1))
+            if (false == CANvert_GeneralFunctions.IsLongBetweenXandYinclusive(L, 0, (long)Math.Pow(2.0, iLengthBits) - 1))
             {
                 return false;
             }
@@ -379,7 +379,7 @@ namespace CANvert
                 // Clearing to the control colour first wipes the default group box frame before
                 // the custom one is drawn.
                 g.Clear(System.Drawing.SystemColors.Control);
-                g.DrawString(box.Text, box.Font, textBrush, (float)box.Padding.Left, 0);
+                g.DrawString(box.Text, box.Font, textBrush, box.Padding.Left, 0);
                 
                 g.DrawLine(borderPen, rect.Location, new System.Drawing.Point(rect.X, rect.Y + rect.Height)); //left
                 g.DrawLine(borderPen, new System.Drawing.Point(rect.X + rect.Width, rect.Y), new System.Drawing.Point(rect.X + rect.Width, rect.Y + rect.Height)); //right
@@ -487,7 +487,7 @@ namespace CANvert
                 {
                     // Size in MB uses 1,000,000 bytes per MB, rounded to 3 places, e.g. 2,500,000
                     // bytes -> 2.5.
-                    dsIN.Tables[0].Rows.Add(new object[] { false, CSVinputNameNoExt[i], CSVinputCreationDate[i], Math.Round((double)CSVinputBytes[i] / (double)(1000000), 3), CSVinputBytes[i], CSVinputFullFilenames[i], iSessionNo, iSplitNo });
+                    dsIN.Tables[0].Rows.Add(new object[] { false, CSVinputNameNoExt[i], CSVinputCreationDate[i], Math.Round((double)CSVinputBytes[i] / 1000000, 3), CSVinputBytes[i], CSVinputFullFilenames[i], iSessionNo, iSplitNo });
                 }
             }//end for
  
