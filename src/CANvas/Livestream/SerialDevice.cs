@@ -21,12 +21,12 @@ namespace CANvas.Livestream
             this.Description = String.Empty;
             this.DeviceID = String.Empty;
             this.Status = String.Empty;
-            this.Availability = (ushort)0;
-            this.ConfigManagerErrorCode = (uint)0;
+            this.Availability = 0;
+            this.ConfigManagerErrorCode = 0;
             this.ErrorDescription = String.Empty;
-            this.LastErrorCode = (uint)0;
+            this.LastErrorCode = 0;
             this.PNPDeviceID = String.Empty;
-            this.StatusInfo = (ushort)0;
+            this.StatusInfo = 0;
         }
 
         public String Status { get; internal set; }
