@@ -157,7 +157,7 @@ namespace CANvas.Base
         /// </summary>
         public BaseSettings DeepCopy()
         {
-            BaseSettings output =  new BaseSettings()
+            return new BaseSettings()
             {
                 AddColumnCount = this.AddColumnCount,
                 AddColumnMax = this.AddColumnMax,
@@ -198,7 +198,6 @@ namespace CANvas.Base
                 TimeSeparator = this.TimeSeparator,
                 UseExcelTimestampFormat = this.UseExcelTimestampFormat
             };
-            return output;
         }
     }
 }
