@@ -342,8 +342,7 @@ namespace CANvas.ConsoleMode
             string TempFullExeFilePath = Path.Combine(Path.GetTempPath(), "tempfileCANvas.exe");
             string extension = "";
             string identifier = "";
-            string conversionMethod = monitorModeSettings.ConversionMethod;
-            switch (conversionMethod)
+            switch (monitorModeSettings.ConversionMethod)
             {
                 case "Raw":
                     OutputFormat = OutputFormat.Raw;
