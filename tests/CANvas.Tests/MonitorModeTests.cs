@@ -11,7 +11,7 @@ using Xunit;
 namespace CANvas.Tests
 {
     /// <summary>
-    /// Monitor mode (J10, J11). Its settings file, converted-files list and conversion rules sit
+    /// Monitor mode, also over FTP. Its settings file, converted-files list and conversion rules sit
     /// next to the exe, that is in the test output folder; each test removes them. The program
     /// names them AppDomain BaseDirectory + file name, which in this test domain lacks the end
     /// separator that the started CANvas.exe has.
