@@ -153,12 +153,12 @@ namespace CANvas.ConsoleMode
             notifyIcon.BalloonTipIcon = ToolTipIcon.Info;
 
             // Chooses the singular only for exactly one converted file; zero reads "0 files".
-            var convertedFiles = ConversionSession.NumConvertedFiles != 1 ? "files" : "file";
+            var fileLiteral = ConversionSession.NumConvertedFiles != 1 ? "files" : "file";
             // Always empty here, so the balloon text ends right after the count sentence.
             var wrongItemsNotification = "";
 
             notifyIcon.BalloonTipText = String.Format("{0} {1} out of {2} have been successfully converted.{3}",
-                ConversionSession.NumConvertedFiles, convertedFiles, ConversionSession.NumFilesToConvert, wrongItemsNotification);
+                ConversionSession.NumConvertedFiles, fileLiteral, ConversionSession.NumFilesToConvert, wrongItemsNotification);
             notifyIcon.BalloonTipTitle = ConversionInProgress ? "Conversion status: Running.." : "Conversion status: Paused!";
         }
 
