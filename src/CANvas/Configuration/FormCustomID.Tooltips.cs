@@ -584,7 +584,7 @@ namespace CANvas.Configuration
         /// <summary>
         /// Hides both timed tooltips and stops the timer, so each Start gives a single tick.
         /// </summary>
-        private void Timer_Tick_EventHandler(object sendet, EventArgs e)
+        private void Timer_Tick_EventHandler(object sender, EventArgs e)
         {
             toolTipTimed.Hide(this);
             toolTipTimed2.Hide(this);
