@@ -601,9 +601,9 @@ namespace CANvas.Configuration
         {
             // The sender is cast directly to CheckBox, so this handler assumes it is only attached
             // to check boxes.
-            CheckBox controller1 = sender as CheckBox;
-            maskedTextBox19.Enabled = controller1.Checked;
-            label43.Enabled = controller1.Checked;
+            CheckBox cyclicModeCheckBox = sender as CheckBox;
+            maskedTextBox19.Enabled = cyclicModeCheckBox.Checked;
+            label43.Enabled = cyclicModeCheckBox.Checked;
             formPreview.UpdatePreview = UpdatePreviewText();
         }
 
