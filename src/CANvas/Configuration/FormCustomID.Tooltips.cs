@@ -660,8 +660,8 @@ namespace CANvas.Configuration
             {
                 // The single-character substring converts to its char code, e.g. "A" gives 65 and
                 // a space gives 32, which is rejected.
-                int tempVal = Convert.ToChar(sLoggerID.Substring(i, 1));
-                if (tempVal < 33 || tempVal > 126)
+                int charCode = Convert.ToChar(sLoggerID.Substring(i, 1));
+                if (charCode < 33 || charCode > 126)
                 {
                     return -1;
                 }
