@@ -240,37 +240,37 @@ namespace CANvas.Configuration
 
                 /* -------------- Update the ID range list (dataGridView2) -------------------------------------- */
                 int rows2 = configurationDatasetRanges.Tables[0].Rows.Count;
-                int i2 = 0;
+                int rowIndex = 0;
 
                 if (newInputBase == INPUT_BASE.Hex)
                 {
                     dataGridView2.Columns["First"].HeaderText = "First ID (HEX)";
                     dataGridView2.Columns["Last"].HeaderText = "Last ID (HEX)";
 
-                    // The i2 counter starts at 0 before this loop and is reset before the transmit
+                    // The rowIndex counter starts at 0 before this loop and is reset before the transmit
                     // loop, because it is shared between the two grids.
-                    for (; i2 < rows2; i2++)
+                    for (; rowIndex < rows2; rowIndex++)
                     {
                         // DEC -> HEX
-                        configurationDatasetRanges.Tables[0].Rows[i2]["First"] = PublicFunctions.IntString2hex(configurationDatasetRanges.Tables[0].Rows[i2]["First"].ToString());
-                        configurationDatasetRanges.Tables[0].Rows[i2]["Last"] = PublicFunctions.IntString2hex(configurationDatasetRanges.Tables[0].Rows[i2]["Last"].ToString());
+                        configurationDatasetRanges.Tables[0].Rows[rowIndex]["First"] = PublicFunctions.IntString2hex(configurationDatasetRanges.Tables[0].Rows[rowIndex]["First"].ToString());
+                        configurationDatasetRanges.Tables[0].Rows[rowIndex]["Last"] = PublicFunctions.IntString2hex(configurationDatasetRanges.Tables[0].Rows[rowIndex]["Last"].ToString());
                     }
                 }
                 else
                 {
                     dataGridView2.Columns["First"].HeaderText = "First ID (DEC)";
                     dataGridView2.Columns["Last"].HeaderText = "Last ID (DEC)";
-                    for (; i2 < rows2; i2++)
+                    for (; rowIndex < rows2; rowIndex++)
                     {
                         // HEX -> DEC
-                        configurationDatasetRanges.Tables[0].Rows[i2]["First"] = PublicFunctions.Hex2uint(configurationDatasetRanges.Tables[0].Rows[i2]["First"].ToString()).ToString();
-                        configurationDatasetRanges.Tables[0].Rows[i2]["Last"] = PublicFunctions.Hex2uint(configurationDatasetRanges.Tables[0].Rows[i2]["Last"].ToString()).ToString();
+                        configurationDatasetRanges.Tables[0].Rows[rowIndex]["First"] = PublicFunctions.Hex2uint(configurationDatasetRanges.Tables[0].Rows[rowIndex]["First"].ToString()).ToString();
+                        configurationDatasetRanges.Tables[0].Rows[rowIndex]["Last"] = PublicFunctions.Hex2uint(configurationDatasetRanges.Tables[0].Rows[rowIndex]["Last"].ToString()).ToString();
                     }
                 }
 
                 /* ------------------- Update the transmit grid (dataGridView3) ------------------ */
                 int rows3 = configurationDatasetTransmit.Tables[0].Rows.Count;
-                i2 = 0;
+                rowIndex = 0;
 
                 if (newInputBase == INPUT_BASE.Hex)
                 {
@@ -286,18 +286,18 @@ namespace CANvas.Configuration
 
                     // MessageID and the eight data bytes are converted. Period, Delay, Mode and
                     // the other columns are left as they are.
-                    for (; i2 < rows3; i2++)
+                    for (; rowIndex < rows3; rowIndex++)
                     {
                         // DEC -> HEX
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["MessageID"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["MessageID"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte1"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte1"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte2"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte2"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte3"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte3"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte4"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte4"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte5"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte5"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte6"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte6"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte7"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte7"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte8"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte8"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["MessageID"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["MessageID"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte1"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte1"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte2"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte2"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte3"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte3"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte4"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte4"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte5"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte5"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte6"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte6"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte7"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte7"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte8"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte8"].ToString());
                     }
                 }
                 else
@@ -309,18 +309,18 @@ namespace CANvas.Configuration
                         dataGridView3.Columns[i].HeaderText = gridcolumns[i];
                     }
 
-                    for (; i2 < rows3; i2++)
+                    for (; rowIndex < rows3; rowIndex++)
                     {
                         // HEX -> DEC
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["MessageID"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["MessageID"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte1"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte1"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte2"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte2"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte3"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte3"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte4"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte4"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte5"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte5"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte6"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte6"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte7"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte7"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte8"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte8"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["MessageID"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["MessageID"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte1"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte1"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte2"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte2"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte3"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte3"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte4"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte4"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte5"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte5"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte6"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte6"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte7"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte7"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte8"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte8"].ToString()).ToString();
                     }
                 }
 
