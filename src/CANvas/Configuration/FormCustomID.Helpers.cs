@@ -720,20 +720,20 @@ namespace CANvas.Configuration
             newRow.EndEdit();
             // The search limit is 2^29 = 536870912 for an extended (SE true) row and 2^11 = 2048
             // for a standard one.
-            uint num = (bool)newRow["SE"] ? 0x20000000u : 0x800u;
+            uint idLimit = (bool)newRow["SE"] ? 0x20000000u : 0x800u;
             // The smallest ID not yet used by any other row becomes the new row's ID, written in
             // the current number base.
             HashSet<uint> usedIds = new HashSet<uint>(this.configurationDatasetIndividual.Tables[0].Rows.Cast<DataRow>()
                 .Where(row => row != newRow.Row)
                 .Select(row => Convert.ToUInt32(row["ID"].ToString(), this.currentInputBase == INPUT_BASE.Hex ? 16 : 10)));
-            uint num3 = 0;
-            while (num3 < num && usedIds.Contains(num3))
+            uint freeId = 0;
+            while (freeId < idLimit && usedIds.Contains(freeId))
             {
-                num3++;
+                freeId++;
             }
-            if (num3 < num)
+            if (freeId < idLimit)
             {
-                newRow["ID"] = this.currentInputBase == INPUT_BASE.Hex ? PublicFunctions.Uint2hex(num3) : num3.ToString();
+                newRow["ID"] = this.currentInputBase == INPUT_BASE.Hex ? PublicFunctions.Uint2hex(freeId) : freeId.ToString();
                 // The grid is rebuilt, as Mono's grid shows an added row twice, and the new row
                 // becomes the selected one.
                 this.bindingSourceIndividual.ResetBindings(false);
