@@ -1487,16 +1487,16 @@ namespace CANvas.Configuration
         /// </summary>
         private void CreateConfigAndXmlSettingsFiles()
         {
-            string str2 = PublicFunctions.PromptUserForFilePath("Select output folder for the config.ini and config.xml files.", Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
-            if (str2 != "")
+            string outputFolder = PublicFunctions.PromptUserForFilePath("Select output folder for the config.ini and config.xml files.", Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            if (outputFolder != "")
             {
                 Cursor = Cursors.WaitCursor;
                 savedSettings = SaveToGlobals();
-                using (XmlWriter writer = XmlWriter.Create(Path.Combine(str2, "config.xml")))
+                using (XmlWriter writer = XmlWriter.Create(Path.Combine(outputFolder, "config.xml")))
                 {
                     WriteToXmlDatabaseCustom(writer, savedSettings);
                 }
-                new ConfigurationFile(Path.Combine(str2, "config.ini"), savedSettings, ReleaseUpdates.GetFirmwareVersion).CreateFile();
+                new ConfigurationFile(Path.Combine(outputFolder, "config.ini"), savedSettings, ReleaseUpdates.GetFirmwareVersion).CreateFile();
                 hasExportedConfig = true;
                 Cursor = Cursors.Default;
             }
