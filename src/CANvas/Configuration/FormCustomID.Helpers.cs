@@ -55,20 +55,20 @@ namespace CANvas.Configuration
 
                         // Restore values in current row
                         bool storedSE = (bool)configurationDatasetIndividual.Tables[0].Rows[iRow]["SE"];
-                        bool temp_bool = false;
+                        bool foundSameType = false;
 
                         // Look for a row with the same SE as current that has valid value and take the DS from there.
                         int r = 0;
                         // The search stops at the first row with the same SE flag that is not the
                         // row being edited. The edited row is skipped because its DS already holds
                         // the rejected value and would copy it straight back.
-                        while (r < NumberOfRows && temp_bool == false)
+                        while (r < NumberOfRows && foundSameType == false)
                         {
                             if ((bool)configurationDatasetIndividual.Tables[0].Rows[r]["SE"] == storedSE) // Same SE
                             {
                                 if (r != iRow)
                                 {
-                                    temp_bool = true;
+                                    foundSameType = true;
                                 }
                                 else
                                 {
@@ -83,7 +83,7 @@ namespace CANvas.Configuration
                         // When no other row shares the SE flag, the fallback is row 0, whatever
                         // its SE. Both SE and DS of the edited row are then overwritten from row
                         // 0, so the row can change from standard to extended or back.
-                        if (temp_bool == false)
+                        if (foundSameType == false)
                             r = 0;
 
                         // SE is copied as well as DS because the fallback row may differ in SE
