@@ -89,9 +89,9 @@ namespace CANvas.Configuration
                         // SE is copied as well as DS because the fallback row may differ in SE
                         // from the edited row. SE and DS must come from the same source row so
                         // they stay consistent with each other.
-                        DataRow Row_temp = configurationDatasetIndividual.Tables[0].Rows[r];
-                        configurationDatasetIndividual.Tables[0].Rows[iRow]["SE"] = Row_temp["SE"];
-                        configurationDatasetIndividual.Tables[0].Rows[iRow]["DS"] = Row_temp["DS"];
+                        DataRow sourceRow = configurationDatasetIndividual.Tables[0].Rows[r];
+                        configurationDatasetIndividual.Tables[0].Rows[iRow]["SE"] = sourceRow["SE"];
+                        configurationDatasetIndividual.Tables[0].Rows[iRow]["DS"] = sourceRow["DS"];
                     }
                 }
                 else
