@@ -1799,7 +1799,7 @@ namespace CANvas.Configuration
         /// </summary>
         private void WifiModeChanged()
         {
-            currentWifiMode = CurrentSelectedtWifiMode();
+            currentWifiMode = CurrentSelectedWifiMode();
             checkBox19.Enabled = currentWifiMode == WiFiMode.AccessPoint;
             CheckBox19_CheckedChanged(checkBox19, EventArgs.Empty);
             if (currentWifiMode == WiFiMode.Station)

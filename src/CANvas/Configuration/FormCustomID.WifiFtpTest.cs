@@ -91,7 +91,7 @@ namespace CANvas.Configuration
 		/// <summary>
 		/// Index 0 is AP and 1 is STA. This must stay the inverse of WifiModeToComboBoxIndex.
 		/// </summary>
-		private WiFiMode CurrentSelectedtWifiMode()
+		private WiFiMode CurrentSelectedWifiMode()
 		{
 			switch (comboBox4.SelectedIndex)
 			{
