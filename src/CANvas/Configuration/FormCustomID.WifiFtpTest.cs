@@ -412,12 +412,12 @@ namespace CANvas.Configuration
 
 					try
 					{
-						string empty = Path.GetTempPath() + "/UploadTestFile.txt";
-						File.WriteAllText(empty, string.Empty);
+						string testFilePath = Path.GetTempPath() + "/UploadTestFile.txt";
+						File.WriteAllText(testFilePath, string.Empty);
 						ftpclient1.FtpCreateDirectory(maskedTextBox14.Text);
 						// The remote path relies on the folder ending in "/", which
 						// MaskedTextBox14_Leave ensures. "logs" becomes "logs/TestFile.txt".
-						ftpclient1.Upload(empty, maskedTextBox14.Text + "TestFile.txt");
+						ftpclient1.Upload(testFilePath, maskedTextBox14.Text + "TestFile.txt");
 					}
 					catch (Exception ex)
 					{
