@@ -393,8 +393,8 @@ namespace CANvas.Configuration
 				this.Cursor = Cursors.AppStarting;
 			}));
 
-			FTPclient ftpclient1 = new FTPclient("ftp://" + maskedTextBox13.Text, maskedTextBox16.Text, maskedTextBox17.Text);
-			if (ftpclient1.CanConnect())
+			FTPclient ftpClient = new FTPclient("ftp://" + maskedTextBox13.Text, maskedTextBox16.Text, maskedTextBox17.Text);
+			if (ftpClient.CanConnect())
 			{
 				this.Invoke((Action)(() =>
 				{
@@ -414,10 +414,10 @@ namespace CANvas.Configuration
 					{
 						string testFilePath = Path.GetTempPath() + "/UploadTestFile.txt";
 						File.WriteAllText(testFilePath, string.Empty);
-						ftpclient1.FtpCreateDirectory(maskedTextBox14.Text);
+						ftpClient.FtpCreateDirectory(maskedTextBox14.Text);
 						// The remote path relies on the folder ending in "/", which
 						// MaskedTextBox14_Leave ensures. "logs" becomes "logs/TestFile.txt".
-						ftpclient1.Upload(testFilePath, maskedTextBox14.Text + "TestFile.txt");
+						ftpClient.Upload(testFilePath, maskedTextBox14.Text + "TestFile.txt");
 					}
 					catch (Exception ex)
 					{
