@@ -877,8 +877,8 @@ namespace CANvas.Configuration
                         int iRow = 0;
                         DataRow currentRow = null;
                         bool validDownSampling = true;
-                        bool identifiersValid = false;
-                        bool downSamplingValid = false;
+                        bool identifiersInvalid = false;
+                        bool downSamplingInvalid = false;
 
                         // ReadXml reads the whole file again into this dataset. Clearing it first
                         // keeps the rows from the previous file from being added to.
@@ -903,18 +903,18 @@ namespace CANvas.Configuration
                                     1,
                                     256);
 
-                            // Despite their names, identifiersValid and downSamplingValid become
+                            // identifiersInvalid and downSamplingInvalid become
                             // true when at least one row fails. After the loop, each stays true if
                             // any row failed.
                             if (!valid_id)
-                                identifiersValid = true;
+                                identifiersInvalid = true;
 
                             if (!validDownSampling)
-                                downSamplingValid = true;
+                                downSamplingInvalid = true;
                         }
 
                         // Reset Identifiers if any invalid
-                        if (identifiersValid)
+                        if (identifiersInvalid)
                         {
                             // One bad row resets the ID of every row to "1", not only the row that
                             // failed.
@@ -933,7 +933,7 @@ namespace CANvas.Configuration
                         }
 
                         // Reset DownSampling if any invalid
-                        if (downSamplingValid)
+                        if (downSamplingInvalid)
                         {
                             // One bad factor resets the factor of every row to "1".
                             for (iRow = 0; iRow < iSizeRow; iRow++)
@@ -992,8 +992,8 @@ namespace CANvas.Configuration
                         int iSizeRow = configurationDatasetRanges.Tables[0].Rows.Count;
                         bool validBeginning = true;
                         bool validEnd = true;
-                        bool identifiersValid = false;
-                        bool downSamplingValid = false;
+                        bool identifiersInvalid = false;
+                        bool downSamplingInvalid = false;
 
                         // Check if any data is invalid
                         for (iRow = 0; iRow < iSizeRow; iRow++)
@@ -1018,15 +1018,15 @@ namespace CANvas.Configuration
                             // A range counts as bad if either end fails. One bad range flags the
                             // whole table.
                             if (!validBeginning || !validEnd)
-                                identifiersValid = true;
+                                identifiersInvalid = true;
 
                             if (!validDownSampling)
-                                downSamplingValid = true;
+                                downSamplingInvalid = true;
 
                         }
 
                         // Reset Identifiers if any invalid
-                        if (identifiersValid)
+                        if (identifiersInvalid)
                         {
                             for (iRow = 0; iRow < iSizeRow; iRow++)
                             {
@@ -1043,7 +1043,7 @@ namespace CANvas.Configuration
                         }
 
                         // Reset DownSampling if any invalid
-                        if (downSamplingValid)
+                        if (downSamplingInvalid)
                         {
                             // One bad factor resets the factor of every range to "1".
                             for (iRow = 0; iRow < iSizeRow; iRow++)
