@@ -210,14 +210,14 @@ namespace CANvas.Utilities.ConfigFile
             };
 
             //Determine appname based on gui setting
-            string appNamse = (savedSettings.WiFi.UseLoggerIdAsHostname) ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WebsiteHostname;
+            string appName = (savedSettings.WiFi.UseLoggerIdAsHostname) ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WebsiteHostname;
             // The logger ID replaces the SSID only in access-point mode. Otherwise the SSID, like
             // the password below, is looked up by the current Wi-Fi mode.
             string appSSID = (savedSettings.WiFi.UseLoggerIdAsWifiSSID && savedSettings.WiFi.WiFiMode == WiFiMode.AccessPoint) ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WiFiSSID[savedSettings.WiFi.WiFiMode];
 
             wifi = new WIFI
             {
-                AppName = appNamse,
+                AppName = appName,
                 AppMode = (int)savedSettings.WiFi.WiFiMode,
                 AppSSID = appSSID,
                 AppNetworkKey = savedSettings.WiFi.WiFiPassword[savedSettings.WiFi.WiFiMode],
