@@ -54,8 +54,8 @@ namespace CANvas.Utilities.ConfigFile
         /// </summary>
         public void CreateFile()
         {
-            var m_lChannelLoggingState = new List<bool>();
-            var m_lChannelLoggingDS = new List<bool>();
+            var m_lChannelLoggingIdType = new List<bool>();
+            var m_lChannelLoggingEnabled = new List<bool>();
             var m_lChannelLoggingFiltering = new List<bool>();
             var m_lChannelLoggingPrescaler = new List<Int32>();
             var m_lChannelLoggingMsgId = new List<String>();
@@ -66,7 +66,7 @@ namespace CANvas.Utilities.ConfigFile
             if (savedSettings.RangesIds.UseRangesAsId == false)
             {
                 FilterAlgorithm.SetFilters(savedSettings.IndividualIds.Ids, savedSettings.IndividualIds.Downsamplings, savedSettings.IndividualIds.Types,
-                ref m_lChannelLoggingState, savedSettings.InputBase, savedSettings.IndividualIds.LogAll, savedSettings.IndividualIds.LogAllDsValue, ref m_lChannelLoggingDS,
+                ref m_lChannelLoggingIdType, savedSettings.InputBase, savedSettings.IndividualIds.LogAll, savedSettings.IndividualIds.LogAllDsValue, ref m_lChannelLoggingEnabled,
                 ref m_lChannelLoggingFiltering, ref m_lChannelLoggingPrescaler, ref m_lChannelLoggingMsgId, ref m_lChannelLoggingMsgMask, bSetIDbits, bIDfirstBit, bIDlenBits);
                 
             }
@@ -74,12 +74,12 @@ namespace CANvas.Utilities.ConfigFile
             {
                 // This overload gets the lists without ref, so it can only fill the same instances
                 // in place.
-                FilterAlgorithm.SetFiltersUsingRanges(savedSettings.RangesIds.Data, savedSettings.InputBase, m_lChannelLoggingState, m_lChannelLoggingDS, m_lChannelLoggingFiltering, m_lChannelLoggingPrescaler, m_lChannelLoggingMsgId, m_lChannelLoggingMsgMask);
+                FilterAlgorithm.SetFiltersUsingRanges(savedSettings.RangesIds.Data, savedSettings.InputBase, m_lChannelLoggingIdType, m_lChannelLoggingEnabled, m_lChannelLoggingFiltering, m_lChannelLoggingPrescaler, m_lChannelLoggingMsgId, m_lChannelLoggingMsgMask);
             }
 
-            // Note the argument order: the DS list goes to lChEnb, the prescaler list to
-            // lDownSamp, and the state list to lIDtype.
-            var currentConfig = BuildFile(m_lChannelLoggingDS, m_lChannelLoggingPrescaler, m_lChannelLoggingFiltering, m_lChannelLoggingMsgId, m_lChannelLoggingMsgMask, m_lChannelLoggingState, savedSettings); // saves settings to the ini
+            // Note the argument order: the enabled list goes to lChEnb, the prescaler list to
+            // lDownSamp, and the ID type list to lIDtype.
+            var currentConfig = BuildFile(m_lChannelLoggingEnabled, m_lChannelLoggingPrescaler, m_lChannelLoggingFiltering, m_lChannelLoggingMsgId, m_lChannelLoggingMsgMask, m_lChannelLoggingIdType, savedSettings); // saves settings to the ini
             SaveConfigFile(currentConfig, sFileOutPath);
         }
 
