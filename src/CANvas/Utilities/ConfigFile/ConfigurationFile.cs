@@ -260,9 +260,9 @@ namespace CANvas.Utilities.ConfigFile
                 // gives "{}".
                 for (int j = 0; j < Convert.ToInt32(drTransmit["DataBytes"].ToString()); j++)
                 {
-                    // A value of 0 is converted with IntString2hex; any other base is written as
+                    // Decimal input is converted with IntString2hex; any other base is written as
                     // typed.
-                    if ((int)savedSettings.InputBase == 0)
+                    if (savedSettings.InputBase == INPUT_BASE.Dec)
                     {
                         // Each byte is padded to two characters, so "5" becomes "05".
                         data.Append((PublicFunctions.PublicFunctions.IntString2hex(drTransmit[7 + j].ToString()).PadLeft(2, '0')));
@@ -281,7 +281,7 @@ namespace CANvas.Utilities.ConfigFile
                     Period = drTransmit.Field<int>("Period"),
                     Delay = drTransmit.Field<int>("Delay"),
                     ExtendedID = drTransmit.Field<bool>("ExtendedID"),
-                    MsgID = (int)savedSettings.InputBase == 0 ? PublicFunctions.PublicFunctions.IntString2hex(drTransmit["MessageID"].ToString()).ToUpper() : drTransmit["MessageID"].ToString().ToUpper(),
+                    MsgID = savedSettings.InputBase == INPUT_BASE.Dec ? PublicFunctions.PublicFunctions.IntString2hex(drTransmit["MessageID"].ToString()).ToUpper() : drTransmit["MessageID"].ToString().ToUpper(),
                     MsgData = data.ToString().ToUpper()
                 });
             }
