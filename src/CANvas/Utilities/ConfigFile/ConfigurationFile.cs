@@ -147,7 +147,7 @@ namespace CANvas.Utilities.ConfigFile
 
                     // Drops a fixed tick offset and divides by 10,000,000 ticks per second, giving
                     // whole seconds. Integer division discards any sub-second remainder.
-                    epochTime = (knownDate.Ticks - 621355968000000000) / 10000000;
+                    epochTime = (knownDate.Ticks - 621355968000000000) / TimeSpan.TicksPerSecond;
                 }
             }
 
