@@ -701,7 +701,7 @@ namespace CANvas.Utilities.ConfigFile
             // The start value 100 is above the largest possible similarity (29), so the first pair
             // always replaces it. r1 and r2 stay 0 when there are fewer than two IDs, and then
             // both filters are seeded with the same ID.
-            uint minsim = (uint)100;
+            uint minsim = 100;
 
             // Seeds are the least similar pair, so the two filters start from the most different
             // bit patterns. On ties the first pair found is kept.
@@ -829,9 +829,9 @@ namespace CANvas.Utilities.ConfigFile
             int r6 = 100; //Second ID of third least similar couple
 
             uint sim;
-            uint minsim1 = (uint)100; //Lowest similarity found
-            uint minsim2 = (uint)100; //Second lowest similarity found
-            uint minsim3 = (uint)100; //Third lowest similarity found
+            uint minsim1 = 100; //Lowest similarity found
+            uint minsim2 = 100; //Second lowest similarity found
+            uint minsim3 = 100; //Third lowest similarity found
 
             for (int i = 0; i < k; i++) //loop to decide which couples of IDs are the least similar
             {
