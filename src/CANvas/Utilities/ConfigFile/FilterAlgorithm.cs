@@ -348,8 +348,7 @@ namespace CANvas.Utilities.ConfigFile
                             lIDtype.Add(true);
                         }
                     }
-                    bool value = Convert.ToBoolean(lSE[0]);
-                    DistributeIDsTo4Filters(ref lFilter1ID, ref lFilter2ID, ref lFilter3ID, ref lFilter4ID, ref lID, value, inputBase, bSetIDbits, bIDfirstBit, bIDlenBits);
+                    DistributeIDsTo4Filters(ref lFilter1ID, ref lFilter2ID, ref lFilter3ID, ref lFilter4ID, ref lID, Convert.ToBoolean(lSE[0]), inputBase, bSetIDbits, bIDfirstBit, bIDlenBits);
                 }
                 else if (iNumUnique == 2)
                 {
@@ -1373,8 +1372,7 @@ namespace CANvas.Utilities.ConfigFile
             // Similarity counts equal bit positions: XNOR of the two IDs, then counting ones only
             // within the 11 or 29 ID bits. Example (standard): 0x100 and 0x101 differ in one bit,
             // so the similarity is 10.
-            uint temp = ~(iID1 ^ iID2);
-            return GetNumBitOnesInID(temp, bIDtype);
+            return GetNumBitOnesInID(~(iID1 ^ iID2), bIDtype);
         }
 
         /// <summary>
