@@ -111,7 +111,7 @@ namespace CANvas.Utilities.ConfigFile.Blocks
     public abstract class ConfigBaseBlock
     {
         protected List<Element> Elements { get; set; }
-        private const int MininumStringLen = 32;
+        private const int MinimumStringLen = 32;
 
         protected abstract void Initialize();
 
@@ -139,7 +139,7 @@ namespace CANvas.Utilities.ConfigFile.Blocks
                     // Pads the key and value to 32 characters so every "; description" starts in
                     // the same column. A line already 32 or longer gets no padding, and the
                     // comment follows right after it.
-                    while (sb.Length < MininumStringLen) { sb.Append(" "); }
+                    while (sb.Length < MinimumStringLen) { sb.Append(" "); }
                     sb.Append("; " + element.Description);
                 }
 
