@@ -1139,7 +1139,7 @@ namespace CANvas.Configuration
             // Convert from Index to Value or convert from Value to Index
             if(iIndexOrValue == 0)
             {
-                return (byte)0;
+                return 0;
             }
 
             if (b2Value) // Given Index and want value

@@ -1174,10 +1174,10 @@ namespace CANvas.Configuration
             checkBox16.Checked = savedSettings.Control.ExtendedId;
             // The stored format, 0 to 6, is used directly as the combo index.
             comboBox2.SelectedIndex = savedSettings.TimestampFormat.Format;
-            comboBox5.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeSeparator, false);
-            comboBox6.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.DateSeparator, false);
-            comboBox7.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeDateSeparator, false);
-            comboBox8.SelectedIndex = (int) SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeSeparatorMs, false);
+            comboBox5.SelectedIndex = SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeSeparator, false);
+            comboBox6.SelectedIndex = SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.DateSeparator, false);
+            comboBox7.SelectedIndex = SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeDateSeparator, false);
+            comboBox8.SelectedIndex = SwitchTimestampComboBoxIndex2Value(savedSettings.TimestampFormat.TimeSeparatorMs, false);
             checkBox17.Checked = savedSettings.RangesIds.UseRangesAsId;
 
             /*
