@@ -385,8 +385,8 @@ namespace CANvas.Configuration
                 }
 
                 DataGridViewCell currentCell = dataGridView2.CurrentCell;
-                Rectangle r1 = dataGridView2.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-                toolTip.Show(strTip, dataGridView2, r1.X, r1.Y + currentCell.Size.Height);
+                Rectangle cellRectangle = dataGridView2.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                toolTip.Show(strTip, dataGridView2, cellRectangle.X, cellRectangle.Y + currentCell.Size.Height);
             }
         }
 
@@ -456,11 +456,11 @@ namespace CANvas.Configuration
                         strTip = "Data byte to transmit";
                     }
 
-                    Rectangle r1 = dataGridView3.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                    Rectangle cellRectangle = dataGridView3.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
                     // Recorded so the Validated handlers can hide this tooltip before showing
                     // their own warning.
                     controlToolTip = dataGridView3;
-                    toolTip.Show(strTip, controlToolTip, r1.X, r1.Y + currentCell.Size.Height);
+                    toolTip.Show(strTip, controlToolTip, cellRectangle.X, cellRectangle.Y + currentCell.Size.Height);
                 }
             }
         }

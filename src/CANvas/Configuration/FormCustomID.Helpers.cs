@@ -1876,8 +1876,8 @@ namespace CANvas.Configuration
             if (tabControl1.SelectedTab.Name == "TabPageIndividualIDs" && dataGridView1.Enabled)
             {
                 string[] tips = { "Use extended ID", "ID to log, edited in the ID value box", "Down-sampling of the ID, edited in the down-sampling box" };
-                Rectangle r1 = dataGridView1.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-                toolTip.Show(tips[e.ColumnIndex], dataGridView1, r1.X, r1.Y + r1.Height);
+                Rectangle cellRectangle = dataGridView1.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                toolTip.Show(tips[e.ColumnIndex], dataGridView1, cellRectangle.X, cellRectangle.Y + cellRectangle.Height);
             }
         }
 
