@@ -54,8 +54,8 @@ namespace CANvas.Utilities.ConfigFile
         /// </summary>
         public void CreateFile()
         {
-            var m_lChannelLoggingState = new List<bool>();
-            var m_lChannelLoggingDS = new List<bool>();
+            var m_lChannelLoggingIdType = new List<bool>();
+            var m_lChannelLoggingEnabled = new List<bool>();
             var m_lChannelLoggingFiltering = new List<bool>();
             var m_lChannelLoggingPrescaler = new List<Int32>();
             var m_lChannelLoggingMsgId = new List<String>();
@@ -66,7 +66,7 @@ namespace CANvas.Utilities.ConfigFile
             if (savedSettings.RangesIds.UseRangesAsId == false)
             {
                 FilterAlgorithm.SetFilters(savedSettings.IndividualIds.Ids, savedSettings.IndividualIds.Downsamplings, savedSettings.IndividualIds.Types,
-                ref m_lChannelLoggingState, savedSettings.InputBase, savedSettings.IndividualIds.LogAll, savedSettings.IndividualIds.LogAllDsValue, ref m_lChannelLoggingDS,
+                ref m_lChannelLoggingIdType, savedSettings.InputBase, savedSettings.IndividualIds.LogAll, savedSettings.IndividualIds.LogAllDsValue, ref m_lChannelLoggingEnabled,
                 ref m_lChannelLoggingFiltering, ref m_lChannelLoggingPrescaler, ref m_lChannelLoggingMsgId, ref m_lChannelLoggingMsgMask, bSetIDbits, bIDfirstBit, bIDlenBits);
                 
             }
@@ -74,12 +74,12 @@ namespace CANvas.Utilities.ConfigFile
             {
                 // This overload gets the lists without ref, so it can only fill the same instances
                 // in place.
-                FilterAlgorithm.SetFiltersUsingRanges(savedSettings.RangesIds.Data, savedSettings.InputBase, m_lChannelLoggingState, m_lChannelLoggingDS, m_lChannelLoggingFiltering, m_lChannelLoggingPrescaler, m_lChannelLoggingMsgId, m_lChannelLoggingMsgMask);
+                FilterAlgorithm.SetFiltersUsingRanges(savedSettings.RangesIds.Data, savedSettings.InputBase, m_lChannelLoggingIdType, m_lChannelLoggingEnabled, m_lChannelLoggingFiltering, m_lChannelLoggingPrescaler, m_lChannelLoggingMsgId, m_lChannelLoggingMsgMask);
             }
 
-            // Note the argument order: the DS list goes to lChEnb, the prescaler list to
-            // lDownSamp, and the state list to lIDtype.
-            var currentConfig = BuildFile(m_lChannelLoggingDS, m_lChannelLoggingPrescaler, m_lChannelLoggingFiltering, m_lChannelLoggingMsgId, m_lChannelLoggingMsgMask, m_lChannelLoggingState, savedSettings); // saves settings to the ini
+            // Note the argument order: the enabled list goes to lChEnb, the prescaler list to
+            // lDownSamp, and the ID type list to lIDtype.
+            var currentConfig = BuildFile(m_lChannelLoggingEnabled, m_lChannelLoggingPrescaler, m_lChannelLoggingFiltering, m_lChannelLoggingMsgId, m_lChannelLoggingMsgMask, m_lChannelLoggingIdType, savedSettings); // saves settings to the ini
             SaveConfigFile(currentConfig, sFileOutPath);
         }
 
@@ -147,7 +147,7 @@ namespace CANvas.Utilities.ConfigFile
 
                     // Drops a fixed tick offset and divides by 10,000,000 ticks per second, giving
                     // whole seconds. Integer division discards any sub-second remainder.
-                    epochTime = (knownDate.Ticks - 621355968000000000) / 10000000;
+                    epochTime = (knownDate.Ticks - 621355968000000000) / TimeSpan.TicksPerSecond;
                 }
             }
 
@@ -210,14 +210,14 @@ namespace CANvas.Utilities.ConfigFile
             };
 
             //Determine appname based on gui setting
-            string appNamse = (savedSettings.WiFi.UseLoggerIdAsHostname) ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WebsiteHostname;
+            string appName = (savedSettings.WiFi.UseLoggerIdAsHostname) ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WebsiteHostname;
             // The logger ID replaces the SSID only in access-point mode. Otherwise the SSID, like
             // the password below, is looked up by the current Wi-Fi mode.
             string appSSID = (savedSettings.WiFi.UseLoggerIdAsWifiSSID && savedSettings.WiFi.WiFiMode == WiFiMode.AccessPoint) ? savedSettings.LogFile.LoggerId : savedSettings.WiFi.WiFiSSID[savedSettings.WiFi.WiFiMode];
 
             wifi = new WIFI
             {
-                AppName = appNamse,
+                AppName = appName,
                 AppMode = (int)savedSettings.WiFi.WiFiMode,
                 AppSSID = appSSID,
                 AppNetworkKey = savedSettings.WiFi.WiFiPassword[savedSettings.WiFi.WiFiMode],
@@ -260,9 +260,9 @@ namespace CANvas.Utilities.ConfigFile
                 // gives "{}".
                 for (int j = 0; j < Convert.ToInt32(drTransmit["DataBytes"].ToString()); j++)
                 {
-                    // A value of 0 is converted with IntString2hex; any other base is written as
+                    // Decimal input is converted with IntString2hex; any other base is written as
                     // typed.
-                    if ((int)savedSettings.InputBase == 0)
+                    if (savedSettings.InputBase == INPUT_BASE.Dec)
                     {
                         // Each byte is padded to two characters, so "5" becomes "05".
                         data.Append((PublicFunctions.PublicFunctions.IntString2hex(drTransmit[7 + j].ToString()).PadLeft(2, '0')));
@@ -281,7 +281,7 @@ namespace CANvas.Utilities.ConfigFile
                     Period = drTransmit.Field<int>("Period"),
                     Delay = drTransmit.Field<int>("Delay"),
                     ExtendedID = drTransmit.Field<bool>("ExtendedID"),
-                    MsgID = (int)savedSettings.InputBase == 0 ? PublicFunctions.PublicFunctions.IntString2hex(drTransmit["MessageID"].ToString()).ToUpper() : drTransmit["MessageID"].ToString().ToUpper(),
+                    MsgID = savedSettings.InputBase == INPUT_BASE.Dec ? PublicFunctions.PublicFunctions.IntString2hex(drTransmit["MessageID"].ToString()).ToUpper() : drTransmit["MessageID"].ToString().ToUpper(),
                     MsgData = data.ToString().ToUpper()
                 });
             }

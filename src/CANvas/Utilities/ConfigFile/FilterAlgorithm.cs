@@ -348,8 +348,7 @@ namespace CANvas.Utilities.ConfigFile
                             lIDtype.Add(true);
                         }
                     }
-                    bool value = Convert.ToBoolean(lSE[0]);
-                    DistributeIDsTo4Filters(ref lFilter1ID, ref lFilter2ID, ref lFilter3ID, ref lFilter4ID, ref lID, value, inputBase, bSetIDbits, bIDfirstBit, bIDlenBits);
+                    DistributeIDsTo4Filters(ref lFilter1ID, ref lFilter2ID, ref lFilter3ID, ref lFilter4ID, ref lID, Convert.ToBoolean(lSE[0]), inputBase, bSetIDbits, bIDfirstBit, bIDlenBits);
                 }
                 else if (iNumUnique == 2)
                 {
@@ -701,7 +700,7 @@ namespace CANvas.Utilities.ConfigFile
             // The start value 100 is above the largest possible similarity (29), so the first pair
             // always replaces it. r1 and r2 stay 0 when there are fewer than two IDs, and then
             // both filters are seeded with the same ID.
-            uint minsim = (uint)100;
+            uint minsim = 100;
 
             // Seeds are the least similar pair, so the two filters start from the most different
             // bit patterns. On ties the first pair found is kept.
@@ -829,9 +828,9 @@ namespace CANvas.Utilities.ConfigFile
             int r6 = 100; //Second ID of third least similar couple
 
             uint sim;
-            uint minsim1 = (uint)100; //Lowest similarity found
-            uint minsim2 = (uint)100; //Second lowest similarity found
-            uint minsim3 = (uint)100; //Third lowest similarity found
+            uint minsim1 = 100; //Lowest similarity found
+            uint minsim2 = 100; //Second lowest similarity found
+            uint minsim3 = 100; //Third lowest similarity found
 
             for (int i = 0; i < k; i++) //loop to decide which couples of IDs are the least similar
             {
@@ -1373,8 +1372,7 @@ namespace CANvas.Utilities.ConfigFile
             // Similarity counts equal bit positions: XNOR of the two IDs, then counting ones only
             // within the 11 or 29 ID bits. Example (standard): 0x100 and 0x101 differ in one bit,
             // so the similarity is 10.
-            uint temp = ~(iID1 ^ iID2);
-            return GetNumBitOnesInID(temp, bIDtype);
+            return GetNumBitOnesInID(~(iID1 ^ iID2), bIDtype);
         }
 
         /// <summary>

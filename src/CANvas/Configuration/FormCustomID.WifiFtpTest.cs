@@ -91,7 +91,7 @@ namespace CANvas.Configuration
 		/// <summary>
 		/// Index 0 is AP and 1 is STA. This must stay the inverse of WifiModeToComboBoxIndex.
 		/// </summary>
-		private WiFiMode CurrentSelectedtWifiMode()
+		private WiFiMode CurrentSelectedWifiMode()
 		{
 			switch (comboBox4.SelectedIndex)
 			{
@@ -393,8 +393,8 @@ namespace CANvas.Configuration
 				this.Cursor = Cursors.AppStarting;
 			}));
 
-			FTPclient ftpclient1 = new FTPclient("ftp://" + maskedTextBox13.Text, maskedTextBox16.Text, maskedTextBox17.Text);
-			if (ftpclient1.CanConnect())
+			FTPclient ftpClient = new FTPclient("ftp://" + maskedTextBox13.Text, maskedTextBox16.Text, maskedTextBox17.Text);
+			if (ftpClient.CanConnect())
 			{
 				this.Invoke((Action)(() =>
 				{
@@ -412,12 +412,12 @@ namespace CANvas.Configuration
 
 					try
 					{
-						string empty = Path.GetTempPath() + "/UploadTestFile.txt";
-						File.WriteAllText(empty, string.Empty);
-						ftpclient1.FtpCreateDirectory(maskedTextBox14.Text);
+						string testFilePath = Path.GetTempPath() + "/UploadTestFile.txt";
+						File.WriteAllText(testFilePath, string.Empty);
+						ftpClient.FtpCreateDirectory(maskedTextBox14.Text);
 						// The remote path relies on the folder ending in "/", which
 						// MaskedTextBox14_Leave ensures. "logs" becomes "logs/TestFile.txt".
-						ftpclient1.Upload(empty, maskedTextBox14.Text + "TestFile.txt");
+						ftpClient.Upload(testFilePath, maskedTextBox14.Text + "TestFile.txt");
 					}
 					catch (Exception ex)
 					{

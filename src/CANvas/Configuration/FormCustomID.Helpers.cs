@@ -55,20 +55,20 @@ namespace CANvas.Configuration
 
                         // Restore values in current row
                         bool storedSE = (bool)configurationDatasetIndividual.Tables[0].Rows[iRow]["SE"];
-                        bool temp_bool = false;
+                        bool foundSameType = false;
 
                         // Look for a row with the same SE as current that has valid value and take the DS from there.
                         int r = 0;
                         // The search stops at the first row with the same SE flag that is not the
                         // row being edited. The edited row is skipped because its DS already holds
                         // the rejected value and would copy it straight back.
-                        while (r < NumberOfRows && temp_bool == false)
+                        while (r < NumberOfRows && foundSameType == false)
                         {
                             if ((bool)configurationDatasetIndividual.Tables[0].Rows[r]["SE"] == storedSE) // Same SE
                             {
                                 if (r != iRow)
                                 {
-                                    temp_bool = true;
+                                    foundSameType = true;
                                 }
                                 else
                                 {
@@ -83,15 +83,15 @@ namespace CANvas.Configuration
                         // When no other row shares the SE flag, the fallback is row 0, whatever
                         // its SE. Both SE and DS of the edited row are then overwritten from row
                         // 0, so the row can change from standard to extended or back.
-                        if (temp_bool == false)
+                        if (foundSameType == false)
                             r = 0;
 
                         // SE is copied as well as DS because the fallback row may differ in SE
                         // from the edited row. SE and DS must come from the same source row so
                         // they stay consistent with each other.
-                        DataRow Row_temp = configurationDatasetIndividual.Tables[0].Rows[r];
-                        configurationDatasetIndividual.Tables[0].Rows[iRow]["SE"] = Row_temp["SE"];
-                        configurationDatasetIndividual.Tables[0].Rows[iRow]["DS"] = Row_temp["DS"];
+                        DataRow sourceRow = configurationDatasetIndividual.Tables[0].Rows[r];
+                        configurationDatasetIndividual.Tables[0].Rows[iRow]["SE"] = sourceRow["SE"];
+                        configurationDatasetIndividual.Tables[0].Rows[iRow]["DS"] = sourceRow["DS"];
                     }
                 }
                 else
@@ -240,37 +240,37 @@ namespace CANvas.Configuration
 
                 /* -------------- Update the ID range list (dataGridView2) -------------------------------------- */
                 int rows2 = configurationDatasetRanges.Tables[0].Rows.Count;
-                int i2 = 0;
+                int rowIndex = 0;
 
                 if (newInputBase == INPUT_BASE.Hex)
                 {
                     dataGridView2.Columns["First"].HeaderText = "First ID (HEX)";
                     dataGridView2.Columns["Last"].HeaderText = "Last ID (HEX)";
 
-                    // The i2 counter starts at 0 before this loop and is reset before the transmit
+                    // The rowIndex counter starts at 0 before this loop and is reset before the transmit
                     // loop, because it is shared between the two grids.
-                    for (; i2 < rows2; i2++)
+                    for (; rowIndex < rows2; rowIndex++)
                     {
                         // DEC -> HEX
-                        configurationDatasetRanges.Tables[0].Rows[i2]["First"] = PublicFunctions.IntString2hex(configurationDatasetRanges.Tables[0].Rows[i2]["First"].ToString());
-                        configurationDatasetRanges.Tables[0].Rows[i2]["Last"] = PublicFunctions.IntString2hex(configurationDatasetRanges.Tables[0].Rows[i2]["Last"].ToString());
+                        configurationDatasetRanges.Tables[0].Rows[rowIndex]["First"] = PublicFunctions.IntString2hex(configurationDatasetRanges.Tables[0].Rows[rowIndex]["First"].ToString());
+                        configurationDatasetRanges.Tables[0].Rows[rowIndex]["Last"] = PublicFunctions.IntString2hex(configurationDatasetRanges.Tables[0].Rows[rowIndex]["Last"].ToString());
                     }
                 }
                 else
                 {
                     dataGridView2.Columns["First"].HeaderText = "First ID (DEC)";
                     dataGridView2.Columns["Last"].HeaderText = "Last ID (DEC)";
-                    for (; i2 < rows2; i2++)
+                    for (; rowIndex < rows2; rowIndex++)
                     {
                         // HEX -> DEC
-                        configurationDatasetRanges.Tables[0].Rows[i2]["First"] = PublicFunctions.Hex2uint(configurationDatasetRanges.Tables[0].Rows[i2]["First"].ToString()).ToString();
-                        configurationDatasetRanges.Tables[0].Rows[i2]["Last"] = PublicFunctions.Hex2uint(configurationDatasetRanges.Tables[0].Rows[i2]["Last"].ToString()).ToString();
+                        configurationDatasetRanges.Tables[0].Rows[rowIndex]["First"] = PublicFunctions.Hex2uint(configurationDatasetRanges.Tables[0].Rows[rowIndex]["First"].ToString()).ToString();
+                        configurationDatasetRanges.Tables[0].Rows[rowIndex]["Last"] = PublicFunctions.Hex2uint(configurationDatasetRanges.Tables[0].Rows[rowIndex]["Last"].ToString()).ToString();
                     }
                 }
 
                 /* ------------------- Update the transmit grid (dataGridView3) ------------------ */
                 int rows3 = configurationDatasetTransmit.Tables[0].Rows.Count;
-                i2 = 0;
+                rowIndex = 0;
 
                 if (newInputBase == INPUT_BASE.Hex)
                 {
@@ -286,18 +286,18 @@ namespace CANvas.Configuration
 
                     // MessageID and the eight data bytes are converted. Period, Delay, Mode and
                     // the other columns are left as they are.
-                    for (; i2 < rows3; i2++)
+                    for (; rowIndex < rows3; rowIndex++)
                     {
                         // DEC -> HEX
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["MessageID"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["MessageID"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte1"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte1"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte2"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte2"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte3"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte3"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte4"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte4"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte5"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte5"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte6"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte6"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte7"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte7"].ToString());
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte8"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte8"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["MessageID"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["MessageID"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte1"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte1"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte2"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte2"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte3"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte3"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte4"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte4"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte5"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte5"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte6"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte6"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte7"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte7"].ToString());
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte8"] = PublicFunctions.IntString2hex(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte8"].ToString());
                     }
                 }
                 else
@@ -309,18 +309,18 @@ namespace CANvas.Configuration
                         dataGridView3.Columns[i].HeaderText = gridcolumns[i];
                     }
 
-                    for (; i2 < rows3; i2++)
+                    for (; rowIndex < rows3; rowIndex++)
                     {
                         // HEX -> DEC
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["MessageID"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["MessageID"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte1"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte1"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte2"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte2"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte3"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte3"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte4"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte4"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte5"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte5"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte6"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte6"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte7"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte7"].ToString()).ToString();
-                        configurationDatasetTransmit.Tables[0].Rows[i2]["Byte8"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[i2]["Byte8"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["MessageID"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["MessageID"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte1"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte1"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte2"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte2"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte3"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte3"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte4"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte4"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte5"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte5"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte6"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte6"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte7"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte7"].ToString()).ToString();
+                        configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte8"] = PublicFunctions.Hex2uint(configurationDatasetTransmit.Tables[0].Rows[rowIndex]["Byte8"].ToString()).ToString();
                     }
                 }
 
@@ -720,20 +720,20 @@ namespace CANvas.Configuration
             newRow.EndEdit();
             // The search limit is 2^29 = 536870912 for an extended (SE true) row and 2^11 = 2048
             // for a standard one.
-            uint num = (bool)newRow["SE"] ? 0x20000000u : 0x800u;
+            uint idLimit = (bool)newRow["SE"] ? 0x20000000u : 0x800u;
             // The smallest ID not yet used by any other row becomes the new row's ID, written in
             // the current number base.
             HashSet<uint> usedIds = new HashSet<uint>(this.configurationDatasetIndividual.Tables[0].Rows.Cast<DataRow>()
                 .Where(row => row != newRow.Row)
                 .Select(row => Convert.ToUInt32(row["ID"].ToString(), this.currentInputBase == INPUT_BASE.Hex ? 16 : 10)));
-            uint num3 = 0;
-            while (num3 < num && usedIds.Contains(num3))
+            uint freeId = 0;
+            while (freeId < idLimit && usedIds.Contains(freeId))
             {
-                num3++;
+                freeId++;
             }
-            if (num3 < num)
+            if (freeId < idLimit)
             {
-                newRow["ID"] = this.currentInputBase == INPUT_BASE.Hex ? PublicFunctions.Uint2hex(num3) : num3.ToString();
+                newRow["ID"] = this.currentInputBase == INPUT_BASE.Hex ? PublicFunctions.Uint2hex(freeId) : freeId.ToString();
                 // The grid is rebuilt, as Mono's grid shows an added row twice, and the new row
                 // becomes the selected one.
                 this.bindingSourceIndividual.ResetBindings(false);
@@ -1139,7 +1139,7 @@ namespace CANvas.Configuration
             // Convert from Index to Value or convert from Value to Index
             if(iIndexOrValue == 0)
             {
-                return (byte)0;
+                return 0;
             }
 
             if (b2Value) // Given Index and want value
@@ -1487,16 +1487,16 @@ namespace CANvas.Configuration
         /// </summary>
         private void CreateConfigAndXmlSettingsFiles()
         {
-            string str2 = PublicFunctions.PromptUserForFilePath("Select output folder for the config.ini and config.xml files.", Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
-            if (str2 != "")
+            string outputFolder = PublicFunctions.PromptUserForFilePath("Select output folder for the config.ini and config.xml files.", Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            if (outputFolder != "")
             {
                 Cursor = Cursors.WaitCursor;
                 savedSettings = SaveToGlobals();
-                using (XmlWriter writer = XmlWriter.Create(Path.Combine(str2, "config.xml")))
+                using (XmlWriter writer = XmlWriter.Create(Path.Combine(outputFolder, "config.xml")))
                 {
                     WriteToXmlDatabaseCustom(writer, savedSettings);
                 }
-                new ConfigurationFile(Path.Combine(str2, "config.ini"), savedSettings, ReleaseUpdates.GetFirmwareVersion).CreateFile();
+                new ConfigurationFile(Path.Combine(outputFolder, "config.ini"), savedSettings, ReleaseUpdates.GetFirmwareVersion).CreateFile();
                 hasExportedConfig = true;
                 Cursor = Cursors.Default;
             }
@@ -1799,7 +1799,7 @@ namespace CANvas.Configuration
         /// </summary>
         private void WifiModeChanged()
         {
-            currentWifiMode = CurrentSelectedtWifiMode();
+            currentWifiMode = CurrentSelectedWifiMode();
             checkBox19.Enabled = currentWifiMode == WiFiMode.AccessPoint;
             CheckBox19_CheckedChanged(checkBox19, EventArgs.Empty);
             if (currentWifiMode == WiFiMode.Station)
@@ -1876,8 +1876,8 @@ namespace CANvas.Configuration
             if (tabControl1.SelectedTab.Name == "TabPageIndividualIDs" && dataGridView1.Enabled)
             {
                 string[] tips = { "Use extended ID", "ID to log, edited in the ID value box", "Down-sampling of the ID, edited in the down-sampling box" };
-                Rectangle r1 = dataGridView1.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-                toolTip.Show(tips[e.ColumnIndex], dataGridView1, r1.X, r1.Y + r1.Height);
+                Rectangle cellRectangle = dataGridView1.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+                toolTip.Show(tips[e.ColumnIndex], dataGridView1, cellRectangle.X, cellRectangle.Y + cellRectangle.Height);
             }
         }
 

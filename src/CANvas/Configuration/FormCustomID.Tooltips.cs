@@ -584,7 +584,7 @@ namespace CANvas.Configuration
         /// <summary>
         /// Hides both timed tooltips and stops the timer, so each Start gives a single tick.
         /// </summary>
-        private void Timer_Tick_EventHandler(object sendet, EventArgs e)
+        private void Timer_Tick_EventHandler(object sender, EventArgs e)
         {
             toolTipTimed.Hide(this);
             toolTipTimed2.Hide(this);
@@ -601,9 +601,9 @@ namespace CANvas.Configuration
         {
             // The sender is cast directly to CheckBox, so this handler assumes it is only attached
             // to check boxes.
-            CheckBox controller1 = sender as CheckBox;
-            maskedTextBox19.Enabled = controller1.Checked;
-            label43.Enabled = controller1.Checked;
+            CheckBox cyclicModeCheckBox = sender as CheckBox;
+            maskedTextBox19.Enabled = cyclicModeCheckBox.Checked;
+            label43.Enabled = cyclicModeCheckBox.Checked;
             formPreview.UpdatePreview = UpdatePreviewText();
         }
 
@@ -660,8 +660,8 @@ namespace CANvas.Configuration
             {
                 // The single-character substring converts to its char code, e.g. "A" gives 65 and
                 // a space gives 32, which is rejected.
-                int tempVal = Convert.ToChar(sLoggerID.Substring(i, 1));
-                if (tempVal < 33 || tempVal > 126)
+                int charCode = Convert.ToChar(sLoggerID.Substring(i, 1));
+                if (charCode < 33 || charCode > 126)
                 {
                     return -1;
                 }
