@@ -321,7 +321,7 @@ namespace CANfig
         /// <summary>
         /// Hides the timed tooltip once and stops the timer so it does not fire again.
         /// </summary>
-        private void Timer_Tick_EventHandler(object sendet, System.EventArgs e)
+        private void Timer_Tick_EventHandler(object sender, System.EventArgs e)
         {
             ttTimed.Hide(this);
             tTimer.Stop();
