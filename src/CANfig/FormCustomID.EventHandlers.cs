@@ -553,16 +553,16 @@ namespace CANfig
                     {
                         g.FillRectangle(gb, rect);
                     }
-                    bool flag = false;
+                    bool cellSelected = false;
                     foreach (System.Windows.Forms.DataGridViewCell dataGridViewCell in dgv.SelectedCells)
                     {
                         if (e.RowIndex == dataGridViewCell.RowIndex && e.ColumnIndex == dataGridViewCell.ColumnIndex)
                         {
-                            flag = true;
+                            cellSelected = true;
                             break;
                         }
                     }
-                    e.PaintBackground(rect, flag);
+                    e.PaintBackground(rect, cellSelected);
                     using (System.Drawing.Pen gp = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark))
                     {
                         if (e.ColumnIndex == 0)
@@ -652,16 +652,16 @@ namespace CANfig
                     {
                         g.FillRectangle(gb, rect);
                     }
-                    bool flag = false;
+                    bool cellSelected = false;
                     foreach (System.Windows.Forms.DataGridViewCell dataGridViewCell in dgv.SelectedCells)
                     {
                         if (e.RowIndex == dataGridViewCell.RowIndex && e.ColumnIndex == dataGridViewCell.ColumnIndex)
                         {
-                            flag = true;
+                            cellSelected = true;
                             break;
                         }
                     }
-                    e.PaintBackground(rect, flag);
+                    e.PaintBackground(rect, cellSelected);
                     System.Drawing.Rectangle gp;
                     if (e.ColumnIndex == 0)
                     {
@@ -705,7 +705,7 @@ namespace CANfig
                             e.Graphics.DrawString(text, e.CellStyle.Font, tb, tp);
                         }
                     }
-                    else if (!flag)
+                    else if (!cellSelected)
                     {
                         using (System.Drawing.Brush tb = new System.Drawing.SolidBrush(e.CellStyle.ForeColor))
                         {
