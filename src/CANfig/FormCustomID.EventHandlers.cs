@@ -742,8 +742,7 @@ namespace CANfig
                         {
                             g.FillRectangle(gb, rect);
                         }
-                        bool flag = false;
-                        e.PaintBackground(rect, flag);
+                        e.PaintBackground(rect, false);
                         using (System.Drawing.Pen gp = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark))
                         {
                             g.DrawRectangle(gp, new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height));
@@ -771,8 +770,7 @@ namespace CANfig
                     {
                         g.FillRectangle(gb, rect);
                     }
-                    bool flag = false;
-                    e.PaintBackground(rect, flag);
+                    e.PaintBackground(rect, false);
                     using (System.Drawing.Pen gp = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark))
                     {
                         g.DrawRectangle(gp, new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height));
