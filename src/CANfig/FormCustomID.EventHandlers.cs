@@ -662,32 +662,32 @@ namespace CANfig
                         }
                     }
                     e.PaintBackground(rect, cellSelected);
-                    System.Drawing.Rectangle gp;
+                    System.Drawing.Rectangle border;
                     if (e.ColumnIndex == 0)
                     {
                         if (!checkBox17.Checked)
                         {
-                            gp = new System.Drawing.Rectangle(rect.X, rect.Y - 1, rect.Width - 1, rect.Height);
+                            border = new System.Drawing.Rectangle(rect.X, rect.Y - 1, rect.Width - 1, rect.Height);
                         }
                         else
                         {
-                            gp = new System.Drawing.Rectangle(rect.X, rect.Y - 1, rect.Width - 1, rect.Height);
+                            border = new System.Drawing.Rectangle(rect.X, rect.Y - 1, rect.Width - 1, rect.Height);
                         }
                     }
                     else
                     {
                         if (!checkBox17.Checked)
                         {
-                            gp = new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
+                            border = new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
                         }
                         else
                         {
-                            gp = new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
+                            border = new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
                         }
                     }
                     using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark))
                     {
-                        g.DrawRectangle(pen, gp);
+                        g.DrawRectangle(pen, border);
                     }
                     // Text cells are centred by measuring the string; a cell narrower than the
                     // text gives a negative offset and the text starts left of the cell.
