@@ -502,9 +502,9 @@ namespace CANfig
                 // and one message is shown if either no longer fits the chosen ID format.
                 if ((bool)dataGridView2.Rows[e.RowIndex].Cells[1].Value)
                 {
-                    bool validID = ValidatingIDstring_Ranges_NoMessage(dataGridView2.Rows[e.RowIndex].Cells["First"]);
-                    bool validID2 = ValidatingIDstring_Ranges_NoMessage(dataGridView2.Rows[e.RowIndex].Cells["Last"]);
-                    if (!validID || !validID2)
+                    bool validFirst = ValidatingIDstring_Ranges_NoMessage(dataGridView2.Rows[e.RowIndex].Cells["First"]);
+                    bool validLast = ValidatingIDstring_Ranges_NoMessage(dataGridView2.Rows[e.RowIndex].Cells["Last"]);
+                    if (!validFirst || !validLast)
                     {
                         bool useCustomID = false;
                         if (toolStripComboBox2.SelectedIndex == 1)
