@@ -506,12 +506,12 @@ namespace CANfig
                     bool validLast = ValidatingIDstring_Ranges_NoMessage(dataGridView2.Rows[e.RowIndex].Cells["Last"]);
                     if (!validFirst || !validLast)
                     {
-                        bool useCustomID = false;
+                        bool hex = false;
                         if (toolStripComboBox2.SelectedIndex == 1)
                         {
-                            useCustomID = true;
+                            hex = true;
                         }
-                        ShowIDErrorMessage((bool)dataGridView2.Rows[e.RowIndex].Cells["Extended"].Value, useCustomID);
+                        ShowIDErrorMessage((bool)dataGridView2.Rows[e.RowIndex].Cells["Extended"].Value, hex);
                     }
                 }
                 dataGridView2.EndEdit();
