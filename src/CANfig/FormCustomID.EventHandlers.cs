@@ -52,7 +52,7 @@ namespace CANfig
         /// </summary>
         private void DoStateChanged(object sender, UsbDeviceManager.UsbStateChangedEventArgs e)
         {
-            if (toolStripButton11.Enabled && toolStripButton11.Enabled)
+            if (toolStripButton11.Enabled)
             {
                 // Only the first character of the disk name, the drive letter, is compared and
                 // stored.

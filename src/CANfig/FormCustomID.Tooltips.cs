@@ -61,7 +61,7 @@ namespace CANfig
         private void treeView1_MouseHover(object sender, System.EventArgs e)
         {
             // Need to turn off previous tooltip
-            if ((cTT != null)&&(cTT != null))
+            if (cTT != null)
                 tt.Hide(cTT);
 
             tt.ToolTipTitle = "";
