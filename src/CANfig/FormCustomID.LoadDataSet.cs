@@ -663,7 +663,7 @@ namespace CANfig
                     {
                         int i = 0;
                         DataRow myrow = null;
-                        bool IDvalid = true;
+                        bool DSvalid = true;
                         bool IDisError = false;
                         bool DSisError = false;
 
@@ -685,15 +685,15 @@ namespace CANfig
                             // The ID is checked in the saved number base and with the row's SE
                             // flag as the extended width; SE must parse as a boolean or the whole
                             // load aborts.
-                            bool valid = PublicFunctions.IsValidIDdata(myrow["ID"].ToString(), bSavedNumberBase, Convert.ToBoolean(myrow["SE"].ToString().ToLower()));
-                            IDvalid = PublicFunctions.IsIntegerBetweenXandYinclusive(myrow["DS"].ToString(), 1, 256);
+                            bool IDvalid = PublicFunctions.IsValidIDdata(myrow["ID"].ToString(), bSavedNumberBase, Convert.ToBoolean(myrow["SE"].ToString().ToLower()));
+                            DSvalid = PublicFunctions.IsIntegerBetweenXandYinclusive(myrow["DS"].ToString(), 1, 256);
 
-                            if (valid == false)
+                            if (IDvalid == false)
                             {
                                 IDisError = true;
                             }
 
-                            if (IDvalid == false)
+                            if (DSvalid == false)
                             {
                                 DSisError = true;
                             }
