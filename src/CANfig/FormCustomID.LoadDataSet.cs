@@ -254,14 +254,14 @@ namespace CANfig
                                     }
                                     else if (atrName == "BitRate")
                                     {
-                                        string temp = atrValue;
-                                        if (PublicFunctions.GetBitRateIndex(ref temp) == 0)
+                                        string bitRate = atrValue;
+                                        if (PublicFunctions.GetBitRateIndex(ref bitRate) == 0)
                                         {
                                             sSavedBitRate = "Auto-detect";
                                         }
                                         else
                                         {
-                                            sSavedBitRate = temp;
+                                            sSavedBitRate = bitRate;
                                         }
                                     }
                                     else if (atrName == "Silent")
@@ -429,10 +429,10 @@ namespace CANfig
                                         // Convert.ToByte throws on text that is not a number from
                                         // 0 to 255, which aborts the rest of the load instead of
                                         // setting isError.
-                                        byte temp = Convert.ToByte(atrValue);
-                                        if (temp < 7)
+                                        byte format = Convert.ToByte(atrValue);
+                                        if (format < 7)
                                         {
-                                            bSavedTimestampFormat = temp;
+                                            bSavedTimestampFormat = format;
                                         }
                                         else
                                         {
@@ -441,14 +441,14 @@ namespace CANfig
                                     }
                                     else if (atrName == "timestampTimeSeparator")
                                     {
-                                        byte temp = Convert.ToByte(atrValue);
+                                        byte separator = Convert.ToByte(atrValue);
                                         // A separator byte is valid when it is 0 or a printable
                                         // ASCII code from 32 to 126; the writer stores the byte
                                         // from switchTimestampComboBoxIndex2Value, not the combo
                                         // index.
-                                        if (temp == 0 || (temp > 31 && temp < 127))
+                                        if (separator == 0 || (separator > 31 && separator < 127))
                                         {
-                                            bSavedTimestampTimeSeparator = temp;
+                                            bSavedTimestampTimeSeparator = separator;
                                         }
                                         else
                                         {
@@ -457,10 +457,10 @@ namespace CANfig
                                     }
                                     else if (atrName == "timestampTimeSeparatorMs")
                                     {
-                                        byte temp = Convert.ToByte(atrValue);
-                                        if ((temp == 0) || (temp > 31 && temp < 127))
+                                        byte separator = Convert.ToByte(atrValue);
+                                        if ((separator == 0) || (separator > 31 && separator < 127))
                                         {
-                                            bSavedTimestampTimeSeparatorMs = temp;
+                                            bSavedTimestampTimeSeparatorMs = separator;
                                         }
                                         else
                                         {
@@ -469,10 +469,10 @@ namespace CANfig
                                     }
                                     else if (atrName == "timestampDateSeparator")
                                     {
-                                        byte temp = Convert.ToByte(atrValue);
-                                        if ((temp == 0) || (temp > 31 && temp < 127))
+                                        byte separator = Convert.ToByte(atrValue);
+                                        if ((separator == 0) || (separator > 31 && separator < 127))
                                         {
-                                            bSavedTimestampDateSeparator = temp;
+                                            bSavedTimestampDateSeparator = separator;
                                         }
                                         else
                                         {
@@ -481,10 +481,10 @@ namespace CANfig
                                     }
                                     else if (atrName == "timestampTimeDateSeparator")
                                     {
-                                        byte temp = Convert.ToByte(atrValue);
-                                        if ((temp == 0) || (temp > 31 && temp < 127))
+                                        byte separator = Convert.ToByte(atrValue);
+                                        if ((separator == 0) || (separator > 31 && separator < 127))
                                         {
-                                            bSavedTimestampTimeDateSeparator = temp;
+                                            bSavedTimestampTimeDateSeparator = separator;
                                         }
                                         else
                                         {
