@@ -457,16 +457,16 @@ namespace CANfig
 
             // The three arrays are matched by index: name, type name and default value at the same
             // position describe one column, so all three must keep the same length and order.
-            string[] s = { "Destination", "Mode", "Period", "Delay", "ExtendedID", "MessageID", "DataBytes", "Byte1", "Byte2", "Byte3", "Byte4", "Byte5", "Byte6", "Byte7", "Byte8" };
-            string[] t = { "System.String", "System.String", "System.Int32", "System.Int32", "System.Boolean", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String"};
+            string[] columnNames = { "Destination", "Mode", "Period", "Delay", "ExtendedID", "MessageID", "DataBytes", "Byte1", "Byte2", "Byte3", "Byte4", "Byte5", "Byte6", "Byte7", "Byte8" };
+            string[] columnTypes = { "System.String", "System.String", "System.Int32", "System.Int32", "System.Boolean", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String", "System.String"};
             // A new transmit row defaults to destination "None", Periodic mode, period 100, delay
             // 0, a standard ID of "1", 8 data bytes and all eight bytes set to "0".
-            object[] o = { "None", "Periodic", 100, 0, false, "1", "8", "0", "0", "0", "0", "0", "0", "0", "0" };
-            for (int x = 0; x < s.Length; x++)
+            object[] defaultValues = { "None", "Periodic", 100, 0, false, "1", "8", "0", "0", "0", "0", "0", "0", "0", "0" };
+            for (int x = 0; x < columnNames.Length; x++)
             {
-                NewDataSet_Transmit.Tables[0].Columns.Add(s[x]);
-                NewDataSet_Transmit.Tables[0].Columns[x].DataType = Type.GetType(t[x]);
-                NewDataSet_Transmit.Tables[0].Columns[x].DefaultValue = o[x];
+                NewDataSet_Transmit.Tables[0].Columns.Add(columnNames[x]);
+                NewDataSet_Transmit.Tables[0].Columns[x].DataType = Type.GetType(columnTypes[x]);
+                NewDataSet_Transmit.Tables[0].Columns[x].DefaultValue = defaultValues[x];
             }
 
             // The transmit snapshot is taken while the table is still empty, so only rows the user
