@@ -433,7 +433,7 @@ namespace CANfig
                         return;
                     // The down-sampling cell is read as a byte, so 0 is the only value below 1 and
                     // is replaced by the default of 1.
-                    if ((byte)(dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value < (byte)1)
+                    if ((byte)(dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value < 1)
                     {
                         (dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value = 1;
                         System.Windows.Forms.MessageBox.Show("Down-sampling value must be a DEC number between 1 and 256.\n1 is the default value and implies that all messages are logged.\nWith 2 every second message is logged, with 3 every third message, and so forth.");
@@ -592,8 +592,8 @@ namespace CANfig
                     // cell the offset is (41 - 13) / 2 = 14 pixels.
                     System.Drawing.Size glyphSize = System.Windows.Forms.CheckBoxRenderer.GetGlyphSize(g, System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedDisabled);
                     System.Drawing.Point glyphPoint = new System.Drawing.Point(rect.X, rect.Y);
-                    glyphPoint.X += (int)((float)(rect.Width - glyphSize.Width) / 2f);
-                    glyphPoint.Y += (int)((float)(rect.Height - glyphSize.Height) / 2f);
+                    glyphPoint.X += (int)((rect.Width - glyphSize.Width) / 2f);
+                    glyphPoint.Y += (int)((rect.Height - glyphSize.Height) / 2f);
                     // The glyph is only drawn when the cell is at least 5 pixels wider than it, so
                     // narrow columns show an empty box instead of a clipped glyph.
                     if (glyphSize.Width + 4 < rect.Width)
@@ -694,8 +694,8 @@ namespace CANfig
                     string text = e.Value.ToString();
                     System.Drawing.Size size = System.Windows.Forms.TextRenderer.MeasureText(text, e.CellStyle.Font);
                     System.Drawing.Point tp = new System.Drawing.Point(rect.X, rect.Y);
-                    tp.X += (int)((float)(rect.Width - size.Width) / 2f);
-                    tp.Y += (int)((float)(rect.Height - size.Height) / 2f);
+                    tp.X += (int)((rect.Width - size.Width) / 2f);
+                    tp.Y += (int)((rect.Height - size.Height) / 2f);
                     // A row whose column 0 is unchecked draws its text greyed whatever the
                     // selection; otherwise selected cells use the highlight text colour.
                     if (!((bool)dgv.Rows[e.RowIndex].Cells[0].Value))
@@ -752,8 +752,8 @@ namespace CANfig
                         System.Drawing.Point tp = new System.Drawing.Point(rect.X, rect.Y);
                         // One extra pixel to the right offsets the border drawn one pixel up and
                         // left.
-                        tp.X += (int)((float)(rect.Width - size.Width) / 2f) + 1;
-                        tp.Y += (int)((float)(rect.Height - size.Height) / 2f);
+                        tp.X += (int)((rect.Width - size.Width) / 2f) + 1;
+                        tp.Y += (int)((rect.Height - size.Height) / 2f);
                         using (System.Drawing.Brush tb = new System.Drawing.SolidBrush(e.CellStyle.BackColor))
                         {
                             e.Graphics.DrawString(text, e.CellStyle.Font, tb, tp);
@@ -778,8 +778,8 @@ namespace CANfig
                     string text = e.Value.ToString();
                     System.Drawing.Size size = System.Windows.Forms.TextRenderer.MeasureText(text, e.CellStyle.Font);
                     System.Drawing.Point tp = new System.Drawing.Point(rect.X, rect.Y);
-                    tp.X += (int)((float)(rect.Width - size.Width) / 2f) + 1;
-                    tp.Y += (int)((float)(rect.Height - size.Height) / 2f);
+                    tp.X += (int)((rect.Width - size.Width) / 2f) + 1;
+                    tp.Y += (int)((rect.Height - size.Height) / 2f);
                     using (System.Drawing.Brush tb = new System.Drawing.SolidBrush(System.Drawing.SystemColors.ControlDark))
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, tb, tp);
