@@ -193,7 +193,7 @@ static class CreateConfigurationFile
 					}
 
 					string sMask = "";
-					bool bTempBool = false;
+					bool bStartAddZero = false;
 					// Mask bits stay 1 only while First and Last agree from the top bit down; from
 					// the first differing bit on, every bit is 0 even where the two agree again.
 					// Example, 11 bit: First 0x100 = 00100000000 and Last 0x10F = 00100001111
@@ -202,13 +202,13 @@ static class CreateConfigurationFile
 					// up to 0x10F.
 					for (int iIdx = 0; iIdx < sFirstInvBin.Length; iIdx++)
 					{
-						if (sFirstInvBin.Substring(iIdx, 1) == sLastInvBin.Substring(iIdx, 1) && bTempBool == false)
+						if (sFirstInvBin.Substring(iIdx, 1) == sLastInvBin.Substring(iIdx, 1) && bStartAddZero == false)
 						{
 							sMask += "1";
 						}
 						else
 						{
-							bTempBool = true;
+							bStartAddZero = true;
 							sMask += "0";
 						}
 					}
@@ -252,17 +252,17 @@ static class CreateConfigurationFile
 					}
 
 					string sMask = "";
-					bool bTempBool = false;
+					bool bStartAddZero = false;
 					// Same leading-bits rule as the extended branch, over 11 bits.
 					for (int iIdx = 0; iIdx < sFirstInvBin.Length; iIdx++)
 					{
-						if (sFirstInvBin.Substring(iIdx, 1) == sLastInvBin.Substring(iIdx, 1) && bTempBool == false)
+						if (sFirstInvBin.Substring(iIdx, 1) == sLastInvBin.Substring(iIdx, 1) && bStartAddZero == false)
 						{
 							sMask += "1";
 						}
 						else
 						{
-							bTempBool = true;
+							bStartAddZero = true;
 							sMask += "0";
 						}
 					}
