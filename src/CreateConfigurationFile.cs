@@ -183,13 +183,13 @@ static class CreateConfigurationFile
 					}
 					else
 					{
-						string sTemp1 = dsUseRanges.Tables[0].Rows[ii]["First"].ToString();
-                        sFirstInvBin = PublicFunctions.hex2bin(ref sTemp1, 29);
-						sTemp1 = dsUseRanges.Tables[0].Rows[ii]["Last"].ToString();
-                        sLastInvBin = PublicFunctions.hex2bin(ref sTemp1, 29);
+						string sHexID = dsUseRanges.Tables[0].Rows[ii]["First"].ToString();
+                        sFirstInvBin = PublicFunctions.hex2bin(ref sHexID, 29);
+						sHexID = dsUseRanges.Tables[0].Rows[ii]["Last"].ToString();
+                        sLastInvBin = PublicFunctions.hex2bin(ref sHexID, 29);
 
-                        while (sTemp1.Length < 8) sTemp1 = "0" + sTemp1;
-                        lMsgID.Add(sTemp1);
+                        while (sHexID.Length < 8) sHexID = "0" + sHexID;
+                        lMsgID.Add(sHexID);
 					}
 
 					string sMask = "";
@@ -239,16 +239,16 @@ static class CreateConfigurationFile
 					}
 					else
 					{
-						string sTemp1 = dsUseRanges.Tables[0].Rows[ii]["First"].ToString();
-						sFirstInvBin = PublicFunctions.hex2bin(ref sTemp1, 11);
-						sTemp1 = dsUseRanges.Tables[0].Rows[ii]["Last"].ToString();
-						sLastInvBin = PublicFunctions.hex2bin(ref sTemp1, 11);
+						string sHexID = dsUseRanges.Tables[0].Rows[ii]["First"].ToString();
+						sFirstInvBin = PublicFunctions.hex2bin(ref sHexID, 11);
+						sHexID = dsUseRanges.Tables[0].Rows[ii]["Last"].ToString();
+						sLastInvBin = PublicFunctions.hex2bin(ref sHexID, 11);
 
-						while (sTemp1.Length < 3) sTemp1 = "0" + sTemp1;
+						while (sHexID.Length < 3) sHexID = "0" + sHexID;
 
-						while (sTemp1.Length < 8) sTemp1 = sTemp1 + " ";
+						while (sHexID.Length < 8) sHexID = sHexID + " ";
 
-						lMsgID.Add(sTemp1);
+						lMsgID.Add(sHexID);
 					}
 
 					string sMask = "";
