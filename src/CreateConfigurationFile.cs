@@ -1403,23 +1403,23 @@ static class CreateConfigurationFile
 	/// </summary>
 	private static string SetSimpleMaskMsgPartID(byte bLenString, ref byte bIDfirstBit, ref byte bIDlenBits)
 	{
-		byte bTemp = (byte)(bLenString - bIDlenBits - bIDfirstBit + 1);
-		string sTemp = "";
+		byte bTrailingZeros = (byte)(bLenString - bIDlenBits - bIDfirstBit + 1);
+		string sMask = "";
 
 		for (byte jj = 1; jj < bIDfirstBit; jj++)
 		{
-			sTemp += "0";
+			sMask += "0";
 		}
 		for (byte jj = 1; jj <= bIDlenBits; jj++)
 		{
-			sTemp += "1";
+			sMask += "1";
 		}
-		for (byte jj = 1; jj <= bTemp; jj++)
+		for (byte jj = 1; jj <= bTrailingZeros; jj++)
 		{
-			sTemp += "0";
+			sMask += "0";
 		}
 
-		return sTemp;
+		return sMask;
 	}
 
 	/// <summary>
