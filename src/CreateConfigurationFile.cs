@@ -1434,55 +1434,55 @@ static class CreateConfigurationFile
         string sTimestampFormat, string sTimestampTimeSeparator, string sTimestampTimeSeparatorMs, string sTimestampDateSeparator, string sTimestampTimeDateSeparator, string sLoggerID,
         ref DataSet dsTransmit)
     {
-		string sTemp = "; CANLogger" + sModel + " configuration file\r\n\r\n";
-		sTemp += "[revision]                     ; Configuration file revision (do not modify)\r\n";
-		sTemp += "revision = " + sRevision + "                  ; Configuration revision number\r\n\r\n";
+		string sConfigIniFile = "; CANLogger" + sModel + " configuration file\r\n\r\n";
+		sConfigIniFile += "[revision]                     ; Configuration file revision (do not modify)\r\n";
+		sConfigIniFile += "revision = " + sRevision + "                  ; Configuration revision number\r\n\r\n";
 
-        sTemp += "[log]                          ; Log file configuration\r\n";
-        sTemp += "loggerID = " + sLoggerID + "          ; Logger identification string (max 10 characters)\r\n";
-        sTemp += "loggingEnb = " + sLoggingEnb + "             ; Default logging state\r\n";
-		sTemp += "valueSeparator = " + sValueSeparator + "           ; Log file separator ASCII char (DEC)\r\n";
-        sTemp += "timestampFormat = " + sTimestampFormat + "            ; Timestamp format ( 0 = kkk, 6 = YYYYMMDDhhmmsskkk)\r\n";
-        sTemp += "timestampTimeSeparator = " + sTimestampTimeSeparator + "   ; Timestamp time separator ASCII char (DEC, 0 = none)\r\n";
-        sTemp += "timestampTimeMsSeparator = " + sTimestampTimeSeparatorMs + " ; Timestamp millisecond separator ASCII char (DEC, 0 = none)\r\n";
-        sTemp += "timestampDateSeparator = " + sTimestampDateSeparator + "   ; Timestamp date separator ASCII char (DEC, 0 = none)\r\n";
-        sTemp += "timeTimeDateSeparator = " + sTimestampTimeDateSeparator + "    ; Timestamp date / time separator ASCII char (DEC, 0 = none)\r\n";
-        sTemp += "fileSplitLimit = " + sFileSizeLimit + "       ; File split size in MB\r\n";
-        sTemp += "cyclicLogging = " + sCyclicLogging + "          ; Delete oldest stored file when full\r\n\r\n";
+        sConfigIniFile += "[log]                          ; Log file configuration\r\n";
+        sConfigIniFile += "loggerID = " + sLoggerID + "          ; Logger identification string (max 10 characters)\r\n";
+        sConfigIniFile += "loggingEnb = " + sLoggingEnb + "             ; Default logging state\r\n";
+		sConfigIniFile += "valueSeparator = " + sValueSeparator + "           ; Log file separator ASCII char (DEC)\r\n";
+        sConfigIniFile += "timestampFormat = " + sTimestampFormat + "            ; Timestamp format ( 0 = kkk, 6 = YYYYMMDDhhmmsskkk)\r\n";
+        sConfigIniFile += "timestampTimeSeparator = " + sTimestampTimeSeparator + "   ; Timestamp time separator ASCII char (DEC, 0 = none)\r\n";
+        sConfigIniFile += "timestampTimeMsSeparator = " + sTimestampTimeSeparatorMs + " ; Timestamp millisecond separator ASCII char (DEC, 0 = none)\r\n";
+        sConfigIniFile += "timestampDateSeparator = " + sTimestampDateSeparator + "   ; Timestamp date separator ASCII char (DEC, 0 = none)\r\n";
+        sConfigIniFile += "timeTimeDateSeparator = " + sTimestampTimeDateSeparator + "    ; Timestamp date / time separator ASCII char (DEC, 0 = none)\r\n";
+        sConfigIniFile += "fileSplitLimit = " + sFileSizeLimit + "       ; File split size in MB\r\n";
+        sConfigIniFile += "cyclicLogging = " + sCyclicLogging + "          ; Delete oldest stored file when full\r\n\r\n";
 
-        sTemp += "[heartbeat]\r\n";
-        sTemp += "heartbeatEnb = " + sHeartbeatEnb + "           ; Enable heartbeat signal\r\n";
-        sTemp += "extendedID = " + sHeartbeatExtendedID + "             ; Use Extended 29 bit message ID (2.0B)\r\n";
-        sTemp += "msgID = " + sHeartbeatMsgID + "               ; CAN message ID of heartbeat signal (HEX)\r\n\r\n";
+        sConfigIniFile += "[heartbeat]\r\n";
+        sConfigIniFile += "heartbeatEnb = " + sHeartbeatEnb + "           ; Enable heartbeat signal\r\n";
+        sConfigIniFile += "extendedID = " + sHeartbeatExtendedID + "             ; Use Extended 29 bit message ID (2.0B)\r\n";
+        sConfigIniFile += "msgID = " + sHeartbeatMsgID + "               ; CAN message ID of heartbeat signal (HEX)\r\n\r\n";
 
-        sTemp += "[control]\r\n";
-        sTemp += "controlEnb = " + sControlEnb + "             ; Enable control signal\r\n";
-        sTemp += "extendedID = " + sControlExtendedID + "             ; Use extended 29 bit message ID (2.0B)\r\n";
-        sTemp += "msgID = " + sControlMsgID + "               ; CAN message ID of control signal (HEX)\r\n\r\n";
+        sConfigIniFile += "[control]\r\n";
+        sConfigIniFile += "controlEnb = " + sControlEnb + "             ; Enable control signal\r\n";
+        sConfigIniFile += "extendedID = " + sControlExtendedID + "             ; Use extended 29 bit message ID (2.0B)\r\n";
+        sConfigIniFile += "msgID = " + sControlMsgID + "               ; CAN message ID of control signal (HEX)\r\n\r\n";
 
-        sTemp += "[dataFields]                   ; Data fields in log file\r\n";
-		sTemp += "timestamp = " + sTimeStamp + "              ; Log message timestamp\r\n";
-		sTemp += "lost = " + sLost + "                   ; Log if a message was lost\r\n";
-		sTemp += "type = " + sType + "                   ; Log type of identifier\r\n";
-		sTemp += "id = " + sID + "                     ; Log message ID\r\n";
-		sTemp += "dataLength = " + sDataLength + "             ; Log number of message data bytes\r\n";
-		sTemp += "data = " + sData + "                   ; Log message data\r\n\r\n";
-		sTemp += "[can]                          ; CAN bus configuration\r\n";
-		sTemp += "bitrate = " + sBitRate + "             ; CAN-bus bit rate (DECIMAL), 0 = auto-detect\r\n";
-		sTemp += "silent = " + sSilent + "                 ; Listen-only mode";
+        sConfigIniFile += "[dataFields]                   ; Data fields in log file\r\n";
+		sConfigIniFile += "timestamp = " + sTimeStamp + "              ; Log message timestamp\r\n";
+		sConfigIniFile += "lost = " + sLost + "                   ; Log if a message was lost\r\n";
+		sConfigIniFile += "type = " + sType + "                   ; Log type of identifier\r\n";
+		sConfigIniFile += "id = " + sID + "                     ; Log message ID\r\n";
+		sConfigIniFile += "dataLength = " + sDataLength + "             ; Log number of message data bytes\r\n";
+		sConfigIniFile += "data = " + sData + "                   ; Log message data\r\n\r\n";
+		sConfigIniFile += "[can]                          ; CAN bus configuration\r\n";
+		sConfigIniFile += "bitrate = " + sBitRate + "             ; CAN-bus bit rate (DECIMAL), 0 = auto-detect\r\n";
+		sConfigIniFile += "silent = " + sSilent + "                 ; Listen-only mode";
 
 		// Each section starts with its own blank lines, so the text before it ends without a line
 		// break.
 		for (int iCnt = 0; iCnt < 4; iCnt++)
 		{
-			sTemp += "\r\n\r\n[channel" + (iCnt + 1).ToString() + "]                     ; CAN channel " + (iCnt + 1).ToString() + " configuration\r\n";
-			sTemp += "channelEnb = " + lChEnb[iCnt] + "             ; Enable CAN channel\r\n";
-			sTemp += "destination = 3                ; 1 = Logger, 2 = Interface, 3 = Both\r\n";
-			sTemp += "extendedID = " + lIDtype[iCnt] + "             ; Use extended 29 bit message IDs (2.0B)\r\n";
-			sTemp += "downSamplePrescaler = " + lDownSamp[iCnt] + "      ; Down-sampling prescaler (DEC, range: 1-256)\r\n";
-			sTemp += "filteringEnb = " + lFilEnb[iCnt] + "           ; Enable below message filtering\r\n";
-			sTemp += "msgID = " + lMsgID[iCnt] + "               ; Message ID filter (HEX)\r\n";
-			sTemp += "msgIDMask = " + lMsgMask[iCnt] + "           ; Message ID filter mask (HEX) (0 is invalid)";
+			sConfigIniFile += "\r\n\r\n[channel" + (iCnt + 1).ToString() + "]                     ; CAN channel " + (iCnt + 1).ToString() + " configuration\r\n";
+			sConfigIniFile += "channelEnb = " + lChEnb[iCnt] + "             ; Enable CAN channel\r\n";
+			sConfigIniFile += "destination = 3                ; 1 = Logger, 2 = Interface, 3 = Both\r\n";
+			sConfigIniFile += "extendedID = " + lIDtype[iCnt] + "             ; Use extended 29 bit message IDs (2.0B)\r\n";
+			sConfigIniFile += "downSamplePrescaler = " + lDownSamp[iCnt] + "      ; Down-sampling prescaler (DEC, range: 1-256)\r\n";
+			sConfigIniFile += "filteringEnb = " + lFilEnb[iCnt] + "           ; Enable below message filtering\r\n";
+			sConfigIniFile += "msgID = " + lMsgID[iCnt] + "               ; Message ID filter (HEX)\r\n";
+			sConfigIniFile += "msgIDMask = " + lMsgMask[iCnt] + "           ; Message ID filter mask (HEX) (0 is invalid)";
 		}
 
 		// One section per transmit row. Data bytes are read by position from column 7 on,
@@ -1530,24 +1530,24 @@ static class CreateConfigurationFile
 			sMsgData += "}";
 			while (sMsgData.Length < 18) sMsgData += " ";
 
-			sTemp += "\r\n\r\n[transmit" + (iCnt + 1).ToString() + "]\r\n";
-			sTemp += "destination = " + convertTransmitDestination(dr["Destination"].ToString()) + "                ; 0 = None, 1 = Logger, 2 = Interface, 3 = Both\r\n";
-			sTemp += "period = " + sPeriod + "    ; Period in ms (DEC, 10 ms resolution)\r\n";
-			sTemp += "delay = " + sDelay + "     ; Delay in ms (DEC, 10 ms resolution)\r\n";
-			sTemp += "extendedID = " + sExtendedID + "             ; Use extended 29 bit message IDs (2.0B)\r\n";
-			sTemp += "msgID = " + sMsgID + "               ; Transmit message ID (HEX)\r\n";
-			sTemp += "msgData = " + sMsgData + "   ; Message data (HEX)";
+			sConfigIniFile += "\r\n\r\n[transmit" + (iCnt + 1).ToString() + "]\r\n";
+			sConfigIniFile += "destination = " + convertTransmitDestination(dr["Destination"].ToString()) + "                ; 0 = None, 1 = Logger, 2 = Interface, 3 = Both\r\n";
+			sConfigIniFile += "period = " + sPeriod + "    ; Period in ms (DEC, 10 ms resolution)\r\n";
+			sConfigIniFile += "delay = " + sDelay + "     ; Delay in ms (DEC, 10 ms resolution)\r\n";
+			sConfigIniFile += "extendedID = " + sExtendedID + "             ; Use extended 29 bit message IDs (2.0B)\r\n";
+			sConfigIniFile += "msgID = " + sMsgID + "               ; Transmit message ID (HEX)\r\n";
+			sConfigIniFile += "msgData = " + sMsgData + "   ; Message data (HEX)";
 		}
 
         // the RTC section is written only for the 2000 model
         if (sModel.Substring(0,4) == "2000")
         {
-            sTemp += "\r\n\r\n[RTC]                          ; Real Time Clock\r\n";
-            sTemp += "epochTime = " + sEpochTime + "   ; Epoch time (0 to keep current time)\r\n";
-            sTemp += "adjustment = " + sAdjust + "          ; Adjustment in sec to current time (max +-129600 sec)";
+            sConfigIniFile += "\r\n\r\n[RTC]                          ; Real Time Clock\r\n";
+            sConfigIniFile += "epochTime = " + sEpochTime + "   ; Epoch time (0 to keep current time)\r\n";
+            sConfigIniFile += "adjustment = " + sAdjust + "          ; Adjustment in sec to current time (max +-129600 sec)";
         }
 
-		return sTemp;
+		return sConfigIniFile;
 	}
 
 	/// <summary>
