@@ -1658,24 +1658,24 @@ static class CreateConfigurationFile
 	/// </summary>
 	private static UInt32 GetNumBitOnesInID(uint iVal, bool bIDtype)
 	{
-		string ssIDbin = "";
+		string sIDbin = "";
 
 		if (bIDtype == false) // standard ID
 		{
-			ssIDbin = PublicFunctions.uintString2bin(iVal.ToString(), 11);
+			sIDbin = PublicFunctions.uintString2bin(iVal.ToString(), 11);
 		}
 		else // extended ID
 		{
-			ssIDbin = PublicFunctions.uintString2bin(iVal.ToString(), 29);
+			sIDbin = PublicFunctions.uintString2bin(iVal.ToString(), 29);
 		}
 
-		int ilenIDbin = ssIDbin.Length;
+		int ilenIDbin = sIDbin.Length;
 
 		// count the number of '1' bit in message id
 		uint iNum1Bits = 0;
 		for (int ii = 0; ii < ilenIDbin; ii++)
 		{
-			if (ssIDbin[ii] == '1') 
+			if (sIDbin[ii] == '1') 
 			{
 				iNum1Bits++;
 			}
