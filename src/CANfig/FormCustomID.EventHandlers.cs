@@ -52,7 +52,7 @@ namespace CANfig
         /// </summary>
         private void DoStateChanged(object sender, UsbDeviceManager.UsbStateChangedEventArgs e)
         {
-            if (toolStripButton11.Enabled && toolStripButton11.Enabled)
+            if (toolStripButton11.Enabled)
             {
                 // Only the first character of the disk name, the drive letter, is compared and
                 // stored.
@@ -321,7 +321,7 @@ namespace CANfig
         /// <summary>
         /// Hides the timed tooltip once and stops the timer so it does not fire again.
         /// </summary>
-        private void Timer_Tick_EventHandler(object sendet, System.EventArgs e)
+        private void Timer_Tick_EventHandler(object sender, System.EventArgs e)
         {
             ttTimed.Hide(this);
             tTimer.Stop();
@@ -433,7 +433,7 @@ namespace CANfig
                         return;
                     // The down-sampling cell is read as a byte, so 0 is the only value below 1 and
                     // is replaced by the default of 1.
-                    if ((byte)(dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value < (byte)1)
+                    if ((byte)(dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value < 1)
                     {
                         (dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value = 1;
                         System.Windows.Forms.MessageBox.Show("Down-sampling value must be a DEC number between 1 and 256.\n1 is the default value and implies that all messages are logged.\nWith 2 every second message is logged, with 3 every third message, and so forth.");
@@ -502,16 +502,16 @@ namespace CANfig
                 // and one message is shown if either no longer fits the chosen ID format.
                 if ((bool)dataGridView2.Rows[e.RowIndex].Cells[1].Value)
                 {
-                    bool validID = ValidatingIDstring_Ranges_NoMessage(dataGridView2.Rows[e.RowIndex].Cells["First"]);
-                    bool validID2 = ValidatingIDstring_Ranges_NoMessage(dataGridView2.Rows[e.RowIndex].Cells["Last"]);
-                    if (!validID || !validID2)
+                    bool validFirst = ValidatingIDstring_Ranges_NoMessage(dataGridView2.Rows[e.RowIndex].Cells["First"]);
+                    bool validLast = ValidatingIDstring_Ranges_NoMessage(dataGridView2.Rows[e.RowIndex].Cells["Last"]);
+                    if (!validFirst || !validLast)
                     {
-                        bool useCustomID = false;
+                        bool hex = false;
                         if (toolStripComboBox2.SelectedIndex == 1)
                         {
-                            useCustomID = true;
+                            hex = true;
                         }
-                        ShowIDErrorMessage((bool)dataGridView2.Rows[e.RowIndex].Cells["Extended"].Value, useCustomID);
+                        ShowIDErrorMessage((bool)dataGridView2.Rows[e.RowIndex].Cells["Extended"].Value, hex);
                     }
                 }
                 dataGridView2.EndEdit();
@@ -553,16 +553,16 @@ namespace CANfig
                     {
                         g.FillRectangle(gb, rect);
                     }
-                    bool flag = false;
+                    bool cellSelected = false;
                     foreach (System.Windows.Forms.DataGridViewCell dataGridViewCell in dgv.SelectedCells)
                     {
                         if (e.RowIndex == dataGridViewCell.RowIndex && e.ColumnIndex == dataGridViewCell.ColumnIndex)
                         {
-                            flag = true;
+                            cellSelected = true;
                             break;
                         }
                     }
-                    e.PaintBackground(rect, flag);
+                    e.PaintBackground(rect, cellSelected);
                     using (System.Drawing.Pen gp = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark))
                     {
                         if (e.ColumnIndex == 0)
@@ -592,8 +592,8 @@ namespace CANfig
                     // cell the offset is (41 - 13) / 2 = 14 pixels.
                     System.Drawing.Size glyphSize = System.Windows.Forms.CheckBoxRenderer.GetGlyphSize(g, System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedDisabled);
                     System.Drawing.Point glyphPoint = new System.Drawing.Point(rect.X, rect.Y);
-                    glyphPoint.X += (int)((float)(rect.Width - glyphSize.Width) / 2f);
-                    glyphPoint.Y += (int)((float)(rect.Height - glyphSize.Height) / 2f);
+                    glyphPoint.X += (int)((rect.Width - glyphSize.Width) / 2f);
+                    glyphPoint.Y += (int)((rect.Height - glyphSize.Height) / 2f);
                     // The glyph is only drawn when the cell is at least 5 pixels wider than it, so
                     // narrow columns show an empty box instead of a clipped glyph.
                     if (glyphSize.Width + 4 < rect.Width)
@@ -652,50 +652,50 @@ namespace CANfig
                     {
                         g.FillRectangle(gb, rect);
                     }
-                    bool flag = false;
+                    bool cellSelected = false;
                     foreach (System.Windows.Forms.DataGridViewCell dataGridViewCell in dgv.SelectedCells)
                     {
                         if (e.RowIndex == dataGridViewCell.RowIndex && e.ColumnIndex == dataGridViewCell.ColumnIndex)
                         {
-                            flag = true;
+                            cellSelected = true;
                             break;
                         }
                     }
-                    e.PaintBackground(rect, flag);
-                    System.Drawing.Rectangle gp;
+                    e.PaintBackground(rect, cellSelected);
+                    System.Drawing.Rectangle border;
                     if (e.ColumnIndex == 0)
                     {
                         if (!checkBox17.Checked)
                         {
-                            gp = new System.Drawing.Rectangle(rect.X, rect.Y - 1, rect.Width - 1, rect.Height);
+                            border = new System.Drawing.Rectangle(rect.X, rect.Y - 1, rect.Width - 1, rect.Height);
                         }
                         else
                         {
-                            gp = new System.Drawing.Rectangle(rect.X, rect.Y - 1, rect.Width - 1, rect.Height);
+                            border = new System.Drawing.Rectangle(rect.X, rect.Y - 1, rect.Width - 1, rect.Height);
                         }
                     }
                     else
                     {
                         if (!checkBox17.Checked)
                         {
-                            gp = new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
+                            border = new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
                         }
                         else
                         {
-                            gp = new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
+                            border = new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
                         }
                     }
                     using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark))
                     {
-                        g.DrawRectangle(pen, gp);
+                        g.DrawRectangle(pen, border);
                     }
                     // Text cells are centred by measuring the string; a cell narrower than the
                     // text gives a negative offset and the text starts left of the cell.
                     string text = e.Value.ToString();
                     System.Drawing.Size size = System.Windows.Forms.TextRenderer.MeasureText(text, e.CellStyle.Font);
                     System.Drawing.Point tp = new System.Drawing.Point(rect.X, rect.Y);
-                    tp.X += (int)((float)(rect.Width - size.Width) / 2f);
-                    tp.Y += (int)((float)(rect.Height - size.Height) / 2f);
+                    tp.X += (int)((rect.Width - size.Width) / 2f);
+                    tp.Y += (int)((rect.Height - size.Height) / 2f);
                     // A row whose column 0 is unchecked draws its text greyed whatever the
                     // selection; otherwise selected cells use the highlight text colour.
                     if (!((bool)dgv.Rows[e.RowIndex].Cells[0].Value))
@@ -705,7 +705,7 @@ namespace CANfig
                             e.Graphics.DrawString(text, e.CellStyle.Font, tb, tp);
                         }
                     }
-                    else if (!flag)
+                    else if (!cellSelected)
                     {
                         using (System.Drawing.Brush tb = new System.Drawing.SolidBrush(e.CellStyle.ForeColor))
                         {
@@ -742,8 +742,7 @@ namespace CANfig
                         {
                             g.FillRectangle(gb, rect);
                         }
-                        bool flag = false;
-                        e.PaintBackground(rect, flag);
+                        e.PaintBackground(rect, false);
                         using (System.Drawing.Pen gp = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark))
                         {
                             g.DrawRectangle(gp, new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height));
@@ -753,8 +752,8 @@ namespace CANfig
                         System.Drawing.Point tp = new System.Drawing.Point(rect.X, rect.Y);
                         // One extra pixel to the right offsets the border drawn one pixel up and
                         // left.
-                        tp.X += (int)((float)(rect.Width - size.Width) / 2f) + 1;
-                        tp.Y += (int)((float)(rect.Height - size.Height) / 2f);
+                        tp.X += (int)((rect.Width - size.Width) / 2f) + 1;
+                        tp.Y += (int)((rect.Height - size.Height) / 2f);
                         using (System.Drawing.Brush tb = new System.Drawing.SolidBrush(e.CellStyle.BackColor))
                         {
                             e.Graphics.DrawString(text, e.CellStyle.Font, tb, tp);
@@ -771,8 +770,7 @@ namespace CANfig
                     {
                         g.FillRectangle(gb, rect);
                     }
-                    bool flag = false;
-                    e.PaintBackground(rect, flag);
+                    e.PaintBackground(rect, false);
                     using (System.Drawing.Pen gp = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark))
                     {
                         g.DrawRectangle(gp, new System.Drawing.Rectangle(rect.X - 1, rect.Y - 1, rect.Width, rect.Height));
@@ -780,8 +778,8 @@ namespace CANfig
                     string text = e.Value.ToString();
                     System.Drawing.Size size = System.Windows.Forms.TextRenderer.MeasureText(text, e.CellStyle.Font);
                     System.Drawing.Point tp = new System.Drawing.Point(rect.X, rect.Y);
-                    tp.X += (int)((float)(rect.Width - size.Width) / 2f) + 1;
-                    tp.Y += (int)((float)(rect.Height - size.Height) / 2f);
+                    tp.X += (int)((rect.Width - size.Width) / 2f) + 1;
+                    tp.Y += (int)((rect.Height - size.Height) / 2f);
                     using (System.Drawing.Brush tb = new System.Drawing.SolidBrush(System.Drawing.SystemColors.ControlDark))
                     {
                         e.Graphics.DrawString(text, e.CellStyle.Font, tb, tp);
