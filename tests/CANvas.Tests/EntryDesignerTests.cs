@@ -114,6 +114,28 @@ namespace CANvas.Tests
             }
         }
 
+        [Fact]
+        public void SpanSetBackKeepsTheDataTypeOfTheFirstMessage()
+        {
+            using (EntryDesigner designer = new EntryDesigner(new CANvasSettings()))
+            {
+                Field<ComboBox>(designer, "comboBox3").SelectedIndex = 2;
+
+                // Nine bits fit from Byte 7 but not from Byte 8, for the trigger and the second message.
+                Field<ComboBox>(designer, "comboBox1").SelectedIndex = 7;
+                Enter(designer, "numericUpDown2", 9);
+                Field<ComboBox>(designer, "comboBox1").SelectedIndex = 8;
+                Assert.Equal(1, Field<NumericUpDown>(designer, "numericUpDown2").Value);
+                Field<ComboBox>(designer, "comboBox4").SelectedIndex = 8;
+                Enter(designer, "numericUpDown7", 1);
+                Enter(designer, "numericUpDown8", 9);
+                Field<ComboBox>(designer, "comboBox4").SelectedIndex = 9;
+                Assert.Equal(1, Field<NumericUpDown>(designer, "numericUpDown8").Value);
+
+                Assert.Equal("Signed integer", designer.DataType);
+            }
+        }
+
         [Theory]
         [InlineData(false, false, 0, 11, 75)]
         [InlineData(false, false, 1, 8, 64)]

@@ -670,10 +670,6 @@ namespace CANvas.Convert
                 if (numUD2 != null)
                 {
                     numUD2.Value = 1;
-                    // The data type is also set to index 1 here, probably so it stays consistent
-                    // with the length of 1. Index 0 is the Boolean type and would also fit a
-                    // length of 1, but index 1 is used.
-                    comboBox3.SelectedIndex = 1;
                 }
                 iStartBit_cpp = ConvertUtils.Find_StartBit_cpp(bBigEndian, bExtendedID, comboBox1.SelectedIndex,
                     System.Convert.ToByte(numericUpDown1.Value), System.Convert.ToByte(numericUpDown2.Value));
@@ -743,7 +739,6 @@ namespace CANvas.Convert
                 if (numUD2 != null)
                 {
                     numUD2.Value = 1;
-                    comboBox3.SelectedIndex = 1;
                 }
                 iStartBit_cpp = ConvertUtils.Find_StartBit_cpp(bBigEndian, bExtendedID, comboBox4.SelectedIndex - 1,
                     System.Convert.ToByte(numericUpDown7.Value), System.Convert.ToByte(numericUpDown8.Value));
