@@ -367,7 +367,8 @@ namespace CANvas.ConsoleMode
                     break;
                 default:
                     Console.WriteLine("Conversion method not known.\nProgram Terminated!");
-                    Environment.Exit(1);
+                    Environment.ExitCode = 1;
+                    ConversionSessionCompleted(new EventArgs());
                     return;
             }
 
