@@ -51,10 +51,19 @@ namespace FTP
             return entries;
         }
 
+        /// <summary>
+        /// The file is written as localPath + ".part" and renamed once complete, so that a scan of
+        /// the folder never opens a file still being written.
+        /// </summary>
         public bool Download(string remoteFullName, string localPath, bool permitOverwrite)
         {
             Connect();
-            return !AbortDownload && client.DownloadFile(localPath, RemotePath(remoteFullName), permitOverwrite ? FtpLocalExists.Overwrite : FtpLocalExists.Skip) == FtpStatus.Success;
+            if (AbortDownload || (!permitOverwrite && System.IO.File.Exists(localPath))
+                || client.DownloadFile(localPath + ".part", RemotePath(remoteFullName), FtpLocalExists.Overwrite) != FtpStatus.Success)
+                return false;
+            System.IO.File.Delete(localPath);
+            System.IO.File.Move(localPath + ".part", localPath);
+            return true;
         }
 
         public bool Upload(string localPath, string remotePath)

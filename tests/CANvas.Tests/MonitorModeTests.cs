@@ -197,6 +197,7 @@ namespace CANvas.Tests
             // At 1 MB/s each file takes two seconds, so the first is converted while the second
             // is still being written into the same folder.
             string[] inputs = { Path.Combine("logs", "00000001.txt"), Path.Combine("logs", "00000002.txt") };
+            int messageBoxes = 0;
             foreach (string input in inputs)
             {
                 WriteLoggerFile(Path.Combine(folder, "ftp", input));
@@ -206,9 +207,10 @@ namespace CANvas.Tests
             using (FtpServer server = new FtpServer(Path.Combine(folder, "ftp"), "logger", "secret", 1000000))
             {
                 WriteSettings("<ConversionMethod>Raw</ConversionMethod>", FtpInput(server, "/logs"));
-                RunMonitorMode(context => { });
+                RunMonitorMode(context => { }, form => { messageBoxes += FormWatcher.IsMessageBox(form) ? 1 : 0; form.Close(); });
             }
 
+            Assert.Equal(0, messageBoxes);
             Assert.All(inputs, input => Assert.True(File.Exists(Path.Combine(Output, input.Replace(".txt", "_RAW.txt")))));
         }
 
